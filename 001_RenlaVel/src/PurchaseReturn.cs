@@ -2238,7 +2238,7 @@ namespace RenlaVel
                 Property.CFGVARNAME = "LTD_PURCHASERTN";
                 dt = ObjSml.PurchaseReturn_Details(Property);
                 dt2 = ObjSml.PurchaseReturn_Details2(Property);
-                dtcfgvar = ObjSml.AsplConfig_VariableDetails(Property);
+                dtcfgvar = ObjSml.DrarobexConfig_VariableDetails(Property);
 
                 if (dt.Rows.Count > 0)
                 {

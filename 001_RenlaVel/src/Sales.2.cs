@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 
 using ZenviLin;
+using RenlaVelPal;
 using Excel = Microsoft.Office.Interop.Excel;
 using QRCoder;
 using Newtonsoft.Json;
@@ -60,7 +61,6 @@ namespace RenlaVel
         bool _CheckMaxCrdYN = true;
         #endregion
 
-        private IContainer components = null;
 
         #region constructors
         public Sales()
@@ -229,7 +229,7 @@ namespace RenlaVel
             Property.CFGVARNAME = MyGlobals.G_USERID + "_SALESPRINTER";
             // Per-user config value. "DOS" picks text-mode printing, and any other value picks
             // preview-then-print. With no row, the designer default stays.
-            DataTable dt = ObjSml.AsplConfig_VariableDetails(Property);
+            DataTable dt = ObjSml.DrarobexConfig_VariableDetails(Property);
             if (dt.Rows.Count > 0)
             {
                 if (dt.Rows[0]["cfgvarvalue"].ToString() == "DOS")
@@ -242,7 +242,7 @@ namespace RenlaVel
             // Per-user credit limit, stored under a key that ends in the user id. It is global, so
             // it stays in force after this form closes. Convert throws if the stored value is not
             // numeric.
-            dt = ObjSml.AsplConfig_VariableDetails(Property);
+            dt = ObjSml.DrarobexConfig_VariableDetails(Property);
             if (dt.Rows.Count > 0)
             {
                 MyGlobals.G_MAXCRDAMTUSER = Convert.ToDecimal(dt.Rows[0]["cfgvarvalue"].ToString());

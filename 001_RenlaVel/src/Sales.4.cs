@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using RenlaVelPal;
 using ZenviLin;
-using RenlaVel.REPORTS;
+using RenlaVel.Reports;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.IO;
 using Microsoft.Reporting.WinForms;

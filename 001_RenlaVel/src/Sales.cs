@@ -1,6 +1,5 @@
 using System.IO;
 using System.Windows.Forms;
-using Proj_Cls;
 using System.Data.SqlClient;
 
 using Microsoft.Reporting.WinForms;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Xml.XPath;
 using Microsoft.Win32;
-using RenlaVelPAL;
+using RenlaVelPal;
 using System.Security.Cryptography;
 using System.Management;
 using Microsoft.Office.Interop.Excel;

@@ -27,7 +27,7 @@ namespace RenlaVel.Reports
         {
             xHeaderTitle_1 = "PURCHASE RETURN INVOICE/DEBIT NOTE/DELEVERY CHALLAN";
             Property.CFGVARNAME = "A_HTITLE_1_PURCHASE";
-            DataTable dt = ObjSml.AsplConfig_VariableDetails(Property);
+            DataTable dt = ObjSml.DrarobexConfig_VariableDetails(Property);
             if (dt.Rows.Count > 0)
             {
                 xHeaderTitle_1 = dt.Rows[0]["cfgvarvalue"].ToString();

@@ -1,4 +1,5 @@
 using ZenviLin;
+using RenlaVelPal;
 using RenlaVel.Reports.Extensions;
 using Microsoft.Reporting.WinForms;
 using System;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using RenlaVelPal;
-using RenlaVelPal.AccEntities;
 using ZenviLin;
 
 namespace RenlaVel.Reports

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using ZenviLin;
+using RenlaVelPal;
 
 namespace RenlaVel.Reports
 {

@@ -1,0 +1,32 @@
+using System.Data;
+using System.Data.SqlClient;
+
+namespace ZenviLin
+{
+    /// <summary>
+    /// Runs plain SQL text against the application database, each call on its own connection.
+    /// </summary>
+    public class SqlHelp
+    {
+        public int U_ExecuteNonQuery(string sql)
+        {
+            using (SqlConnection conn = MyGlobals.G_Conn())
+            using (SqlCommand cmd = new SqlCommand(sql, conn))
+            {
+                conn.Open();
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        public DataTable U_ExecuteQueryDataTable(string sql)
+        {
+            DataTable dt = new DataTable();
+            using (SqlConnection conn = MyGlobals.G_Conn())
+            using (SqlDataAdapter adp = new SqlDataAdapter(sql, conn))
+            {
+                adp.Fill(dt);
+            }
+            return dt;
+        }
+    }
+}

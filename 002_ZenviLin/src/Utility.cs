@@ -1,0 +1,115 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Net.NetworkInformation;
+using System.Windows.Forms;
+using QRCoder;
+using ZenviLin;
+
+namespace RenlaVelPal
+{
+    /// <summary>
+    /// Helpers the forms share: the connection string, clearing a form, dates within the
+    /// financial year, amounts in words, QR images and the network check.
+    /// </summary>
+    public class Utility
+    {
+        public static string AppConnection
+        {
+            get { return MyGlobals.G_ConnectionString; }
+        }
+
+        /// <summary>
+        /// Empties every text box on the control and on the controls inside it.
+        /// </summary>
+        public static void ClearTexBoxes(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is TextBox)
+                    ((TextBox)c).Clear();
+                else
+                    ClearTexBoxes(c);
+            }
+        }
+
+        /// <summary>
+        /// The date as typed, moved into the financial year when it falls outside it; text that is
+        /// no date gives today (itself moved into the year).
+        /// </summary>
+        public static string DateValidation(string date)
+        {
+            DateTime d;
+            if (!DateTime.TryParse(date, out d)) d = DateTime.Today;
+            DateTime yearFrom = Convert.ToDateTime(MyGlobals.G_FINANCIALYEARFROM).Date;
+            DateTime yearTo = Convert.ToDateTime(MyGlobals.G_FINANCIALYEARTO).Date;
+            if (d.Date < yearFrom) d = yearFrom;
+            if (d.Date > yearTo) d = yearTo;
+            return d.ToString("dd-MMM-yyyy");
+        }
+
+        private static readonly string[] Ones = { "", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine", "Ten",
+            "Eleven", "Twelve", "Thirteen", "Fourteen", "Fifteen", "Sixteen", "Seventeen", "Eighteen", "Nineteen" };
+        private static readonly string[] Tens = { "", "", "Twenty", "Thirty", "Forty", "Fifty", "Sixty", "Seventy", "Eighty", "Ninety" };
+
+        private static string BelowHundred(long n)
+        {
+            if (n < 20) return Ones[n];
+            return (Tens[n / 10] + " " + Ones[n % 10]).Trim();
+        }
+
+        /// <summary>
+        /// Whole rupees in the Indian system (crore, lakh, thousand, hundred).
+        /// </summary>
+        private static string Rupees(long n)
+        {
+            string words = string.Empty;
+            if (n >= 10000000) { words += " " + Rupees(n / 10000000) + " Crore"; n %= 10000000; }
+            if (n >= 100000) { words += " " + BelowHundred(n / 100000) + " Lakh"; n %= 100000; }
+            if (n >= 1000) { words += " " + BelowHundred(n / 1000) + " Thousand"; n %= 1000; }
+            if (n >= 100) { words += " " + Ones[n / 100] + " Hundred"; n %= 100; }
+            if (n > 0) words += " " + BelowHundred(n);
+            return words.Trim();
+        }
+
+        /// <summary>
+        /// An amount in words for invoices, e.g. 1250.50 gives " One Thousand Two Hundred Fifty
+        /// and Fifty Paise Only"; callers put "Rs." in front.
+        /// </summary>
+        public static string Number2WordsConverter(decimal amount)
+        {
+            amount = Math.Round(Math.Abs(amount), 2);
+            long rupees = (long)Math.Truncate(amount);
+            long paise = (long)((amount - rupees) * 100);
+            string words = rupees == 0 ? "Zero" : Rupees(rupees);
+            if (paise > 0) words += " and " + BelowHundred(paise) + " Paise";
+            return " " + words + " Only";
+        }
+
+        /// <summary>
+        /// True when the DataSet holds a first table with at least one row.
+        /// </summary>
+        public static bool ValidateDataSet(DataSet ds)
+        {
+            return ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// True when the machine has a network interface that is up.
+        /// </summary>
+        public static bool isConnectionAvailable()
+        {
+            return NetworkInterface.GetIsNetworkAvailable();
+        }
+
+        /// <summary>
+        /// The QR code of the text as a PNG image, for a report's image field.
+        /// </summary>
+        public static byte[] CreateQRImage(string text)
+        {
+            QRCodeGenerator generator = new QRCodeGenerator();
+            QRCodeData data = generator.CreateQrCode(text, QRCodeGenerator.ECCLevel.Q);
+            return new PngByteQRCode(data).GetGraphic(4);
+        }
+    }
+}
