@@ -285,10 +285,11 @@ sealed class ResultSet
     public static object Normalize(object v) => v switch
     {
         null or DBNull => null,
+        DateTime { Kind: DateTimeKind.Utc } utc => utc.ToLocalTime(),      // timestamptz: SQL Server's times are local
         bool or short or int or long or byte or sbyte or ushort or uint or ulong or decimal or float or double or DateTime or byte[] or string => v,
         DateTimeOffset o => o.LocalDateTime,
         DateOnly d => d.ToDateTime(TimeOnly.MinValue),
-        TimeSpan ts => ts.ToString(@"hh\:mm\:ss"),
+        TimeSpan ts => ts.ToString("c"),
         Array a => string.Join(",", a.Cast<object>().Select(x => Convert.ToString(x, System.Globalization.CultureInfo.InvariantCulture))),
         _ => Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture),
     };

@@ -1,0 +1,41 @@
+#!/bin/bash
+# Starts what the program and its tests need on this machine, as root; safe to run again:
+#  - PostgreSQL 15 (Debian's cluster "15 main"), the postgres role's password set;
+#  - hosts entries pointing the program's mail and licensing hosts at this machine;
+#  - the SQL Server stand-in (stubs/SqlServer, a TDS listener on 127.0.0.1:1433 over PostgreSQL),
+#    built and started in the background unless port 1433 already answers.
+# Settings: SQLSTANDIN_PG_PASSWORD (postgres); the stand-in's log goes to ${TMPDIR:-/tmp}/sqlserver-standin.log.
+set -e
+cd "$(dirname "$0")"
+export SQLSTANDIN_PG_PASSWORD="${SQLSTANDIN_PG_PASSWORD:-postgres}"
+LOG="${TMPDIR:-/tmp}/sqlserver-standin.log"
+
+answers() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+
+# PostgreSQL
+if ! pg_ctlcluster 15 main status >/dev/null 2>&1; then
+    pg_ctlcluster 15 main start
+fi
+for _ in $(seq 1 60); do pg_isready -q -h 127.0.0.1 -p 5432 && break; sleep 1; done
+su postgres -c "psql -q -c \"ALTER ROLE postgres PASSWORD '${SQLSTANDIN_PG_PASSWORD//\'/\'\'}'\"" >/dev/null
+
+# the program's mail and licensing hosts are this machine
+if ! grep -q 'mail\.vendor\.example' /etc/hosts; then
+    echo '127.0.0.1 mail.vendor.example mail.sender.example licensing.example' >> /etc/hosts \
+        || echo "start.sh: could not add the hosts entries to /etc/hosts" >&2
+fi
+
+# the SQL Server stand-in
+if answers 1433; then
+    echo "start.sh: port 1433 answers already; the SQL Server stand-in is not started again"
+else
+    dotnet build SqlServer/SqlServer.csproj -c Release -nologo -v q
+    nohup dotnet SqlServer/bin/Release/net10.0/SqlServerStandIn.dll >>"$LOG" 2>&1 &
+    echo "start.sh: SQL Server stand-in started (pid $!, log $LOG)"
+fi
+
+# the SMTP sink (stubs/Smtp) is started here once it exists
+
+for _ in $(seq 1 60); do answers 1433 && exit 0; sleep 1; done
+echo "start.sh: the SQL Server stand-in does not answer on 127.0.0.1:1433; see $LOG" >&2
+exit 1
