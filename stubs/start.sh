@@ -4,11 +4,13 @@
 #  - hosts entries pointing the program's mail and licensing hosts at this machine;
 #  - the SQL Server stand-in (stubs/SqlServer, a TDS listener on 127.0.0.1:1433 over PostgreSQL),
 #    built and started in the background unless port 1433 already answers.
-# Settings: SQLSTANDIN_PG_PASSWORD (postgres); the stand-in's log goes to ${TMPDIR:-/tmp}/sqlserver-standin.log.
+# Settings: SQLSTANDIN_PG_PASSWORD (postgres), SQLSTANDIN_PORT (1433: another port gives a second stand-in,
+# e.g. for a second checkout, serving that checkout's procedures); the stand-in's log goes to ${TMPDIR:-/tmp}/sqlserver-standin.log.
 set -e
 cd "$(dirname "$0")"
 export SQLSTANDIN_PG_PASSWORD="${SQLSTANDIN_PG_PASSWORD:-postgres}"
-LOG="${TMPDIR:-/tmp}/sqlserver-standin.log"
+export SQLSTANDIN_PORT="${SQLSTANDIN_PORT:-1433}"
+LOG="${TMPDIR:-/tmp}/sqlserver-standin-$SQLSTANDIN_PORT.log"
 
 answers() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 
@@ -26,8 +28,8 @@ if ! grep -q 'mail\.vendor\.example' /etc/hosts; then
 fi
 
 # the SQL Server stand-in
-if answers 1433; then
-    echo "start.sh: port 1433 answers already; the SQL Server stand-in is not started again"
+if answers "$SQLSTANDIN_PORT"; then
+    echo "start.sh: port $SQLSTANDIN_PORT answers already; the SQL Server stand-in is not started again"
 else
     dotnet build SqlServer/SqlServer.csproj -c Release -nologo -v q
     nohup dotnet SqlServer/bin/Release/net10.0/SqlServerStandIn.dll >>"$LOG" 2>&1 &
@@ -36,6 +38,6 @@ fi
 
 # the SMTP sink (stubs/Smtp) is started here once it exists
 
-for _ in $(seq 1 60); do answers 1433 && exit 0; sleep 1; done
-echo "start.sh: the SQL Server stand-in does not answer on 127.0.0.1:1433; see $LOG" >&2
+for _ in $(seq 1 60); do answers "$SQLSTANDIN_PORT" && exit 0; sleep 1; done
+echo "start.sh: the SQL Server stand-in does not answer on 127.0.0.1:$SQLSTANDIN_PORT; see $LOG" >&2
 exit 1

@@ -68,7 +68,10 @@ namespace RenlaVel
         /// <summary>The value of a column of the row, or "" when the column or value is missing.</summary>
         protected static string Cell(DataGridViewRow row, string column)
         {
-            return row.DataGridView.Columns.Contains(column) && row.Cells[column].Value != null ? row.Cells[column].Value.ToString() : String.Empty;
+            foreach (DataGridViewColumn c in row.DataGridView.Columns)
+                if (String.Equals(c.Name, column, StringComparison.OrdinalIgnoreCase) || String.Equals(c.DataPropertyName, column, StringComparison.OrdinalIgnoreCase))
+                    return Convert.ToString(row.Cells[c.Index].Value);
+            return String.Empty;
         }
 
         protected void Populate()
@@ -87,12 +90,12 @@ namespace RenlaVel
 
         private void FindValueInGrid()
         {
-            if (String.IsNullOrEmpty(v_Preselect) || !dataGridView1.Columns.Contains(v_KeyColumn)) return;
+            if (String.IsNullOrEmpty(v_Preselect)) return;
             foreach (DataGridViewRow row in dataGridView1.Rows)
             {
                 if (Cell(row, v_KeyColumn).Trim().ToUpper() == v_Preselect.Trim().ToUpper())
                 {
-                    dataGridView1.CurrentCell = row.Cells[v_KeyColumn];
+                    dataGridView1.CurrentCell = row.Cells[0];
                     break;
                 }
             }

@@ -43,14 +43,15 @@ namespace RenlaVel {
             tssFinancialYear.Text = tssFinancialYear.Text + " - " + Convert.ToDateTime(MyGlobals.G_FINANCIALYEARTO).ToString("dd.MMM.yyyy");
             tssVersion.Text = "Ver " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
             bindmainmenu();
+            backgroundWorker1.RunWorkerAsync();
             // The licence registration and check run only when G_READONLY is set.
             if (MyGlobals.G_READONLY) {
                 DialogResult dlg = DialogResult.None;
                 DataTable dt = new DataTable();
                 // MAX returns one row even for an empty ledger, and that row then holds NULL in
-                // maxdate.
+                // maxdate, which leaves the last run date as it is.
                 dt = ObjSqlHelp.U_ExecuteQueryDataTable("SELECT max(transdate)maxdate from accountledger");
-                if (dt.Rows.Count > 0)
+                if (dt.Rows.Count > 0 && dt.Rows[0]["maxdate"] != DBNull.Value)
                     pLASTRUNDATE = Convert.ToDateTime(dt.Rows[0]["maxdate"].ToString());
 
                 bool flg = false;

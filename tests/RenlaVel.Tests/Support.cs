@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZenviLin;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RenlaVel.Tests
+{
+    /// <summary>
+    /// The test database (catalog of the tests' App.config, dropped by tests/run.sh before a run):
+    /// brought up once by the program's own start (Program.UpgradeDatabase, Program.LogIn as the
+    /// shipped ADMIN), then used behind the licence check (G_READONLY set false by the tests).
+    /// </summary>
+    public static class Db
+    {
+        private static bool ready;
+
+        public static void Ready()
+        {
+            if (!ready)
+            {
+                Program.UpgradeDatabase();
+                Assert.True(Program.LogIn("ADMIN", "admin"));
+                ready = true;
+            }
+            MyGlobals.G_READONLY = false;
+        }
+
+        public static DataTable Table(string sql, params object[] args)
+        {
+            DataTable dt = new DataTable();
+            using (SqlConnection conn = MyGlobals.G_Conn())
+            using (SqlDataAdapter adp = new SqlDataAdapter(Command(sql, conn, args)))
+                adp.Fill(dt);
+            return dt;
+        }
+
+        public static object Scalar(string sql, params object[] args)
+        {
+            using (SqlConnection conn = MyGlobals.G_Conn())
+            {
+                conn.Open();
+                return Command(sql, conn, args).ExecuteScalar();
+            }
+        }
+
+        public static int Exec(string sql, params object[] args)
+        {
+            using (SqlConnection conn = MyGlobals.G_Conn())
+            {
+                conn.Open();
+                return Command(sql, conn, args).ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Values are passed as @p0, @p1, ... in the order given.</summary>
+        private static SqlCommand Command(string sql, SqlConnection conn, object[] args)
+        {
+            SqlCommand cmd = new SqlCommand(sql, conn);
+            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+            return cmd;
+        }
+
+        /// <summary>A code not used before in this run, e.g. Unique("IT") gives "IT4831".</summary>
+        public static string Unique(string prefix)
+        {
+            return prefix + (++counter + DateTime.Now.Second * 100).ToString();
+        }
+        private static int counter;
+    }
+
+    /// <summary>
+    /// Drives forms as a user would, on the test's thread: answers the modal message boxes and
+    /// dialogs the code opens (a timer picks them up while they wait), and calls the forms' own
+    /// event handlers.
+    /// </summary>
+    public static class Ui
+    {
+        /// <summary>Texts of the message boxes shown since the last Reset.</summary>
+        public static List<string> Messages = new List<string>();
+        /// <summary>Answer to a message box, given its text; Yes unless a test says otherwise.</summary>
+        public static Func<string, DialogResult> Answer;
+        /// <summary>Handles another modal form (a lookup, a picker); returns true once it has dealt with it.</summary>
+        public static Func<Form, bool> OnDialog;
+        [ThreadStatic] private static Timer timer;
+        private static readonly FieldInfo MessageText = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly HashSet<Form> handled = new HashSet<Form>();
+
+        public static void Reset()
+        {
+            Messages.Clear();
+            Answer = text => DialogResult.Yes;
+            OnDialog = f => false;
+            handled.Clear();
+            if (timer == null)
+            {
+                timer = new Timer { Interval = 50 };
+                timer.Tick += Tick;
+                timer.Start();
+            }
+        }
+
+        private static void Tick(object sender, EventArgs e)
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            {
+                if (!f.Visible || !f.Modal || handled.Contains(f)) continue;
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    string text = (string)MessageText.GetValue(f);
+                    Messages.Add(text);
+                    handled.Add(f);
+                    f.DialogResult = Answer(text);
+                }
+                else if (OnDialog(f)) handled.Add(f);
+                return;
+            }
+        }
+
+        private static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form f in forms) yield return f;
+        }
+
+        /// <summary>Calls a method of the object (an event handler, usually private) by name.</summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            Assert.True(m != null, method + " not found");
+            try { return m.Invoke(target, args); }
+            catch (TargetInvocationException ex) { throw ex.InnerException; }
+        }
+
+        /// <summary>A field of the object (a control, usually private) by name.</summary>
+        public static T Get<T>(object target, string field)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null) return (T)f.GetValue(target);
+            }
+            throw new ArgumentException(field + " not found");
+        }
+
+        public static void Set(object target, string field, object value)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null) { f.SetValue(target, value); return; }
+            }
+            throw new ArgumentException(field + " not found");
+        }
+
+        /// <summary>Lets the form process pending messages (layout, focus, timers).</summary>
+        public static void Pump()
+        {
+            Application.DoEvents();
+        }
+    }
+
+    /// <summary>Base of the tests that drive forms: database ready, dialogs answered, forms closed after.</summary>
+    public abstract class FormTest : IDisposable
+    {
+        protected FormTest()
+        {
+            Db.Ready();
+            Ui.Reset();
+        }
+
+        public virtual void Dispose()
+        {
+            foreach (Form f in new List<Form>(OpenForms()))
+                if (!(f is Login)) { f.Dispose(); }
+            MyGlobals.G_READONLY = false;
+        }
+
+        private static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+    }
+}
