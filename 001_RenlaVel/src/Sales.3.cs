@@ -47,7 +47,7 @@ namespace RenlaVel
                     sCmd.CommandType = System.Data.CommandType.StoredProcedure;
                     sCmd.Parameters.AddWithValue("@P_BT", v_bt);
                     sCmd.Parameters.AddWithValue("@P_FY", MyGlobals.G_FY);
-                    sCmd.Parameters.AddWithValue("@P_SHOPNO", MyGlobals.G_SHOPNO);
+                    sCmd.Parameters.AddWithValue("@P_SHOPNO", x_Shopno);
                     sCmd.Parameters.AddWithValue("@P_Billno", txtBillno.Text);
                     sCmd.Parameters.AddWithValue("@P_AccountCode", txtAccountCode.Text);
                     sCmd.Parameters.AddWithValue("@P_AccountName", txtAccountName.Text.Trim());
@@ -195,8 +195,6 @@ namespace RenlaVel
                     SqlCommand sCmd = new SqlCommand("Sales_InsertHistory", Conn);
                     sCmd.CommandType = System.Data.CommandType.StoredProcedure;
                     sCmd.Parameters.AddWithValue("@P_FY", MyGlobals.G_FY);
-                    // This uses x_Shopno, while the bill header uses MyGlobals.G_SHOPNO. They are
-                    // separate values.
                     sCmd.Parameters.AddWithValue("@P_SHOPNO", x_Shopno);
 
                     sCmd.Parameters.AddWithValue("@P_Billno", txtBillno.Text);

@@ -17,7 +17,7 @@ CREATE OR REPLACE FUNCTION Common_AccountDetails(p_fy citext DEFAULT NULL, p_acc
 DECLARE c refcursor;
 BEGIN
     OPEN c FOR SELECT a.AccountCode, a.AccountName, a.Address1, a.Address2, a.Address3, a.StateCode, s.StateName, a.GSTIN,
-                      d.CCNO, d.MOBILENO, d.EMAILID, a.AccountType, a.MaxCrdAmt, cc.BlockedYN, a.AccountStatus,
+                      d.CCNO, d.MOBILENO, d.EMAILID, a.AccountType, coalesce(a.MaxCrdAmt, 0) AS MaxCrdAmt, cc.BlockedYN, a.AccountStatus,
                       cc.Remarks AS ccnoremarks, a.ActGroupCode, a.DeptCode, a.StartDate
                FROM AccountMaster a
                LEFT JOIN StateMaster s ON s.StateCode = a.StateCode

@@ -33,3 +33,190 @@ BEGIN
                ORDER BY i.ItemName;
     RETURN NEXT c;
 END $$;
+
+-- The next free sales bill number of the year (numbers run 1, 2, 3 ... per year).
+CREATE OR REPLACE FUNCTION Sales_NextNumber(p_fy citext) RETURNS citext LANGUAGE sql AS $$
+    SELECT (coalesce(max(Billno::text::numeric) FILTER (WHERE Billno ~ '^[0-9]+$'), 0) + 1)::text::citext FROM SalesMaster WHERE FY = p_fy
+$$;
+
+-- The number the form proposes for a new bill (Sales_Insert allocates the real one).
+CREATE OR REPLACE FUNCTION Sales_NextBillno(p_fy citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT Sales_NextNumber(p_fy) AS BILLNO;
+    RETURN NEXT c;
+END $$;
+
+-- A bill: its header (with the customer's address and state, and its remarks), then its lines.
+CREATE OR REPLACE FUNCTION Sales_SalesDetails(p_fy citext, p_billno citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor; c2 refcursor;
+BEGIN
+    OPEN c1 FOR SELECT m.Shopno, m.Userid, m.Bt, m.Accountcode, m.Transdate, m.Accountname, a.Address1, a.Address2, a.Address3,
+                       a.StateCode, s.StateName, m.GSTIN, r.Remarks, m.PymtType, m.Credittype, m.SaleAmt, m.DiscAmt, m.CD1Perc, m.CD1Amt,
+                       m.cgstamt, m.sgstamt, m.igstamt, m.cessamt, m.CD2Perc, m.CD2Amt, m.Disc1couponamt, m.Disc1couponperc, m.Disc2couponamt,
+                       m.FrtAmt, m.BillAmt, m.RndAmt, m.Downpaymentamt, m.Processingfeeamt, m.Noofinstallments, m.Installmentamt, m.Itcount
+                FROM SalesMaster m
+                LEFT JOIN AccountMaster a ON a.AccountCode = m.Accountcode
+                LEFT JOIN StateMaster s ON s.StateCode = a.StateCode
+                LEFT JOIN SalesRemarks r ON r.FY = m.FY AND r.Billno = m.Billno
+                WHERE m.FY = p_fy AND m.Billno = p_billno;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT h.ITEMCODE, i.ItemName, i.hsncode, i.Uom, h.PurchRate, h.SaleRate, h.BasicRate, h.QTY, h.DiscPerc, h.DiscAmt,
+                       h.CD1Amt, h.gst, h.cgst, h.cgstamt, h.sgst, h.sgstamt, h.igst, h.igstamt, h.cess, h.cessamt, h.AMOUNT
+                FROM History h JOIN ItemMaster i ON i.ItemCode = h.ITEMCODE
+                WHERE h.FY = p_fy AND h.BILLNO = p_billno AND h.TTYPE = 'S'
+                ORDER BY h.ordinalno;
+    RETURN NEXT c2;
+END $$;
+
+-- The stock batches (rate rows) of an item in a shop with their balance; a bill being edited gets its own quantity back.
+-- p_selectallyn 'Y' lists batches without a balance too.
+CREATE OR REPLACE FUNCTION Sales_StockinHand(p_fy citext, p_billno citext DEFAULT NULL, p_itemcode citext DEFAULT NULL, p_shopno int DEFAULT NULL,
+    p_transdate timestamp DEFAULT NULL, p_selectallyn citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT * FROM (
+                   SELECT s.Itemcode, s.shopno, s.PurchRate, s.Salerate, s.Basicrate, s.gst, s.cess, s.mrg, s.EffDate,
+                          coalesce(s.BQty, 0) + coalesce((SELECT sum(h.QTY) FROM History h WHERE h.FY = s.FY AND h.BILLNO = p_billno AND h.TTYPE = 'S'
+                                                          AND h.ITEMCODE = s.Itemcode AND h.Shopno = s.shopno AND h.PurchRate = s.PurchRate), 0) AS BQty
+                   FROM Stockmaster s
+                   WHERE s.FY = p_fy AND s.Itemcode = p_itemcode AND (p_shopno IS NULL OR s.shopno = p_shopno)) x
+               WHERE p_selectallyn = 'Y' OR x.BQty > 0
+               ORDER BY x.EffDate, x.PurchRate;
+    RETURN NEXT c;
+END $$;
+
+-- The processing fee of an instalment balance: the latest slab holding the amount.
+CREATE OR REPLACE FUNCTION Sales_ProcessFee(p_amount numeric) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT processfee FROM ProcessFeeMaster WHERE p_amount BETWEEN loamt AND hoamt ORDER BY Effdate DESC NULLS LAST LIMIT 1;
+    RETURN NEXT c;
+END $$;
+
+-- The customer's one-time credit (ledger lines of credit type 0) up to the date, leaving out the bill being edited.
+CREATE OR REPLACE FUNCTION Accounts_OpeningBalance1Time2(p_fy citext, p_accountcode citext, p_billno citext DEFAULT NULL, p_dt1 timestamp DEFAULT NULL,
+    p_dt2 timestamp DEFAULT NULL, p_userid citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT coalesce(sum(CASE WHEN TType = 'D' THEN Amount ELSE -Amount END), 0) AS opbalamt
+               FROM AccountLedger
+               WHERE FY = p_fy AND AccountCode = p_accountcode AND credittype = 0 AND (p_dt2 IS NULL OR TransDate < p_dt2::date + 1)
+                 AND NOT (PassedFrom = 'SALE' AND VoucherNo IS NOT DISTINCT FROM p_billno);
+    RETURN NEXT c;
+END $$;
+
+-- The customer's credit cards, the current one first.
+CREATE OR REPLACE FUNCTION Common_AccountCreditCards(p_accountcode citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT AccountCode, Ccno, StartDate, EndDate, BlockedYN, Remarks FROM AccountCreditCards
+               WHERE AccountCode = p_accountcode ORDER BY StartDate DESC;
+    RETURN NEXT c;
+END $$;
+
+-- A new bill: takes the next number, writes the header (dated today; Sales_UpdateStock_Forward sets the lines' date) and
+-- its remarks, and leaves the number as the one row of TempBillno for the form to read back.
+CREATE OR REPLACE PROCEDURE Sales_Insert(p_bt citext, p_fy citext, p_shopno int, p_billno citext, p_accountcode citext, p_accountname citext,
+    p_pymttype int, p_credittype int, p_saleamt numeric, p_discamt numeric, p_cd1perc numeric, p_cd1amt numeric, p_cgstamt numeric,
+    p_sgstamt numeric, p_igstamt numeric, p_cessamt numeric, p_cd2perc numeric, p_cd2amt numeric, p_disc1couponamt numeric,
+    p_disc1couponperc numeric, p_disc2couponamt numeric, p_billamt numeric, p_rndamt numeric, p_downpaymentamt numeric,
+    p_processingfeeamt numeric, p_noofinstallments numeric, p_installmentamt numeric, p_frtamt numeric, p_itcount int,
+    p_userid citext, p_userid2 citext DEFAULT NULL, p_gstin citext DEFAULT NULL, p_remarks citext DEFAULT NULL, INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+DECLARE v_billno citext := Sales_NextNumber(p_fy);
+BEGIN
+    INSERT INTO SalesMaster(FY, Billno, Shopno, Bt, Transdate, PymtType, Credittype, Accountcode, Accountname, GSTIN, SaleAmt, DiscAmt,
+                            CD1Perc, CD1Amt, cgstamt, sgstamt, igstamt, gstamt, cessamt, CD2Perc, CD2Amt, Disc1couponamt, Disc1couponperc,
+                            Disc2couponamt, BillAmt, RndAmt, Downpaymentamt, Processingfeeamt, Noofinstallments, Installmentamt, FrtAmt,
+                            Itcount, Userid, userid2)
+    VALUES (p_fy, v_billno, p_shopno, p_bt, now()::date, p_pymttype, p_credittype, p_accountcode, p_accountname, p_gstin, p_saleamt, p_discamt,
+            p_cd1perc, p_cd1amt, p_cgstamt, p_sgstamt, p_igstamt, p_cgstamt + p_sgstamt + p_igstamt, p_cessamt, p_cd2perc, p_cd2amt,
+            p_disc1couponamt, p_disc1couponperc, p_disc2couponamt, p_billamt, p_rndamt, p_downpaymentamt, p_processingfeeamt,
+            p_noofinstallments, p_installmentamt, p_frtamt, p_itcount, p_userid, p_userid2);
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+    INSERT INTO SalesRemarks(Billno, Remarks, FY) SELECT v_billno, p_remarks, p_fy WHERE p_remarks IS NOT NULL;
+    DELETE FROM TempBillno;
+    INSERT INTO TempBillno(BILLNO, BT, USERID) VALUES (v_billno, p_bt, p_userid2);
+END $$;
+
+-- An edited or deleted bill (deleted: all amounts 0): the header's figures, shop and remarks; its date stays.
+CREATE OR REPLACE PROCEDURE Sales_Update(p_bt citext, p_fy citext, p_shopno int, p_billno citext, p_accountcode citext, p_accountname citext,
+    p_pymttype int, p_credittype int, p_saleamt numeric, p_discamt numeric, p_cd1perc numeric, p_cd1amt numeric, p_cgstamt numeric,
+    p_sgstamt numeric, p_igstamt numeric, p_cessamt numeric, p_cd2perc numeric, p_cd2amt numeric, p_disc1couponamt numeric,
+    p_disc1couponperc numeric, p_disc2couponamt numeric, p_billamt numeric, p_rndamt numeric, p_downpaymentamt numeric,
+    p_processingfeeamt numeric, p_noofinstallments numeric, p_installmentamt numeric, p_frtamt numeric, p_itcount int,
+    p_userid citext, p_userid2 citext DEFAULT NULL, p_gstin citext DEFAULT NULL, p_remarks citext DEFAULT NULL, INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE SalesMaster SET Shopno = p_shopno, Bt = p_bt, PymtType = p_pymttype, Credittype = p_credittype, Accountcode = p_accountcode,
+           Accountname = p_accountname, GSTIN = p_gstin, SaleAmt = p_saleamt, DiscAmt = p_discamt, CD1Perc = p_cd1perc, CD1Amt = p_cd1amt,
+           cgstamt = p_cgstamt, sgstamt = p_sgstamt, igstamt = p_igstamt, gstamt = p_cgstamt + p_sgstamt + p_igstamt, cessamt = p_cessamt,
+           CD2Perc = p_cd2perc, CD2Amt = p_cd2amt, Disc1couponamt = p_disc1couponamt, Disc1couponperc = p_disc1couponperc,
+           Disc2couponamt = p_disc2couponamt, BillAmt = p_billamt, RndAmt = p_rndamt, Downpaymentamt = p_downpaymentamt,
+           Processingfeeamt = p_processingfeeamt, Noofinstallments = p_noofinstallments, Installmentamt = p_installmentamt,
+           FrtAmt = p_frtamt, Itcount = p_itcount, Userid = p_userid, userid2 = p_userid2
+    WHERE FY = p_fy AND Billno = p_billno;
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+    DELETE FROM SalesRemarks WHERE FY = p_fy AND Billno = p_billno;
+    INSERT INTO SalesRemarks(Billno, Remarks, FY) SELECT p_billno, p_remarks, p_fy WHERE p_remarks IS NOT NULL;
+END $$;
+
+-- One sold line of a bill (History TTYPE 'S').
+CREATE OR REPLACE PROCEDURE Sales_InsertHistory(p_fy citext, p_shopno int, p_billno citext, p_transdate timestamp, p_accountcode citext,
+    p_itemcode citext, p_purchrate numeric, p_salerate numeric, p_basicrate numeric, p_qty numeric, p_discperc numeric, p_discamt numeric,
+    p_cd1perc numeric, p_cd1amt numeric, p_gst numeric, p_cgst numeric, p_cgstamt numeric, p_sgst numeric, p_sgstamt numeric,
+    p_igst numeric, p_igstamt numeric, p_cess numeric, p_cessamt numeric, p_amount numeric, p_userid citext, p_ordinalno int,
+    INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO History(FY, BILLNO, TRANSDATE, TTYPE, ACCOUNTCODE, ITEMCODE, Shopno, PurchRate, SaleRate, BasicRate, QTY, DiscPerc, DiscAmt,
+                        CD1Perc, CD1Amt, gst, gstamt, cgst, cgstamt, sgst, sgstamt, igst, igstamt, cess, cessamt, AMOUNT, ordinalno, USERID)
+    VALUES (p_fy, p_billno, p_transdate, 'S', p_accountcode, p_itemcode, p_shopno, p_purchrate, p_salerate, p_basicrate, p_qty, p_discperc,
+            p_discamt, p_cd1perc, p_cd1amt, p_gst, p_cgstamt + p_sgstamt + p_igstamt, p_cgst, p_cgstamt, p_sgst, p_sgstamt, p_igst, p_igstamt,
+            p_cess, p_cessamt, p_amount, p_ordinalno, p_userid);
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+END $$;
+
+-- Sets the sale quantity of the batches a bill's lines touch (their balance recomputed from the buckets); p_sign 1 adds the lines, -1 takes them back.
+CREATE OR REPLACE PROCEDURE Sales_MoveStock(p_fy citext, p_billno citext, p_sign int)
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE Stockmaster s SET SQty = coalesce(s.SQty, 0) + p_sign * h.qty,
+           BQty = coalesce(s.OQty, 0) + coalesce(s.PQty, 0) - coalesce(s.PRQty, 0) - (coalesce(s.SQty, 0) + p_sign * h.qty) + coalesce(s.SRQty, 0)
+                - coalesce(s.HQty, 0) - coalesce(s.DQty, 0) + coalesce(s.EQty, 0) - coalesce(s.GTOQty, 0) + coalesce(s.GTIQty, 0)
+    FROM (SELECT ITEMCODE, Shopno, PurchRate, sum(QTY) AS qty FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'S'
+          GROUP BY ITEMCODE, Shopno, PurchRate) h
+    WHERE s.FY = p_fy AND s.Itemcode = h.ITEMCODE AND s.shopno = h.Shopno AND s.PurchRate = h.PurchRate;
+END $$;
+
+-- After a bill's lines are written: their quantities leave stock, and the header takes the lines' date.
+CREATE OR REPLACE PROCEDURE Sales_UpdateStock_Forward(p_fy citext, p_billno citext)
+LANGUAGE plpgsql AS $$
+BEGIN
+    CALL Sales_MoveStock(p_fy, p_billno, 1);
+    UPDATE SalesMaster m SET Transdate = h.transdate
+    FROM (SELECT min(TRANSDATE) AS transdate FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'S') h
+    WHERE m.FY = p_fy AND m.Billno = p_billno AND h.transdate IS NOT NULL;
+END $$;
+
+-- Before a bill is rewritten or deleted: its quantities go back to stock and its lines are removed.
+CREATE OR REPLACE PROCEDURE Sales_UpdateStock_Reverse(p_fy citext, p_billno citext)
+LANGUAGE plpgsql AS $$
+BEGIN
+    CALL Sales_MoveStock(p_fy, p_billno, -1);
+    DELETE FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'S';
+END $$;
+
+-- The latest topN bills of a shop this year whose number or customer holds the search text.
+CREATE OR REPLACE FUNCTION Lov_SalesList(p_fy citext, p_topn int DEFAULT NULL, p_shopno int DEFAULT NULL, p_skey citext DEFAULT NULL)
+    RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT Billno, Transdate, Accountcode, Accountname, RndAmt FROM SalesMaster
+               WHERE FY = p_fy AND (p_shopno IS NULL OR Shopno = p_shopno)
+                 AND (coalesce(p_skey, '') = '' OR Billno LIKE p_skey || '%' OR Accountcode LIKE p_skey || '%' OR Accountname LIKE '%' || p_skey || '%')
+               ORDER BY Transdate DESC, length(Billno) DESC, Billno DESC
+               LIMIT p_topn;
+    RETURN NEXT c;
+END $$;
