@@ -627,7 +627,7 @@ namespace RenlaVel
                     // master.
                     for (int i = 0; i < dataGridView1.Rows.Count; i++)
                     {
-                        if (dataGridView1.Rows[i].Cells["tag"].EditedFormattedValue.Equals(true))
+                        if (Convert.ToBoolean(dataGridView1.Rows[i].Cells["tag"].EditedFormattedValue))
                         {
                           
                             SqlCommand cmda = new SqlCommand("CommodityMaster_UpdateItems", Conn);
@@ -827,7 +827,7 @@ namespace RenlaVel
             // Enter toggles the tag of the current row only when the grid has more than one row.
             if (e.KeyCode == Keys.Return && dataGridView1.Rows.Count > 1)
             {
-                if (dataGridView1.CurrentRow.Cells["tag"].EditedFormattedValue.Equals(true))
+                if (Convert.ToBoolean(dataGridView1.CurrentRow.Cells["tag"].EditedFormattedValue))
                 {
                     dataGridView1.CurrentRow.Cells["tag"].Value = false;
                 }

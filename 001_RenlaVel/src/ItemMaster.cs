@@ -453,9 +453,9 @@ namespace RenlaVel
         }
         private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "PurchRate")
+            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "PURCHRATE")
             {
-                x_rate = Convert.ToDecimal(!String.IsNullOrEmpty(dataGridView1.CurrentCell.Value.ToString()) ? dataGridView1.CurrentCell.EditedFormattedValue.ToString() : "0");
+                x_rate = Convert.ToDecimal(!String.IsNullOrEmpty(Convert.ToString(dataGridView1.CurrentCell.Value)) ? dataGridView1.CurrentCell.EditedFormattedValue.ToString() : "0");
             }
             if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper().Contains("GST") && Convert.ToDecimal(!String.IsNullOrEmpty(dataGridView1.CurrentRow.Cells["PurchRate"].EditedFormattedValue.ToString()) ? dataGridView1.CurrentRow.Cells["PurchRate"].EditedFormattedValue.ToString() : "0") != 0)
             {
@@ -520,7 +520,7 @@ namespace RenlaVel
         }
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "PurchRate")
+            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "PURCHRATE")
             {
                 v_rate = Convert.ToDecimal(!String.IsNullOrEmpty(dataGridView1.CurrentCell.Value.ToString()) ? dataGridView1.CurrentCell.Value.ToString() : "0");
                 if (v_rate == 0)

@@ -83,3 +83,148 @@ BEGIN
                ORDER BY i.ItemName;
     RETURN NEXT c;
 END $$;
+
+-- Credit cards of one account, the current one first.
+CREATE OR REPLACE FUNCTION Common_AccountCreditCards(p_accountcode citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT AccountCode, Ccno, StartDate, EndDate, BlockedYN, Remarks FROM AccountCreditCards
+               WHERE AccountCode = p_accountcode ORDER BY StartDate DESC;
+    RETURN NEXT c;
+END $$;
+
+-- HSN codes (CommodityMaster).
+CREATE OR REPLACE FUNCTION Common_HSNDESC(p_hsncode citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT hsncode, hsndesc FROM CommodityMaster WHERE hsncode = p_hsncode;
+    RETURN NEXT c;
+END $$;
+
+-- HSN codes whose code starts with, or description holds, the search text.
+CREATE OR REPLACE FUNCTION Lov_HSNCODEs(p_skey citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT hsncode, hsndesc FROM CommodityMaster
+               WHERE coalesce(p_skey, '') = '' OR hsncode LIKE p_skey || '%' OR hsndesc LIKE '%' || p_skey || '%'
+               ORDER BY hsncode;
+    RETURN NEXT c;
+END $$;
+
+CREATE OR REPLACE PROCEDURE CommodityMaster_Insert(p_hsncode citext, p_hsndesc citext, INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO CommodityMaster(hsncode, hsndesc) VALUES (p_hsncode, p_hsndesc);
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+END $$;
+
+CREATE OR REPLACE PROCEDURE CommodityMaster_Update(p_hsncode citext, p_hsndesc citext, INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE CommodityMaster SET hsndesc = p_hsndesc WHERE hsncode = p_hsncode;
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+END $$;
+
+-- Refused (foreign key) while an item still carries the code.
+CREATE OR REPLACE PROCEDURE CommodityMaster_Delete(p_hsncode citext, INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM CommodityMaster WHERE hsncode = p_hsncode;
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+END $$;
+
+-- An item tagged under an HSN code takes the code, GST and margin given.
+CREATE OR REPLACE PROCEDURE CommodityMaster_UpdateItems(p_itemcode citext, p_hsncode citext, p_gst numeric DEFAULT 0, p_mrg numeric DEFAULT 0, INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE ItemMaster SET hsncode = p_hsncode, gst = p_gst, mrg = p_mrg WHERE ItemCode = p_itemcode;
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+END $$;
+
+-- Units and item groups for the Item Master's lists.
+CREATE OR REPLACE FUNCTION Lov_Uom() RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT UOM, UOMDESC FROM UnitOfMeasure ORDER BY UOM;
+    RETURN NEXT c;
+END $$;
+
+CREATE OR REPLACE FUNCTION Lov_ItemGroups(p_skey citext DEFAULT NULL, p_selectallyn citext DEFAULT NULL, p_mainitemgroupid citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT ItemGroup, ItemGroupName FROM ItemGroups
+               WHERE coalesce(p_skey, '') = '' OR ItemGroup LIKE p_skey || '%' OR ItemGroupName LIKE '%' || p_skey || '%'
+               ORDER BY ItemGroupName;
+    RETURN NEXT c;
+END $$;
+
+-- Every rate row (all shops) of one item in the year.
+CREATE OR REPLACE FUNCTION Common_ItemStock(p_fy citext, p_itemcode citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT PurchRate, shopno, mrg, gst, cess, AM, Salerate, Basicrate, BQty, OQty, PQty, PRQty, SQty, SRQty,
+                      HQty, DQty, EQty, GTOQty, GTIQty, EffDate, Pfr
+               FROM Stockmaster WHERE FY = p_fy AND Itemcode = p_itemcode
+               ORDER BY shopno, PurchRate;
+    RETURN NEXT c;
+END $$;
+
+CREATE OR REPLACE PROCEDURE ItemMaster_Insert(p_itemcode citext, p_itemname citext, p_itemgroup citext, p_hsncode citext DEFAULT NULL,
+    p_gst numeric DEFAULT 0, p_cess numeric DEFAULT 0, p_mrg numeric DEFAULT 0, p_uom citext DEFAULT NULL, p_reorderpoint numeric DEFAULT 0,
+    p_userid citext DEFAULT NULL, INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO ItemMaster(ItemCode, ItemName, ItemGroup, hsncode, gst, cess, mrg, Uom, ReorderPoint, UserId)
+    VALUES (p_itemcode, p_itemname, p_itemgroup, p_hsncode, p_gst, p_cess, p_mrg, p_uom, p_reorderpoint, p_userid);
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+END $$;
+
+CREATE OR REPLACE PROCEDURE ItemMaster_Update(p_itemcode citext, p_itemname citext, p_itemgroup citext, p_hsncode citext DEFAULT NULL,
+    p_gst numeric DEFAULT 0, p_cess numeric DEFAULT 0, p_mrg numeric DEFAULT 0, p_uom citext DEFAULT NULL, p_reorderpoint numeric DEFAULT 0,
+    p_userid citext DEFAULT NULL, INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE ItemMaster SET ItemName = p_itemname, ItemGroup = p_itemgroup, hsncode = p_hsncode, gst = p_gst, cess = p_cess, mrg = p_mrg,
+           Uom = p_uom, ReorderPoint = p_reorderpoint, UserId = p_userid
+    WHERE ItemCode = p_itemcode;
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+END $$;
+
+-- The item and its rate rows; refused (foreign key) once a rate row has History lines.
+CREATE OR REPLACE PROCEDURE ItemMaster_Delete(p_itemcode citext, INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM Stockmaster WHERE Itemcode = p_itemcode;
+    DELETE FROM ItemMaster WHERE ItemCode = p_itemcode;
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+END $$;
+
+-- Adds or updates one rate row (FY, item, shop, purchase rate): rates, taxes, A/M, opening quantity, and the balance.
+CREATE OR REPLACE PROCEDURE ITEMMASTER_STOCKMASTER_UPDATE(p_fy citext, p_itemcode citext, p_purchrate numeric, p_shopno numeric,
+    p_mrg numeric DEFAULT 0, p_gst numeric DEFAULT 0, p_cess numeric DEFAULT 0, p_am citext DEFAULT 'M', p_salerate numeric DEFAULT 0,
+    p_basicrate numeric DEFAULT 0, p_oqty numeric DEFAULT 0, p_effdate timestamp DEFAULT NULL, p_userid citext DEFAULT NULL,
+    INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE Stockmaster SET mrg = p_mrg, gst = p_gst, cess = p_cess, AM = p_am, Salerate = p_salerate, Basicrate = p_basicrate,
+           OQty = p_oqty, EffDate = coalesce(p_effdate, now()::date), Userid = p_userid,
+           BQty = p_oqty + coalesce(PQty, 0) - coalesce(PRQty, 0) - coalesce(SQty, 0) + coalesce(SRQty, 0) - coalesce(HQty, 0)
+                - coalesce(DQty, 0) + coalesce(EQty, 0) - coalesce(GTOQty, 0) + coalesce(GTIQty, 0)
+    WHERE FY = p_fy AND Itemcode = p_itemcode AND shopno = p_shopno AND PurchRate = p_purchrate;
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+    IF rowcount = 0 THEN
+        INSERT INTO Stockmaster(FY, Itemcode, shopno, PurchRate, mrg, gst, cess, AM, Salerate, Basicrate, OQty, BQty,
+                                PQty, PRQty, SQty, SRQty, HQty, DQty, EQty, GTOQty, GTIQty, EffDate, Userid)
+        VALUES (p_fy, p_itemcode, p_shopno, p_purchrate, p_mrg, p_gst, p_cess, p_am, p_salerate, p_basicrate, p_oqty, p_oqty,
+                0, 0, 0, 0, 0, 0, 0, 0, 0, coalesce(p_effdate, now()::date), p_userid);
+        GET DIAGNOSTICS rowcount = ROW_COUNT;
+    END IF;
+END $$;
+
+-- One rate row; the form allows it only while the row has no movement.
+CREATE OR REPLACE PROCEDURE ItemMaster_StockMaster_Delete(p_fy citext, p_itemcode citext, p_purchrate numeric, p_shopno int, INOUT rowcount int DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM Stockmaster WHERE FY = p_fy AND Itemcode = p_itemcode AND shopno = p_shopno AND PurchRate = p_purchrate;
+    GET DIAGNOSTICS rowcount = ROW_COUNT;
+END $$;
