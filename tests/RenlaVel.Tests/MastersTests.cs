@@ -63,21 +63,20 @@ namespace RenlaVel.Tests
             string tagged = NewItem(hsn, 12, 10), untagged = NewItem(hsn, 12, 10);
             CommodityMaster f = OpenHsn(hsn);
             DataGridView grid = Ui.Get<DataGridView>(f, "dataGridView1");
+            grid.Focus();
             Assert.Equal(2, grid.Rows.Count);
-            foreach (DataGridViewRow row in grid.Rows)
+            for (int i = 0; i < 2; i++)
             {
-                Assert.True(Convert.ToBoolean(row.Cells["tag"].EditedFormattedValue));
-                row.Cells["GST"].Value = 18m;
-                row.Cells["MRG"].Value = 15m;
-                if (row.Cells["itemcode"].Value.ToString() != untagged) continue;
-                grid.CurrentCell = row.Cells["itemname"];
+                Assert.True(Convert.ToBoolean(grid.Rows[i].Cells["tag"].EditedFormattedValue));
+                Type(grid, i, "GST", "18");
+                Type(grid, i, "MRG", "15");
+                if (grid.Rows[i].Cells["ItemCode"].Value.ToString() != untagged) continue;
                 Ui.Call(f, "dataGridView1_KeyDown", grid, new KeyEventArgs(Keys.Return));
             }
             Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
             Assert.Contains("HSN updated successfully", Ui.Messages);
-            DataTable items = Db.Table("SELECT ItemCode, hsncode, gst, mrg FROM ItemMaster WHERE ItemCode IN (@p0, @p1) ORDER BY ItemCode = @p0 DESC", tagged, untagged);
-            Assert.Equal(new object[] { tagged, hsn, 18m, 15m }, items.Rows[0].ItemArray.Select(v => v is decimal ? (object)(decimal.Parse(((decimal)v).ToString("0.##"))) : v).ToArray());
-            Assert.Equal(new object[] { untagged, hsn, 12m, 10m }, items.Rows[1].ItemArray.Select(v => v is decimal ? (object)(decimal.Parse(((decimal)v).ToString("0.##"))) : v).ToArray());
+            Assert.Equal(hsn + " 18 15|" + hsn + " 12 10", string.Join("|", Db.Table("SELECT hsncode, gst, mrg FROM ItemMaster WHERE ItemCode IN (@p0, @p1) ORDER BY ItemCode = @p0 DESC", tagged, untagged)
+                .Rows.Cast<DataRow>().Select(r => string.Format("{0} {1:0.##} {2:0.##}", r[0], r[1], r[2]))));
         }
 
         [Fact]
@@ -108,15 +107,20 @@ namespace RenlaVel.Tests
             return f;
         }
 
-        /// <summary>Moves to a cell as the user would (CellEnter runs), optionally types a value (CellEndEdit runs).</summary>
-        private static void Cell(ItemMaster f, int row, string column, object value = null)
+        /// <summary>Moves to a grid cell (CellEnter runs) and, given a text, types it in and ends the edit (CellEndEdit runs).</summary>
+        private static void Type(DataGridView grid, int row, string column, string text = null)
         {
-            DataGridView grid = Ui.Get<DataGridView>(f, "dataGridView1");
+            grid.Focus();
             grid.CurrentCell = grid.Rows[row].Cells[column];
-            Ui.Call(f, "dataGridView1_CellEnter", grid, new DataGridViewCellEventArgs(grid.Columns[column].Index, row));
-            if (value == null) return;
-            grid.Rows[row].Cells[column].Value = value;
-            Ui.Call(f, "dataGridView1_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns[column].Index, row));
+            if (text == null) return;
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        private static void Cell(ItemMaster f, int row, string column, string text = null)
+        {
+            Type(Ui.Get<DataGridView>(f, "dataGridView1"), row, column, text);
         }
 
         private static void EnsureUom()
@@ -146,21 +150,21 @@ namespace RenlaVel.Tests
             Ui.Get<TextBox>(f, "txtcess").Text = "0";
             Ui.Get<TextBox>(f, "txtMrg").Text = "10";
             // Row 1, automatic: margin, GST from the header; sale rate = (100 + 10%) + 12% GST.
-            Cell(f, 0, "PurchRate", 100m);
-            Cell(f, 0, "shopno", 1);
+            Cell(f, 0, "PurchRate", "100");
+            Cell(f, 0, "shopno", "1");
             Cell(f, 0, "MRG");
             Cell(f, 0, "GST");
             Cell(f, 0, "CESS");
             Cell(f, 0, "AM");
             Cell(f, 0, "SALERATE");
-            Cell(f, 0, "OQTY", 10);
+            Cell(f, 0, "OQTY", "10");
             // Row 2, manual sale rate 112 -> basic 100.
-            Cell(f, 1, "PurchRate", 90m);
-            Cell(f, 1, "shopno", 1);
+            Cell(f, 1, "PurchRate", "90");
+            Cell(f, 1, "shopno", "1");
             Cell(f, 1, "GST");
             Cell(f, 1, "AM", "m");
-            Cell(f, 1, "SALERATE", 112m);
-            Cell(f, 1, "OQTY", 5);
+            Cell(f, 1, "SALERATE", "112");
+            Cell(f, 1, "OQTY", "5");
             Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
             Assert.Contains("Item created successfully", Ui.Messages);
             Assert.Equal("Green tea 100g", Db.Scalar("SELECT ItemName FROM ItemMaster WHERE ItemCode = @p0 AND hsncode = @p1 AND gst = 12 AND mrg = 10", item, hsn));
@@ -206,10 +210,10 @@ namespace RenlaVel.Tests
             Db.Exec("INSERT INTO Stockmaster(FY, Itemcode, shopno, PurchRate, Salerate, Basicrate, gst, cess, AM, BQty) VALUES (@p0, @p1, 1, 50, 56, 50, 12, 0, 'M', 0)", MyGlobals.G_FY, item);
             ItemMaster f = OpenItem(item);
             DataGridView grid = Ui.Get<DataGridView>(f, "dataGridView1");
-            Cell(f, 0, "PurchRate", 0m);
+            Cell(f, 0, "PurchRate", "0");
             Assert.Contains("Purchase rate cannot be less 0", Ui.Messages);
             Assert.Equal(50m, Convert.ToDecimal(grid.Rows[0].Cells["PurchRate"].Value));
-            Cell(f, 0, "SALERATE", 40m);
+            Cell(f, 0, "SALERATE", "40");
             Assert.Contains("Sale rate cannot be less than purchase rate", Ui.Messages);
             Assert.Equal(50m, Convert.ToDecimal(grid.Rows[0].Cells["SALERATE"].Value));
         }
