@@ -893,7 +893,7 @@ namespace RenlaVel
         /// </summary>
         private void dataGridView1_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView1.EditingControl != null && dataGridView1.EditingControl.Focused)
+            if (dataGridView1.EditingControl != null && dataGridView1.EditingControl.Focused && Type.GetType("Mono.Runtime") != null)
                 dataGridView1.Focus();
         }
 

@@ -606,7 +606,7 @@ namespace RenlaVel
         /// </summary>
         private void dataGridView1_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView1.EditingControl != null && dataGridView1.EditingControl.Focused)
+            if (dataGridView1.EditingControl != null && dataGridView1.EditingControl.Focused && Type.GetType("Mono.Runtime") != null)
                 dataGridView1.Focus();
         }
 
@@ -730,6 +730,18 @@ namespace RenlaVel
             else if (e.KeyCode == Keys.Up && dataGridView1.CurrentRow.Index == 0)
             {
                 SendKeys.Send("+{TAB}");
+            }
+            else if (e.KeyCode == Keys.Delete && Type.GetType("Mono.Runtime") != null)
+            {
+                // Mono's grid removes the selected rows on Delete without raising UserDeletingRow:
+                // raise it here, and a row it cancels leaves the selection so it stays.
+                foreach (DataGridViewRow row in dataGridView1.SelectedRows.Cast<DataGridViewRow>().ToList())
+                {
+                    DataGridViewRowCancelEventArgs d = new DataGridViewRowCancelEventArgs(row);
+                    dataGridView1_UserDeletingRow(dataGridView1, d);
+                    if (d.Cancel)
+                        row.Selected = false;
+                }
             }
         }
         private void txtTradeTax_KeyPress(object sender, KeyPressEventArgs e)

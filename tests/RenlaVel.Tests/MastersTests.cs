@@ -190,13 +190,16 @@ namespace RenlaVel.Tests
             Assert.Equal("&Update", Ui.Get<Button>(f, "btnSave").Text);
             Assert.Equal(90m, grid.Rows[0].Cells["PurchRate"].Value);
             Assert.Equal(2m, grid.Rows[0].Cells["SQTY"].Value);
-            foreach (int row in new[] { 0, 1 })
+            grid.Focus();
+            int rows = grid.Rows.Count;
+            foreach (int row in new[] { 1, 0 })
             {
                 grid.CurrentCell = grid.Rows[row].Cells["PurchRate"];
-                DataGridViewRowCancelEventArgs e = new DataGridViewRowCancelEventArgs(grid.Rows[row]);
-                Ui.Call(f, "dataGridView1_UserDeletingRow", grid, e);
-                Assert.Equal(row == 0, e.Cancel);
+                grid.Rows[row].Selected = true;
+                Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Delete));
             }
+            Assert.Equal(rows - 1, grid.Rows.Count);
+            Assert.Equal(90m, grid.Rows[0].Cells["PurchRate"].Value);
             Assert.Contains("Child record available against this rate", Ui.Messages);
             Assert.Contains("Rate Deleted Successfully", Ui.Messages);
             Assert.Equal("90", string.Join("|", Db.Table("SELECT PurchRate FROM Stockmaster WHERE Itemcode = @p0", item).Rows.Cast<DataRow>().Select(r => ((decimal)r[0]).ToString("0.##"))));
