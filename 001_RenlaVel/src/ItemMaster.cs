@@ -610,7 +610,7 @@ namespace RenlaVel
                 dataGridView1.Focus();
         }
 
-        private bool CheckIsExistingRate()
+        private bool CheckIsExistingRate(int r)
         {
             bool b = true;
             for (int i = 0; i < dataGridView1.Columns.Count; i++)
@@ -620,7 +620,7 @@ namespace RenlaVel
                     // A rate counts as used when any quantity column other than OQTY and BQTY is
                     // non-zero. Only the opening quantity and the derived balance may be set on a
                     // rate that is deleted.
-                    if (Convert.ToDecimal(String.IsNullOrEmpty(dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[i].EditedFormattedValue.ToString().Trim()) ? "0" : dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[i].EditedFormattedValue.ToString()) != 0 && dataGridView1.Columns[i].Name.ToUpper() != "OQTY" && dataGridView1.Columns[i].Name.ToUpper() != "BQTY")
+                    if (Convert.ToDecimal(String.IsNullOrEmpty(dataGridView1.Rows[r].Cells[i].EditedFormattedValue.ToString().Trim()) ? "0" : dataGridView1.Rows[r].Cells[i].EditedFormattedValue.ToString()) != 0 && dataGridView1.Columns[i].Name.ToUpper() != "OQTY" && dataGridView1.Columns[i].Name.ToUpper() != "BQTY")
                     {
                         b = false;
                     }
@@ -631,9 +631,7 @@ namespace RenlaVel
         }
         private void dataGridView1_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
-            // This check reads the grid's current row, while the delete below uses the row being
-            // deleted.
-            if (CheckIsExistingRate())
+            if (CheckIsExistingRate(e.Row.Index))
             {
                 DialogResult d = MessageBox.Show("Delete Rate", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (d == DialogResult.Yes)

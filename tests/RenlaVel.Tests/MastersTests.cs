@@ -172,7 +172,7 @@ namespace RenlaVel.Tests
             Assert.Equal("90 M 112.00 100.00 5 5 12|100 A 123.20 110.00 10 10 12", string.Join("|", rates.Rows.Cast<DataRow>().Select(r =>
                 string.Format("{0:0.##} {1} {2:0.00} {3:0.00} {4:0} {5:0} {6:0}", r["PurchRate"], r["AM"], r["Salerate"], r["Basicrate"], r["OQty"], r["BQty"], r["gst"]))));
 
-            // The 90 rate is sold from; reload the item and try to delete both rates.
+            // The 90 rate is sold from; reload the item and select each rate for Delete (from its row header, the current row elsewhere).
             Db.Exec("UPDATE Stockmaster SET SQty = 2, BQty = 3 WHERE FY = @p0 AND Itemcode = @p1 AND PurchRate = 90", MyGlobals.G_FY, item);
             f = new ItemMaster();
             f.Show();
@@ -194,7 +194,7 @@ namespace RenlaVel.Tests
             int rows = grid.Rows.Count;
             foreach (int row in new[] { 1, 0 })
             {
-                grid.CurrentCell = grid.Rows[row].Cells["PurchRate"];
+                grid.CurrentCell = grid.Rows[2].Cells["PurchRate"];
                 grid.Rows[row].Selected = true;
                 Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Delete));
             }
