@@ -30,7 +30,7 @@ namespace RenlaVel {
             DataTable dt = ObjSqlHelp.U_ExecuteQueryDataTable("select * from asplconfig where cfgvarname='LTD_TOTALTRANSACTION'");
             if (dt.Rows.Count > 0) {
                 DateToBeConsider = Convert.ToDateTime(dt.Rows[0]["cfgvarvalue"].ToString());
-                if (DateToBeConsider == Convert.ToDateTime(dt.Rows[0]["cfgvarvalue"].ToString()))
+                if (DateToBeConsider == DateTime.Today)
                    DateToBeConsider=DateToBeConsider.AddDays(-19);
             }
             DataSet ResultDs = new DataSet();
