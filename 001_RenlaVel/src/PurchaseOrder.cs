@@ -162,9 +162,9 @@ namespace RenlaVel
                     Property.XDT2 = dtpToDate.Value.Date;
                     Property.DAYNO = (int)txtAvgSaledays.Value;
                     dt1 = ObjSml.Order_ReOrderPoint(Property);
-                    // Save is switched on here only when there are lines to save. An empty result
-                    // leaves the button as it was.
-                    if (dt1.Rows.Count > 0)
+                    // Save is switched on here only when there are lines to save and the session is
+                    // not read-only. Otherwise the button stays as it was.
+                    if (dt1.Rows.Count > 0 && !MyGlobals.G_READONLY)
                         btnSave.Enabled = true;
 
                     dataGridView1.DataSource = dt1;

@@ -322,6 +322,7 @@ namespace ZenviLin
 				                                    {"OrderDetails","PurchRate","numeric","12,4","null","0"},
 				                                    {"OrderDetails","gst","numeric","7,2","null","0"},
 				                                    {"OrderDetails","Amount","numeric","12,2","null","0"},
+				                                    {"OrderDetails","OthBalQty","numeric","12,3","null","0"},
 				                                    {"OrderDetails","Ordinalno","int","","not null","0"},
 				                                    {"OrderDetails","Userid","varchar","10","not null","0"},
 				                                    {"OrderMaster","Fy","varchar","2","not null","0"},
