@@ -119,7 +119,7 @@ namespace RenlaVel.Tests
             DataTable m = Db.Table("SELECT Orderno, Fy, Shopno, Orderamt, AvgSaledays, Userid FROM OrderMaster WHERE Accountcode = @p0", supplier);
             Assert.Single(m.Rows);
             Assert.StartsWith(MyGlobals.G_FY, m.Rows[0]["Orderno"].ToString());
-            Assert.Equal(new object[] { MyGlobals.G_FY, 1m, total, 30, "ADMIN" }, m.Rows[0].ItemArray.Skip(1).Select(v => v is decimal ? (object)(decimal)v : v));
+            Assert.Equal(new object[] { MyGlobals.G_FY, 1m, total, 30, "ADMIN" }, m.Rows[0].ItemArray.Skip(1));
             DataTable d = Db.Table("SELECT Itemcode, OrderQty, Amount, LastPurchno FROM OrderDetails WHERE Orderno = @p0 AND Itemcode IN (@p1, @p2) ORDER BY Itemcode", m.Rows[0]["Orderno"], itemA, itemD);
             Assert.Equal(new object[] { itemA, 11m, 440m, DBNull.Value }, d.Rows[0].ItemArray);
             Assert.Equal(itemD, d.Rows[1]["Itemcode"]);
