@@ -273,7 +273,7 @@ namespace RenlaVel
             this.dataGridView1.TabIndex = 6;
             this.dataGridView1.Enter += new System.EventHandler(this.btnCancel_Enter_1);
             this.dataGridView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView1_KeyDown);
-            this.dataGridView1.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValidated);
+            MonoGrid.KeepFocus(this.dataGridView1);
             this.dataGridView1.Leave += new System.EventHandler(this.btnCancel_Leave_1);
             // 
             // button1
@@ -885,16 +885,6 @@ namespace RenlaVel
 
             }
 
-        }
-
-        /// <summary>
-        /// Under Mono, ending a cell edit removes the focused edit box and the form then selects its
-        /// first control, whose Enter resets the form; moving focus to the grid first keeps the edit.
-        /// </summary>
-        private void dataGridView1_CellValidated(object sender, DataGridViewCellEventArgs e)
-        {
-            if (dataGridView1.EditingControl != null && dataGridView1.EditingControl.Focused && Type.GetType("Mono.Runtime") != null)
-                dataGridView1.Focus();
         }
 
         private void btnCancel_Enter_1(object sender, EventArgs e)

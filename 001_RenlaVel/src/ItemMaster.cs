@@ -600,16 +600,6 @@ namespace RenlaVel
             }
         }
 
-        /// <summary>
-        /// Under Mono, ending a cell edit removes the focused edit box and the form then selects its
-        /// first control, whose Enter resets the form; moving focus to the grid first keeps the edit.
-        /// </summary>
-        private void dataGridView1_CellValidated(object sender, DataGridViewCellEventArgs e)
-        {
-            if (dataGridView1.EditingControl != null && dataGridView1.EditingControl.Focused && Type.GetType("Mono.Runtime") != null)
-                dataGridView1.Focus();
-        }
-
         private bool CheckIsExistingRate(int r)
         {
             bool b = true;
