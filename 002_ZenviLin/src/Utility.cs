@@ -4,13 +4,14 @@ using System.IO;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using QRCoder;
+using Excel = Microsoft.Office.Interop.Excel;
 using ZenviLin;
 
 namespace RenlaVelPal
 {
     /// <summary>
     /// Helpers the forms share: the connection string, clearing a form, dates within the
-    /// financial year, amounts in words, QR images and the network check.
+    /// financial year, amounts in words, QR images, the network check and grids to Excel.
     /// </summary>
     public class Utility
     {
@@ -35,7 +36,8 @@ namespace RenlaVelPal
 
         /// <summary>
         /// The date as typed, moved into the financial year when it falls outside it; text that is
-        /// no date gives today (itself moved into the year).
+        /// no date gives today (itself moved into the year); written dd/MM/yyyy, the date pickers'
+        /// format (Mono's picker parses its Text in its own format only).
         /// </summary>
         public static string DateValidation(string date)
         {
@@ -45,7 +47,7 @@ namespace RenlaVelPal
             DateTime yearTo = Convert.ToDateTime(MyGlobals.G_FINANCIALYEARTO).Date;
             if (d.Date < yearFrom) d = yearFrom;
             if (d.Date > yearTo) d = yearTo;
-            return d.ToString("dd-MMM-yyyy");
+            return d.ToString("dd/MM/yyyy");
         }
 
         private static readonly string[] Ones = { "", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine", "Ten",
@@ -110,6 +112,45 @@ namespace RenlaVelPal
             QRCodeGenerator generator = new QRCodeGenerator();
             QRCodeData data = generator.CreateQrCode(text, QRCodeGenerator.ECCLevel.Q);
             return new PngByteQRCode(data).GetGraphic(4);
+        }
+
+        /// <summary>
+        /// The grid's visible columns to a new workbook: the three heading lines (address, title,
+        /// firm), the column headers when captions is set, then every row, saved as
+        /// C:/ASPLREPORTS/TrialBalance_&lt;user&gt;.xls (the folder is created when missing; with
+        /// forward slashes it is C:\ASPLREPORTS on Windows and C:/ASPLREPORTS below the working
+        /// folder under Mono).
+        /// </summary>
+        public static void Export2Excel1(DataGridView grid, bool captions, string heading1, string heading2, string heading3, ToolStripProgressBar progressBar)
+        {
+            string dir = "C:/ASPLREPORTS";
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "TrialBalance_" + MyGlobals.G_USERID + ".xls");
+            Excel.Application app = new Excel.Application();
+            Excel.Workbook wb = app.Workbooks.Add();
+            Excel.Worksheet ws = (Excel.Worksheet)wb.ActiveSheet;
+            ws.Cells[1, 1] = heading1;
+            ws.Cells[2, 1] = heading2;
+            ws.Cells[3, 1] = heading3;
+            int row = 4, col = 0;
+            if (captions)
+            {
+                foreach (DataGridViewColumn c in grid.Columns)
+                    if (c.Visible) ws.Cells[row, ++col] = c.HeaderText;
+                row++;
+            }
+            progressBar.Maximum = grid.Rows.Count;
+            foreach (DataGridViewRow r in grid.Rows)
+            {
+                col = 0;
+                foreach (DataGridViewColumn c in grid.Columns)
+                    if (c.Visible) ws.Cells[row, ++col] = Convert.ToString(r.Cells[c.Index].Value);
+                row++;
+                progressBar.Value = r.Index + 1;
+            }
+            wb.SaveAs(file);
+            app.Quit();
+            MessageBox.Show("Exported to " + file, "Excel", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
     }
 }

@@ -20,9 +20,9 @@ namespace RenlaVel.Tests
         {
             MyGlobals.G_FINANCIALYEARFROM = "01-Apr-2026";
             MyGlobals.G_FINANCIALYEARTO = "31-Mar-2027";
-            Assert.Equal("01-Apr-2026", Utility.DateValidation("15-Mar-2026"));
-            Assert.Equal("31-Mar-2027", Utility.DateValidation("02-Apr-2027"));
-            Assert.Equal("10-Jan-2027", Utility.DateValidation("10-Jan-2027"));
+            Assert.Equal("01-04-2026", Utility.DateValidation("15-Mar-2026"));
+            Assert.Equal("31-03-2027", Utility.DateValidation("02-Apr-2027"));
+            Assert.Equal("10-01-2027", Utility.DateValidation("10-Jan-2027"));
         }
     }
 }
