@@ -30,7 +30,7 @@ namespace RenlaVel.Tests
             foreach (string[] ac in new[] { new[] { a, g1 }, new[] { b, g1 }, new[] { c, g2 } })
                 Db.Exec("INSERT INTO AccountMaster(AccountCode, AccountName, ActGroupCode) VALUES (@p0, @p1, @p2)", ac[0], "Account " + ac[0], ac[1]);
             Db.Exec("INSERT INTO AccountBalances(FY, ACCOUNTCODE, BAL1) VALUES (@p0, @p1, 1000), (@p0, @p2, -1000)", MyGlobals.G_FY, a, c);
-            string v1 = Db.Unique("V"), v2 = Db.Unique("V"), v3 = Db.Unique("V");
+            string v1 = Db.Unique("9"), v2 = Db.Unique("9"), v3 = Db.Unique("9");
             Post(v1, d0, a, "D", 300); Post(v1, d0, b, "C", 300);
             Post(v2, d0.AddDays(1), c, "D", 200); Post(v2, d0.AddDays(1), a, "C", 200);
             Post(v3, d0.AddDays(2), b, "D", 50); Post(v3, d0.AddDays(2), c, "C", 50);
