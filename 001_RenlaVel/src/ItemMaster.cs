@@ -453,9 +453,9 @@ namespace RenlaVel
         }
         private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "PurchRate")
+            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "PURCHRATE")
             {
-                x_rate = Convert.ToDecimal(!String.IsNullOrEmpty(dataGridView1.CurrentCell.Value.ToString()) ? dataGridView1.CurrentCell.EditedFormattedValue.ToString() : "0");
+                x_rate = Convert.ToDecimal(!String.IsNullOrEmpty(Convert.ToString(dataGridView1.CurrentCell.Value)) ? dataGridView1.CurrentCell.EditedFormattedValue.ToString() : "0");
             }
             if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper().Contains("GST") && Convert.ToDecimal(!String.IsNullOrEmpty(dataGridView1.CurrentRow.Cells["PurchRate"].EditedFormattedValue.ToString()) ? dataGridView1.CurrentRow.Cells["PurchRate"].EditedFormattedValue.ToString() : "0") != 0)
             {
@@ -520,7 +520,7 @@ namespace RenlaVel
         }
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "PurchRate")
+            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "PURCHRATE")
             {
                 v_rate = Convert.ToDecimal(!String.IsNullOrEmpty(dataGridView1.CurrentCell.Value.ToString()) ? dataGridView1.CurrentCell.Value.ToString() : "0");
                 if (v_rate == 0)
@@ -600,7 +600,7 @@ namespace RenlaVel
             }
         }
 
-        private bool CheckIsExistingRate()
+        private bool CheckIsExistingRate(int r)
         {
             bool b = true;
             for (int i = 0; i < dataGridView1.Columns.Count; i++)
@@ -610,7 +610,7 @@ namespace RenlaVel
                     // A rate counts as used when any quantity column other than OQTY and BQTY is
                     // non-zero. Only the opening quantity and the derived balance may be set on a
                     // rate that is deleted.
-                    if (Convert.ToDecimal(String.IsNullOrEmpty(dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[i].EditedFormattedValue.ToString().Trim()) ? "0" : dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[i].EditedFormattedValue.ToString()) != 0 && dataGridView1.Columns[i].Name.ToUpper() != "OQTY" && dataGridView1.Columns[i].Name.ToUpper() != "BQTY")
+                    if (Convert.ToDecimal(String.IsNullOrEmpty(dataGridView1.Rows[r].Cells[i].EditedFormattedValue.ToString().Trim()) ? "0" : dataGridView1.Rows[r].Cells[i].EditedFormattedValue.ToString()) != 0 && dataGridView1.Columns[i].Name.ToUpper() != "OQTY" && dataGridView1.Columns[i].Name.ToUpper() != "BQTY")
                     {
                         b = false;
                     }
@@ -621,9 +621,7 @@ namespace RenlaVel
         }
         private void dataGridView1_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
-            // This check reads the grid's current row, while the delete below uses the row being
-            // deleted.
-            if (CheckIsExistingRate())
+            if (CheckIsExistingRate(e.Row.Index))
             {
                 DialogResult d = MessageBox.Show("Delete Rate", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (d == DialogResult.Yes)
@@ -720,6 +718,18 @@ namespace RenlaVel
             else if (e.KeyCode == Keys.Up && dataGridView1.CurrentRow.Index == 0)
             {
                 SendKeys.Send("+{TAB}");
+            }
+            else if (e.KeyCode == Keys.Delete && Type.GetType("Mono.Runtime") != null)
+            {
+                // Mono's grid removes the selected rows on Delete without raising UserDeletingRow:
+                // raise it here, and a row it cancels leaves the selection so it stays.
+                foreach (DataGridViewRow row in dataGridView1.SelectedRows.Cast<DataGridViewRow>().ToList())
+                {
+                    DataGridViewRowCancelEventArgs d = new DataGridViewRowCancelEventArgs(row);
+                    dataGridView1_UserDeletingRow(dataGridView1, d);
+                    if (d.Cancel)
+                        row.Selected = false;
+                }
             }
         }
         private void txtTradeTax_KeyPress(object sender, KeyPressEventArgs e)
