@@ -4,7 +4,7 @@
 # Settings: SQLSTANDIN_PORT (1433) and RENLAVEL_TEST_DB (renlavel_tests), for a second checkout beside this one.
 set -e
 cd "$(dirname "$0")/.."
-export SQLSTANDIN_PORT="${SQLSTANDIN_PORT:-1433}" LANG=en_IN.UTF-8 MONO_IOMAP=all
+export SQLSTANDIN_PORT="${SQLSTANDIN_PORT:-1433}" LANG=en_IN.UTF-8
 DB="${RENLAVEL_TEST_DB:-renlavel_tests}"
 bash stubs/start.sh
 su postgres -c "dropdb --if-exists --force $DB"
