@@ -642,9 +642,9 @@ namespace RenlaVel
                         x_SGSTAMT += v_SGSTAMT;
                         x_IGSTAMT += v_IGSTAMT;
                         x_CESSAMT += v_CESSAMT;
-                        // The row AMOUNT adds the four tax amounts and removes the cash discount
-                        // from the gross amount computed above.
-                        v_Amount += v_CGSTAMT + v_SGSTAMT + v_IGSTAMT + v_CESSAMT -v_cd1amt;
+                        // The row AMOUNT adds the four tax amounts and removes the item and cash
+                        // discounts from the gross amount computed above.
+                        v_Amount += v_CGSTAMT + v_SGSTAMT + v_IGSTAMT + v_CESSAMT - v_DiscAmt -v_cd1amt;
                         dataGridView1.Rows[ii].Cells["AMOUNT"].Value =  Math.Round(v_Amount, 2).ToString("0.00");
                         dataGridView1.Rows[ii].Cells["DISCAMT"].Value = v_DiscAmt.ToString("0.00");
                         dataGridView1.Rows[ii].Cells["cd1amt"].Value = v_cd1amt.ToString("0.00");
@@ -1049,6 +1049,8 @@ namespace RenlaVel
                         dataGridView1.Rows[i].Cells["QTY"].Value = DBNull.Value;
                     }
                 }
+                // The header is saved with the emptied quantities' (zero) totals.
+                RowCalculations();
                 // The result is not checked here. A failure is reported inside WriteSalesReturn.
                 WriteSalesReturn();
             }
@@ -1364,9 +1366,9 @@ namespace RenlaVel
                         // Users other than ADMIN cannot change a return dated before the stored
                         // date. For example, stored date 10th and return dated 8th gives 2 days,
                         // and the form becomes read-only.
-                        if (MyGlobals.G_USERID.ToUpper() != "ADMIN" && dt.Rows.Count > 0)
+                        if (MyGlobals.G_USERID.ToUpper() != "ADMIN" && dtsaledays.Rows.Count > 0)
                         {
-                            v_Ltd = Convert.ToDateTime(dt.Rows[0]["cfgvarvalue"].ToString());
+                            v_Ltd = Convert.ToDateTime(dtsaledays.Rows[0]["cfgvarvalue"].ToString());
                          v_daysdiff = v_Ltd - Convert.ToDateTime(dtpTransdate.Text); 
                             if (v_daysdiff.Days > 0)
                             {

@@ -189,6 +189,7 @@ namespace RenlaVel
             this.dataGridView1.Enter += new System.EventHandler(this.dataGridView1_Enter);
             this.dataGridView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView1_KeyDown);
             this.dataGridView1.Leave += new System.EventHandler(this.dataGridView1_Leave);
+            MonoGrid.KeepFocus(this.dataGridView1);
             // 
             // ITEMCODE
             // 
