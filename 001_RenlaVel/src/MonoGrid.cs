@@ -21,5 +21,19 @@ namespace RenlaVel
                     grid.Focus();
             };
         }
+
+        /// <summary>
+        /// The grid's Enter handler for its InitializeComponent. Mono raises the grid's Enter again each
+        /// time a cell edit begins (its edit box taking the focus); that Enter is left out here, so the
+        /// handler runs only when the focus comes into the grid. On .NET it is the handler itself.
+        /// </summary>
+        public static EventHandler Entered(DataGridView grid, EventHandler handler)
+        {
+            if (!OnMono) return handler;
+            return delegate(object sender, EventArgs e)
+            {
+                if (!grid.IsCurrentCellInEditMode) handler(sender, e);
+            };
+        }
     }
 }

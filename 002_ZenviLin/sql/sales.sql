@@ -106,15 +106,6 @@ BEGIN
     RETURN NEXT c;
 END $$;
 
--- The customer's credit cards, the current one first.
-CREATE OR REPLACE FUNCTION Common_AccountCreditCards(p_accountcode citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
-DECLARE c refcursor;
-BEGIN
-    OPEN c FOR SELECT AccountCode, Ccno, StartDate, EndDate, BlockedYN, Remarks FROM AccountCreditCards
-               WHERE AccountCode = p_accountcode ORDER BY StartDate DESC;
-    RETURN NEXT c;
-END $$;
-
 -- A new bill: takes the next number, writes the header (dated today; Sales_UpdateStock_Forward sets the lines' date) and
 -- its remarks, and leaves the number as the one row of TempBillno for the form to read back.
 CREATE OR REPLACE PROCEDURE Sales_Insert(p_bt citext, p_fy citext, p_shopno int, p_billno citext, p_accountcode citext, p_accountname citext,

@@ -33,21 +33,22 @@ namespace RenlaVel.Tests
             return code;
         }
 
-        /// <summary>Opens Transactions > Sales on a new bill, or on the bill given.</summary>
+        /// <summary>Opens Transactions > Sales (the bill number field takes the focus: a new number), types the bill given and moves on.</summary>
         private static Sales Open(string billno = null)
         {
             Sales f = new Sales();
             f.Show();
-            Ui.Call(f, "txtBillno_Enter", f, EventArgs.Empty);
+            Assert.True(Ui.Get<TextBox>(f, "txtBillno").Focused);
             if (billno != null) Ui.Get<TextBox>(f, "txtBillno").Text = billno;
-            Ui.Call(f, "txtBillno_Leave", f, EventArgs.Empty);
+            Ui.Get<TextBox>(f, "txtAccountCode").Focus();
             return f;
         }
 
+        /// <summary>Types the account and moves on to the items.</summary>
         private static void Account(Sales f, string code)
         {
             Ui.Get<TextBox>(f, "txtAccountCode").Text = code;
-            Ui.Call(f, "txtAccountCode_Leave", f, EventArgs.Empty);
+            Grid(f).Focus();
         }
 
         private static DataGridView Grid(Sales f)
@@ -68,23 +69,23 @@ namespace RenlaVel.Tests
             };
         }
 
+        /// <summary>Moves to a grid cell, types the text in and ends the edit (CellEndEdit runs).</summary>
+        private static void Type(Sales f, int row, string column, string text)
+        {
+            DataGridView g = Grid(f);
+            g.Focus();
+            g.CurrentCell = g[column, row];
+            Assert.True(g.BeginEdit(true));
+            g.EditingControl.Text = text;
+            g.EndEdit();
+        }
+
         /// <summary>Types the item code on a row, picks its batch, then types the quantity.</summary>
         private static void Line(Sales f, int row, string item, decimal purchRate, decimal qty)
         {
-            DataGridView g = Grid(f);
             PickBatch(purchRate);
-            g.CurrentCell = g["ITEMCODE", row];
-            g.CurrentCell.Value = item;
-            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(0, row));
-            Quantity(f, row, qty);
-        }
-
-        private static void Quantity(Sales f, int row, decimal qty)
-        {
-            DataGridView g = Grid(f);
-            g.CurrentCell = g["QTY", row];
-            g.CurrentCell.Value = qty;
-            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(g.Columns["QTY"].Index, row));
+            Type(f, row, "ITEMCODE", item);
+            Type(f, row, "QTY", qty.ToString());
         }
 
         private static decimal Text(Sales f, string box)
@@ -186,7 +187,7 @@ namespace RenlaVel.Tests
             PickBatch(60);
             g.CurrentCell = g["ITEMCODE", 0];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Tab));
-            Quantity(f, 0, 5);
+            Type(f, 0, "QTY", "5");
             Assert.Equal(625.28m, Text(f, "txtBillAmt"));
             Ui.Answer = text => text.StartsWith("Print Bill") ? DialogResult.No : DialogResult.Yes;
             Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
