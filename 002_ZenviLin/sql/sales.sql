@@ -76,9 +76,10 @@ CREATE OR REPLACE FUNCTION Sales_StockinHand(p_fy citext, p_billno citext DEFAUL
 DECLARE c refcursor;
 BEGIN
     OPEN c FOR SELECT * FROM (
-                   SELECT s.Itemcode, s.shopno, s.PurchRate, s.Salerate, s.Basicrate, s.gst, s.cess, s.mrg, s.EffDate,
+                   SELECT s.Itemcode, s.PurchRate, s.Salerate,
                           coalesce(s.BQty, 0) + coalesce((SELECT sum(h.QTY) FROM History h WHERE h.FY = s.FY AND h.BILLNO = p_billno AND h.TTYPE = 'S'
-                                                          AND h.ITEMCODE = s.Itemcode AND h.Shopno = s.shopno AND h.PurchRate = s.PurchRate), 0) AS BQty
+                                                          AND h.ITEMCODE = s.Itemcode AND h.Shopno = s.shopno AND h.PurchRate = s.PurchRate), 0) AS BQty,
+                          s.Basicrate, s.gst, s.cess, s.mrg, s.EffDate, s.shopno
                    FROM Stockmaster s
                    WHERE s.FY = p_fy AND s.Itemcode = p_itemcode AND (p_shopno IS NULL OR s.shopno = p_shopno)) x
                WHERE p_selectallyn = 'Y' OR x.BQty > 0

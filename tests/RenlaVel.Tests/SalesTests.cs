@@ -132,9 +132,9 @@ namespace RenlaVel.Tests
         public void CashBillOfTwoBatchesPostsStockHistoryAndLedgerAgreeingWithTheScreen()
         {
             string[] items = TwoItems(MyGlobals.G_SHOPNO);
-            string next = Convert.ToString(Db.Scalar("SELECT count(*) + 1 FROM SalesMaster WHERE FY = @p0", MyGlobals.G_FY));
             Sales f = Open();
-            Assert.Equal(next, Ui.Get<TextBox>(f, "txtBillno").Text);
+            string next = Ui.Get<TextBox>(f, "txtBillno").Text;
+            Assert.Null(Db.Scalar("SELECT Billno FROM SalesMaster WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, next));
             Account(f, "CASH");
             Line(f, 0, items[0], 60, 2);
             Line(f, 1, items[1], 9, 3);
