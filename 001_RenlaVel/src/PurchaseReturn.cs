@@ -1969,7 +1969,7 @@ namespace RenlaVel
             if (_result == System.Windows.Forms.DialogResult.Yes)
             {
                 // x_Recno 2 marks delete. Clearing quantities on rows that have a purchase rate
-                // keeps them out of any history write.
+                // keeps them out of any history write and zeroes the totals through RowCalculations.
                 x_Recno = 2;
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
@@ -1978,6 +1978,7 @@ namespace RenlaVel
                         dataGridView1.Rows[i].Cells["QTY"].Value = DBNull.Value;
                     }
                 }
+                RowCalculations();
                 WritePurchaseReturn();
             }
             txtBillno.Focus();
@@ -2251,8 +2252,7 @@ namespace RenlaVel
                     txtAddress2.Text = dt.Rows[0]["ADDRESS2"].ToString();
                     txtAddress3.Text = dt.Rows[0]["ADDRESS3"].ToString();
                     txtOthAmt.Text = dt.Rows[0]["OTHAMT"].ToString();
-                    // Compares the state code already on screen, which txtAccountCode_Leave sets,
-                    // not one from the loaded return.
+                    txtStateCode.Text = dt.Rows[0]["STATECODE"].ToString();
                     if (txtStateCode.Text.Trim().ToUpper() != MyGlobals.G_STATECODE.Trim().ToUpper())
                     {
                         x_ExUP = true;
@@ -2268,9 +2268,7 @@ namespace RenlaVel
                     Property.ACCOUNTCODE = dt.Rows[0]["ACCOUNTCODE"].ToString();
                     DataTable dtOpBalanceAmt = ObjSml.Accounts_OpeningBalance(Property);
 
-                    // Only dt2's row count is checked here, yet row 0 of the opening-balance table
-                    // is read, so that table must have a row.
-                    if (dt2.Rows.Count > 0)
+                    if (dtOpBalanceAmt.Rows.Count > 0)
                         txtOpBalAmt.Text = Math.Abs(Convert.ToDecimal(dtOpBalanceAmt.Rows[0]["OPBALAMT"].ToString())).ToString() + " " + ((Convert.ToDecimal(dtOpBalanceAmt.Rows[0]["OPBALAMT"].ToString()) < 0 ? "Cr" : "Dr"));
 
                     // Pads loaded lines to v_maxrows, or adds only two blank rows when a return
