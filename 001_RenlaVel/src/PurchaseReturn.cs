@@ -1247,7 +1247,7 @@ namespace RenlaVel
                     // changed.
                     if (dataGridView1.CurrentCell.ColumnIndex < 16)
                     {
-                        O_ItemCode = dataGridView1.CurrentRow.Cells["ITEMCODE"].Value.ToString().ToUpper();
+                        O_ItemCode = Convert.ToString(dataGridView1.CurrentRow.Cells["ITEMCODE"].Value).ToUpper();
                     }
                     if (_DataGridActive==true)
                     {

@@ -97,7 +97,7 @@ namespace RenlaVel.Tests
             Assert.Equal("319.00", Text(f, "txtInvAmt"));
             string billno = Save(f, DialogResult.No);
 
-            Assert.Contains("PurchaseReturn saved successfully", Ui.Messages);
+            Assert.Equal(new[] { "PurchaseReturn saved successfully", "Print Purchase Return ? " }, Ui.Messages);
             DataRow h = Db.Table("SELECT * FROM History WHERE FY = @p0 AND BILLNO = @p1 AND TTYPE = 'B'", MyGlobals.G_FY, billno).Rows[0];
             Assert.Equal(new object[] { p[2], 3m, 30m, 24.30m, 24.30m, 0m }, new[] { h["BILLNO2"], h["QTY"], h["DiscAmt"], h["cgstamt"], h["sgstamt"], h["igstamt"] }.Select(v => v is decimal ? (object)Convert.ToDecimal(v) : v).ToArray());
             Assert.Equal(319m, Convert.ToDecimal(Db.Scalar("SELECT Invamt FROM PurchaseReturn WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno)));
@@ -143,10 +143,9 @@ namespace RenlaVel.Tests
 
             // an item bought from another supplier
             string[] other = Purchase(MyGlobals.G_STATECODE);
-            DataGridView grid = g;
-            grid.CurrentCell = grid["ITEMCODE", 2];
-            grid.CurrentCell.Value = other[1];
-            Ui.Call(f, "dataGridView1_CellEndEdit", grid, new DataGridViewCellEventArgs(0, 2));
+            g.CurrentCell = g["ITEMCODE", 2];
+            g.CurrentCell.Value = other[1];
+            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(0, 2));
             Assert.Contains("Item not purchased from this party", Ui.Messages);
         }
 
