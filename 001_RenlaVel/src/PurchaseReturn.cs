@@ -251,6 +251,7 @@ namespace RenlaVel
             this.dataGridView1.Size = new Size(1098, 427);
             this.dataGridView1.TabIndex = 30;
             this.dataGridView1.CellEndEdit += new DataGridViewCellEventHandler(this.dataGridView1_CellEndEdit);
+            MonoGrid.KeepFocus(this.dataGridView1);
             this.dataGridView1.CellEnter += new DataGridViewCellEventHandler(this.dataGridView1_CellEnter);
             this.dataGridView1.CellLeave += new DataGridViewCellEventHandler(this.dataGridView1_CellLeave);
             this.dataGridView1.DataError += new DataGridViewDataErrorEventHandler(this.dataGridView1_DataError);
