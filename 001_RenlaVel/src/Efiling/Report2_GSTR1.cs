@@ -735,7 +735,7 @@ namespace RenlaVel.Efiling
             String jsonline;
             // The section strings are fields, so they are cleared on every click; otherwise a
             // second export would repeat the first one's content.
-            vdline_me = vdline_b2b = vdline_b2cs = vdline_cdnr = vdline_exemp = vdline_hsn = vdline_docs = string.Empty;
+            vdline_me = vdline_b2b = vdline_b2cl = vdline_b2cs = vdline_cdnr = vdline_exemp = vdline_hsn = vdline_docs = string.Empty;
             List<data> x = new List<data>();
             // The return period is a two-digit month followed by the from-date's year. When the
             // two pickers fall in different months the to-month is used, so from month 4 to month
@@ -812,11 +812,11 @@ namespace RenlaVel.Efiling
                                         v_gst = Convert.ToDecimal(dsr1.Tables[0].Rows[ii]["gst"].ToString());
                                         v_cessamt = Convert.ToDecimal(dsr1.Tables[0].Rows[ii]["cessamt"].ToString());
                                         v_taxablevalue = Convert.ToDecimal(dsr1.Tables[0].Rows[ii]["taxablevalue"].ToString());
-                                        // The first two characters of place of supply are compared
+                                        // The state code before the "-" of place of supply is compared
                                         // with the firm's state code. A match means intra-state,
                                         // where tax is split into central and state halves;
                                         // otherwise the whole amount goes to integrated tax.
-                                        if (dsr1.Tables[0].Rows[ii]["placeofsupply"].ToString().Substring(0, 2) == MyGlobals.G_STATECODE)
+                                        if (dsr1.Tables[0].Rows[ii]["placeofsupply"].ToString().Split('-')[0] == MyGlobals.G_STATECODE)
                                         {
                                             // Example: at 18% on a taxable value of 1000, the tax
                                             // is 180, giving camt 90 and samt 90. Each half is
@@ -855,6 +855,35 @@ namespace RenlaVel.Efiling
                                 vdline_b2b += "]";
                             }
                         }
+                        else if (clbvalue == "B2CL")
+                        {
+                            // Large bills to unregistered buyers of another state: one entry per
+                            // invoice, its rates as items, the whole tax integrated.
+                            if (dsr1.Tables[1].Rows.Count > 0)
+                            {
+                                vdline_b2cl += ",\"b2cl\":[";
+                                for (int ii = 0; ii < dsr1.Tables[1].Rows.Count; ii++)
+                                {
+                                    x_billno = dsr1.Tables[1].Rows[ii]["billno"].ToString();
+                                    vdline_b2cl = vdline_b2cl + "{\"pos\":\"" + dsr1.Tables[1].Rows[ii]["placeofsupply"].ToString().Substring(0, 2) + "\",\"inv\":[{";
+                                    vdline_b2cl = vdline_b2cl + "\"inum\":\"" + x_billno + "\",";
+                                    vdline_b2cl = vdline_b2cl + "\"idt\":\"" + Convert.ToDateTime(dsr1.Tables[1].Rows[ii]["transdate"].ToString()).ToString("dd-MM-yyyy") + "\",";
+                                    vdline_b2cl = vdline_b2cl + "\"val\":" + dsr1.Tables[1].Rows[ii]["billamt"].ToString() + ",\"itms\":[";
+                                    while (ii < dsr1.Tables[1].Rows.Count && dsr1.Tables[1].Rows[ii]["billno"].ToString() == x_billno)
+                                    {
+                                        v_gst = Convert.ToDecimal(dsr1.Tables[1].Rows[ii]["gst"].ToString());
+                                        v_taxablevalue = Convert.ToDecimal(dsr1.Tables[1].Rows[ii]["taxablevalue"].ToString());
+                                        vdline_b2cl = vdline_b2cl + "{\"num\":" + (Convert.ToInt32(v_gst) == 0 ? "1" : Convert.ToInt32(v_gst).ToString() + "01") + ",";
+                                        vdline_b2cl = vdline_b2cl + "\"itm_det\":{\"txval\":" + v_taxablevalue.ToString() + ",\"rt\":" + Convert.ToInt32(v_gst) + ",";
+                                        vdline_b2cl = vdline_b2cl + "\"iamt\":" + Math.Round((v_gst * v_taxablevalue) / 100, 2).ToString() + ",\"csamt\":" + dsr1.Tables[1].Rows[ii]["cessamt"].ToString() + "}},";
+                                        ii++;
+                                    }
+                                    ii--;
+                                    vdline_b2cl = vdline_b2cl.Substring(0, vdline_b2cl.Length - 1) + "]}]},";
+                                }
+                                vdline_b2cl = vdline_b2cl.Substring(0, vdline_b2cl.Length - 1) + "]";
+                            }
+                        }
                         else if (clbvalue == "B2CS")
                         {
                             if (dsr1.Tables[2].Rows.Count > 0)
@@ -869,14 +898,14 @@ namespace RenlaVel.Efiling
                                     // The supply type uses the same state-code test as the tax
                                     // split below, so INTRA rows always carry camt/samt and INTER
                                     // rows carry iamt.
-                                    vdline_b2cs = vdline_b2cs + "\"sply_ty\":\"" + (dsr1.Tables[2].Rows[ii]["placeofsupply"].ToString().Substring(0, 2) == MyGlobals.G_STATECODE ? "INTRA" : "INTER") + "\",";
+                                    vdline_b2cs = vdline_b2cs + "\"sply_ty\":\"" + (dsr1.Tables[2].Rows[ii]["placeofsupply"].ToString().Split('-')[0] == MyGlobals.G_STATECODE ? "INTRA" : "INTER") + "\",";
                                     // Unlike b2b, the rate is written as stored, without
                                     // truncation to an int.
                                     vdline_b2cs = vdline_b2cs + "\"rt\":" + dsr1.Tables[2].Rows[ii]["gst"].ToString() + ",";
                                     vdline_b2cs = vdline_b2cs + "\"typ\":\"" + dsr1.Tables[2].Rows[ii]["invtype"].ToString() + "\",";
                                     vdline_b2cs = vdline_b2cs + "\"pos\":\"" + dsr1.Tables[2].Rows[ii]["placeofsupply"].ToString().Substring(0, 2) + "\",";
                                     vdline_b2cs = vdline_b2cs + "\"txval\":" + dsr1.Tables[2].Rows[ii]["taxablevalue"].ToString() + ",";
-                                    if (dsr1.Tables[2].Rows[ii]["placeofsupply"].ToString().Substring(0, 2) == MyGlobals.G_STATECODE)
+                                    if (dsr1.Tables[2].Rows[ii]["placeofsupply"].ToString().Split('-')[0] == MyGlobals.G_STATECODE)
                                     {
                                         v_cgst = Math.Round((v_gst * v_taxablevalue) / 100 / 2, 2);
                                         v_sgst = Math.Round((v_gst * v_taxablevalue) / 100 / 2, 2);
@@ -928,7 +957,7 @@ namespace RenlaVel.Efiling
                                         vdline_cdnr += "\"itm_det\":{";
                                         vdline_cdnr = vdline_cdnr + "\"txval\":" + dsr1.Tables[3].Rows[ii]["taxablevalue"].ToString() + ",";
                                         vdline_cdnr = vdline_cdnr + "\"rt\":" + Convert.ToInt32(Convert.ToDecimal(dsr1.Tables[3].Rows[ii]["gst"].ToString())) + ",";
-                                        if (dsr1.Tables[3].Rows[ii]["placeofsupply"].ToString().Substring(0, 2) == MyGlobals.G_STATECODE)
+                                        if (dsr1.Tables[3].Rows[ii]["placeofsupply"].ToString().Split('-')[0] == MyGlobals.G_STATECODE)
                                         {
                                             v_cgst = Math.Round((v_gst * v_taxablevalue) / 100 / 2, 2);
                                             v_sgst = Math.Round((v_gst * v_taxablevalue) / 100 / 2, 2);
@@ -1057,7 +1086,7 @@ namespace RenlaVel.Efiling
                 }
                 // The header must come first and the closing "}" last. Sections that were
                 // unchecked or had no rows add nothing because their strings stay empty.
-                jsonline = vdline_me + vdline_b2b + vdline_b2cs + vdline_cdnr + vdline_exemp + vdline_hsn + vdline_docs + "}";
+                jsonline = vdline_me + vdline_b2b + vdline_b2cl + vdline_b2cs + vdline_cdnr + vdline_exemp + vdline_hsn + vdline_docs + "}";
                 // This drops the "[" left over from serializing the header as an array, so the
                 // file starts with "{".
                 jsonline = jsonline.Substring(1);
@@ -1113,6 +1142,7 @@ namespace RenlaVel.Efiling
         string x_billno;
         string vdline_me;
         string vdline_b2b;
+        string vdline_b2cl;
         string vdline_b2cs;
         string vdline_cdnr;
         string vdline_exemp;
