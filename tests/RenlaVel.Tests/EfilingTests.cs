@@ -22,7 +22,7 @@ namespace RenlaVel.Tests
         private readonly string firmState, firmGstin;
         private readonly string item = Db.Unique("IT"), hsn = Db.Unique("HS"), gstin = ("27" + Db.Unique("GSTIN")).PadRight(15, 'Z');
         private readonly List<string> bills = new List<string>();
-        private string registered, cashParty, b2b, cash, large, cancelled, note;
+        private string registered, cashParty, b2b, cash, large, note;
 
         public EfilingTests()
         {
@@ -44,7 +44,7 @@ namespace RenlaVel.Tests
             b2b = Bill("S", registered, false, null, new[] { 2m, 100, 18 });
             cash = Bill("S", cashParty, false, null, new[] { 1m, 100, 18 }, new[] { 1m, 50, 0 });
             large = Bill("S", Party("KR", null), true, null, new[] { 3000m, 100, 18 });
-            cancelled = Bill("S", cashParty, false, null);
+            Bill("S", cashParty, false, null);
             note = Bill("R", registered, false, b2b, new[] { 1m, 100, 18 });
         }
 
@@ -211,7 +211,6 @@ namespace RenlaVel.Tests
             Ui.Call(f, "button1_Click", f, EventArgs.Empty);
             string file = "c:\\asplreports\\GST_Reports\\GSTR1_" + day.ToString("ddMMMyyyy") + "_" + day.ToString("ddMMMyyyy") + ".xls";
             // the stand-in's sheets are no COM objects: each of the 8 releaseObject calls shows its message
-            File.WriteAllText("/tmp/efiling/msg.txt", string.Join("\n", Ui.Messages) + "\ncwd " + Environment.CurrentDirectory + " iomap " + Environment.GetEnvironmentVariable("MONO_IOMAP"));
             Assert.Equal(9, Ui.Messages.Count);
             Assert.Equal("Excel file created as " + file, Ui.Messages.Last());
             string[] lines = File.ReadAllLines(file);
