@@ -182,7 +182,8 @@ BEGIN
     WHERE s.FY = p_fy AND s.Itemcode = h.ITEMCODE AND s.shopno = h.Shopno AND s.PurchRate = h.PurchRate;
 END $$;
 
--- After a bill's lines are written: their quantities leave stock, and the header takes the lines' date.
+-- After a bill's lines are written: their quantities leave stock, the header takes the lines' date, and a credit bill
+-- (PymtType 1) leaves what the customer owes on it (bill less down payment plus processing fee) in AccountPendings.
 CREATE OR REPLACE PROCEDURE Sales_UpdateStock_Forward(p_fy citext, p_billno citext)
 LANGUAGE plpgsql AS $$
 BEGIN
@@ -190,14 +191,24 @@ BEGIN
     UPDATE SalesMaster m SET Transdate = h.transdate
     FROM (SELECT min(TRANSDATE) AS transdate FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'S') h
     WHERE m.FY = p_fy AND m.Billno = p_billno AND h.transdate IS NOT NULL;
+    UPDATE AccountPendings p SET Shopno = m.Shopno, TransDate = m.Transdate,
+           BillAmt = m.RndAmt - coalesce(m.Downpaymentamt, 0) + coalesce(m.Processingfeeamt, 0)
+    FROM SalesMaster m
+    WHERE m.FY = p_fy AND m.Billno = p_billno AND m.PymtType = 1 AND p.FY = m.FY AND p.AccountCode = m.Accountcode AND p.Billno = m.Billno;
+    INSERT INTO AccountPendings(FY, AccountCode, Billno, Shopno, TransDate, BillAmt, ReceiptAmt, UserID)
+    SELECT m.FY, m.Accountcode, m.Billno, m.Shopno, m.Transdate, m.RndAmt - coalesce(m.Downpaymentamt, 0) + coalesce(m.Processingfeeamt, 0), 0, m.Userid
+    FROM SalesMaster m
+    WHERE m.FY = p_fy AND m.Billno = p_billno AND m.PymtType = 1
+      AND NOT EXISTS (SELECT 'x' FROM AccountPendings p WHERE p.FY = m.FY AND p.AccountCode = m.Accountcode AND p.Billno = m.Billno);
 END $$;
 
--- Before a bill is rewritten or deleted: its quantities go back to stock and its lines are removed.
+-- Before a bill is rewritten or deleted: its quantities go back to stock, its lines are removed and it owes nothing.
 CREATE OR REPLACE PROCEDURE Sales_UpdateStock_Reverse(p_fy citext, p_billno citext)
 LANGUAGE plpgsql AS $$
 BEGIN
     CALL Sales_MoveStock(p_fy, p_billno, -1);
     DELETE FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'S';
+    UPDATE AccountPendings SET BillAmt = 0 WHERE FY = p_fy AND Billno = p_billno;
 END $$;
 
 -- The latest topN bills of a shop this year whose number or customer holds the search text.

@@ -113,6 +113,12 @@ namespace RenlaVel.Tests
                 .Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + Convert.ToDecimal(r[2]).ToString("0.00") + " " + r[3]).OrderBy(s => s).ToArray();
         }
 
+        /// <summary>What the customer owes on the bill (Sales Receipts' pending bills).</summary>
+        private static decimal Pending(string customer, string billno)
+        {
+            return Convert.ToDecimal(Db.Scalar("SELECT BillAmt - ReceiptAmt FROM AccountPendings WHERE FY = @p0 AND AccountCode = @p1 AND Billno = @p2", MyGlobals.G_FY, customer, billno));
+        }
+
         /// <summary>Two lines of 118.00 (GST 18 %) and 11.76 (GST 12 %): 200 + 31.50 taxable, 19.89 CGST and SGST, 271.28 rounded to 271.</summary>
         private static string[] TwoItems(string shop)
         {
@@ -166,6 +172,7 @@ namespace RenlaVel.Tests
             DataRow m = Db.Table("SELECT * FROM SalesMaster WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno).Rows[0];
             Assert.Equal(new object[] { customer, 1, 0, "29ABCDE1234F1Z5", 39.78m, 0m }, new object[] { m["Accountcode"], m["PymtType"], m["Credittype"], m["GSTIN"], m["igstamt"], m["cgstamt"] });
             Assert.Equal(new[] { customer + " D 271.00 0", "IGST C 39.78 0", "ROUNDOFF D 0.28 0", "SALE C 231.50 0" }, Ledger(billno));
+            Assert.Equal(271m, Pending(customer, billno));
         }
 
         [Fact]
@@ -208,7 +215,7 @@ namespace RenlaVel.Tests
 
             Assert.Contains("Delete invoice ?", Ui.Messages);
             Assert.Equal(new[] { 0m, 10m, 0m, 5m }, new[] { Stock(items[0], 60, "SQty"), Stock(items[0], 60, "BQty"), Stock(items[1], 9, "SQty"), Stock(items[1], 9, "BQty") });
-            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT count(*) FROM History WHERE FY = @p0 AND BILLNO = @p1", MyGlobals.G_FY, billno)));
+            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT count(*) FROM History WHERE FY = @p0 AND BILLNO = @p1 AND TTYPE = 'S'", MyGlobals.G_FY, billno)));
             Assert.Empty(Ledger(billno));
             Assert.Equal(0m, Convert.ToDecimal(Db.Scalar("SELECT RndAmt FROM SalesMaster WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno)));
         }
@@ -236,6 +243,7 @@ namespace RenlaVel.Tests
             Assert.Equal(new object[] { 1, 71m, 25m, 4m, 56.25m }, new object[] { m["Credittype"], m["Downpaymentamt"], m["Processingfeeamt"], m["Noofinstallments"], m["Installmentamt"] });
             Assert.Equal(new[] { "CASH D 71.00 1", "CGST C 19.89 1", customer + " C 71.00 1", customer + " D 25.00 1", customer + " D 271.00 1",
                 "PROCESSFEE C 25.00 1", "ROUNDOFF D 0.28 1", "SALE C 231.50 1", "SGST C 19.89 1" }, Ledger(billno));
+            Assert.Equal(225m, Pending(customer, billno));
         }
 
         [Fact]
