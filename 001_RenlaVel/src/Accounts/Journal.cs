@@ -544,7 +544,7 @@ namespace RenlaVel.Accounts
 			Help_AccountVoucherList objVoucherList = (Help_AccountVoucherList)sender;
 			if (objVoucherList.v_KeyPressed == "ENTER" || objVoucherList.v_KeyPressed == "DOUBLECLICK")
 			{
-				dtpTransdate.Text = objVoucherList._voucharDate.ToString("dd/MM/yyyy hh:mm:ss tt");
+				dtpTransdate.Text = objVoucherList._voucharDate.ToString("dd/MM/yyyy");
 				txtVoucherNo.Text = objVoucherList.v_VoucherNo;
 				SendKeys.Send("{tab 3}");
 			}

@@ -233,7 +233,7 @@ namespace RenlaVel.Accounts
                     else
                     {
                         MessageBox.Show("Payment can me made through 'CASH' and 'BANK' only", "Message", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                        txtAccountName.Text = "CASH";
+                        txtAccountCode.Text = "CASH";
                         SendKeys.Send("+{TAB}");
                     }
                 }
@@ -687,7 +687,7 @@ namespace RenlaVel.Accounts
             {
                 // Setting the date and number and then tabbing three times lets txtVoucherNo_Leave
                 // load the chosen voucher.
-                dtpTransdate.Text = SenderForm._voucharDate.ToString("dd/MM/yyyy hh:mm:ss tt");
+                dtpTransdate.Text = SenderForm._voucharDate.ToString("dd/MM/yyyy");
                 txtVoucherNo.Text = SenderForm.v_VoucherNo;
                 SendKeys.Send("{tab 3}");
             }

@@ -1121,7 +1121,7 @@ namespace RenlaVel.Accounts
 
             if (f.v_KeyPressed == "ENTER" || f.v_KeyPressed == "DOUBLECLICK")
             {
-                dtpTransdate.Text = f._voucharDate.ToString("dd/MM/yyyy hh:mm:ss tt");
+                dtpTransdate.Text = f._voucharDate.ToString("dd/MM/yyyy");
                 txtVoucherNo.Text = f.v_VoucherNo;
                 if(v_HelpInvokedAtTextBox == "VOUCHERDATE")    SendKeys.Send("{tab 4}");
                 else
