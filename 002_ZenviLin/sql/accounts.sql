@@ -91,11 +91,12 @@ BEGIN
 END $$;
 
 -- Receipts/Payments voucher: the cash/bank side (lines not of p_ttype), then the party lines (of p_ttype).
+-- POSTEDON is text dd/MM/yyyy: Payments puts it into its date picker's Text (Mono's picker reads only its own format).
 CREATE OR REPLACE FUNCTION Accounts_VoucherDetails(p_fy citext DEFAULT NULL, p_voucherno citext DEFAULT NULL, p_passedfrom citext DEFAULT NULL,
     p_ttype citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c1 refcursor; c2 refcursor;
 BEGIN
-    OPEN c1 FOR SELECT l.PAccountCode, l.TransDate, l.PostedYN, l.PostedOn
+    OPEN c1 FOR SELECT l.PAccountCode, l.TransDate, l.PostedYN, to_char(l.PostedOn, 'DD/MM/YYYY') AS PostedOn
                 FROM AccountLedger l
                 WHERE l.FY = p_fy AND l.VoucherNo = p_voucherno AND l.PassedFrom = p_passedfrom AND l.TType <> p_ttype
                 ORDER BY l.Ordinalno LIMIT 1;

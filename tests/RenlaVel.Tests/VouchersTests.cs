@@ -31,7 +31,7 @@ namespace RenlaVel.Tests
 
         private static string NextNumber(string series)
         {
-            return (Convert.ToInt32(Db.Scalar("SELECT coalesce(max(VoucherNo::int), 0) FROM AccountLedger WHERE FY = @p0 AND PassedFrom = @p1", MyGlobals.G_FY, series)) + 1).ToString();
+            return (Convert.ToInt32(Db.Scalar("SELECT coalesce(max(CASE WHEN VoucherNo ~ '^[0-9]+$' THEN VoucherNo::int END), 0) FROM AccountLedger WHERE FY = @p0 AND PassedFrom = @p1", MyGlobals.G_FY, series)) + 1).ToString();
         }
 
         /// <summary>Opens a voucher form on a new voucher dated Day.</summary>
@@ -155,14 +155,15 @@ namespace RenlaVel.Tests
             Assert.Equal(new[] { "CASH C 1000.00", bank + " D 1000.00" }, Lines("CONTRA", number));
         }
 
+        /// <summary>Posts a voucher dated Day from lines "ACCOUNT TTYPE AMOUNT PACCOUNT" (ordinal: the line's pair for RECEIPTS/PAYMENTS).</summary>
         private static string Post(string series, params string[] lines)
         {
             string number = NextNumber(series);
             for (int i = 0; i < lines.Length; i++)
             {
                 string[] l = lines[i].Split(' ');
-                Db.Exec("INSERT INTO AccountLedger(FY, TransDate, VoucherNo, PAccountCode, AccountCode, TType, Amount, Narration, PassedFrom, Ordinalno, credittype) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, 'TEST', @p7, @p8, 9)",
-                        MyGlobals.G_FY, Day, number, l[3], l[0], l[1], decimal.Parse(l[2]), series, series == "RECEIPTS" ? 1 : i + 1);
+                Db.Exec("INSERT INTO AccountLedger(FY, TransDate, VoucherNo, PAccountCode, AccountCode, TType, Amount, PassedFrom, PostedYN, PostedOn, Ordinalno, credittype) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, 'Y', @p1, @p8, 9)",
+                        MyGlobals.G_FY, Day, number, l[3], l[0], l[1], decimal.Parse(l[2]), series, series == "JOURNAL" ? i + 1 : 1);
             }
             return number;
         }
@@ -170,9 +171,9 @@ namespace RenlaVel.Tests
         [Fact]
         public void AReopenedVoucherIsReversedAndPostedAgain()
         {
-            string party = NewAccount("100206");
-            string number = Post("RECEIPTS", party + " C 600 CASH", "CASH D 600 CASH");
-            Receipts f = Open<Receipts>();
+            string bank = NewAccount("100201"), supplier = NewAccount("500102");
+            string number = Post("PAYMENTS", supplier + " D 600 " + bank, bank + " C 600 " + bank);
+            Payments f = Open<Payments>();
             Ui.OnDialog = d =>
             {
                 DataGridView list = Ui.Get<DataGridView>(d, "dataGridView1");
@@ -184,9 +185,11 @@ namespace RenlaVel.Tests
             Assert.Equal(number, Ui.Get<TextBox>(f, "txtVoucherNo").Text);
             Ui.Call(f, "txtVoucherNo_Leave", f, EventArgs.Empty);
             Assert.Equal("&Update", Ui.Get<Button>(f, "btnSave").Text);
+            Assert.Equal(bank, Ui.Get<TextBox>(f, "txtAccountCode").Text);
             Type(f, 0, "AMOUNT", "650");
             Save(f);
-            Assert.Equal(new[] { "CASH D 650.00", party + " C 650.00" }, Lines("RECEIPTS", number));
+            Assert.Equal(new[] { supplier + " D 650.00", bank + " C 650.00" }, Lines("PAYMENTS", number));
+            Assert.Equal(new object[] { "Y", Day }, Db.Table("SELECT DISTINCT PostedYN, PostedOn FROM AccountLedger WHERE FY = @p0 AND PassedFrom = 'PAYMENTS' AND VoucherNo = @p1", MyGlobals.G_FY, number).Rows.Cast<DataRow>().Single().ItemArray);
         }
 
         [Fact]

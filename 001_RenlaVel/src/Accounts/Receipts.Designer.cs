@@ -210,6 +210,7 @@ namespace RenlaVel.Accounts
             this.dataGridView1.Size = new Size(1016, 505);
             this.dataGridView1.TabIndex = 20;
             this.dataGridView1.CellEndEdit += new DataGridViewCellEventHandler(this.dataGridView1_CellEndEdit);
+            MonoGrid.KeepFocus(this.dataGridView1);
             this.dataGridView1.CellEnter += new DataGridViewCellEventHandler(this.dataGridView1_CellEnter);
             this.dataGridView1.CellLeave += new DataGridViewCellEventHandler(this.dataGridView1_CellLeave);
             this.dataGridView1.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.dataGridView1_CellMouseDoubleClick);
