@@ -8,7 +8,7 @@ namespace RenlaVel.Accounts
     /// <summary>
     /// Print of an account voucher (JOURNAL, CONTRA, RECEIPTS or PAYMENTS): its header
     /// (Accounts_VoucherDetails2) and its ledger lines (Accounts_VoucherDetails3) in
-    /// ReportVoucherPrintJournalContra.rdlc.
+    /// ReportVoucherPrintJournalContra.rdlc. Esc closes it.
     /// </summary>
     public class ReportVoucherPrintJournalContra : Form
     {
@@ -34,6 +34,8 @@ namespace RenlaVel.Accounts
             reportViewer1.LocalReport.DataSources.Add(new ReportDataSource { Name = "DataSet2", Value = new BindingSource(dataSetAccounts, "Accounts_VoucherDetails3") });
             Controls.Add(reportViewer1);
             Load += ReportVoucherPrintJournalContra_Load;
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
         }
 
         private void ReportVoucherPrintJournalContra_Load(object sender, EventArgs e)
