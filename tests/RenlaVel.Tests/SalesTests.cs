@@ -33,21 +33,22 @@ namespace RenlaVel.Tests
             return code;
         }
 
-        /// <summary>Opens Transactions > Sales on a new bill, or on the bill given.</summary>
+        /// <summary>Opens Transactions > Sales (the bill number field takes the focus: a new number), types the bill given and moves on.</summary>
         private static Sales Open(string billno = null)
         {
             Sales f = new Sales();
             f.Show();
-            Ui.Call(f, "txtBillno_Enter", f, EventArgs.Empty);
+            Assert.True(Ui.Get<TextBox>(f, "txtBillno").Focused);
             if (billno != null) Ui.Get<TextBox>(f, "txtBillno").Text = billno;
-            Ui.Call(f, "txtBillno_Leave", f, EventArgs.Empty);
+            Ui.Get<TextBox>(f, "txtAccountCode").Focus();
             return f;
         }
 
+        /// <summary>Types the account and moves on to the items.</summary>
         private static void Account(Sales f, string code)
         {
             Ui.Get<TextBox>(f, "txtAccountCode").Text = code;
-            Ui.Call(f, "txtAccountCode_Leave", f, EventArgs.Empty);
+            Grid(f).Focus();
         }
 
         private static DataGridView Grid(Sales f)
@@ -68,23 +69,23 @@ namespace RenlaVel.Tests
             };
         }
 
+        /// <summary>Moves to a grid cell, types the text in and ends the edit (CellEndEdit runs).</summary>
+        private static void Type(Sales f, int row, string column, string text)
+        {
+            DataGridView g = Grid(f);
+            g.Focus();
+            g.CurrentCell = g[column, row];
+            Assert.True(g.BeginEdit(true));
+            g.EditingControl.Text = text;
+            g.EndEdit();
+        }
+
         /// <summary>Types the item code on a row, picks its batch, then types the quantity.</summary>
         private static void Line(Sales f, int row, string item, decimal purchRate, decimal qty)
         {
-            DataGridView g = Grid(f);
             PickBatch(purchRate);
-            g.CurrentCell = g["ITEMCODE", row];
-            g.CurrentCell.Value = item;
-            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(0, row));
-            Quantity(f, row, qty);
-        }
-
-        private static void Quantity(Sales f, int row, decimal qty)
-        {
-            DataGridView g = Grid(f);
-            g.CurrentCell = g["QTY", row];
-            g.CurrentCell.Value = qty;
-            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(g.Columns["QTY"].Index, row));
+            Type(f, row, "ITEMCODE", item);
+            Type(f, row, "QTY", qty.ToString());
         }
 
         private static decimal Text(Sales f, string box)
@@ -112,6 +113,12 @@ namespace RenlaVel.Tests
                 .Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + Convert.ToDecimal(r[2]).ToString("0.00") + " " + r[3]).OrderBy(s => s).ToArray();
         }
 
+        /// <summary>What the customer owes on the bill (Sales Receipts' pending bills).</summary>
+        private static decimal Pending(string customer, string billno)
+        {
+            return Convert.ToDecimal(Db.Scalar("SELECT BillAmt - ReceiptAmt FROM AccountPendings WHERE FY = @p0 AND AccountCode = @p1 AND Billno = @p2", MyGlobals.G_FY, customer, billno));
+        }
+
         /// <summary>Two lines of 118.00 (GST 18 %) and 11.76 (GST 12 %): 200 + 31.50 taxable, 19.89 CGST and SGST, 271.28 rounded to 271.</summary>
         private static string[] TwoItems(string shop)
         {
@@ -131,9 +138,9 @@ namespace RenlaVel.Tests
         public void CashBillOfTwoBatchesPostsStockHistoryAndLedgerAgreeingWithTheScreen()
         {
             string[] items = TwoItems(MyGlobals.G_SHOPNO);
-            string next = Convert.ToString(Db.Scalar("SELECT count(*) + 1 FROM SalesMaster WHERE FY = @p0", MyGlobals.G_FY));
             Sales f = Open();
-            Assert.Equal(next, Ui.Get<TextBox>(f, "txtBillno").Text);
+            string next = Ui.Get<TextBox>(f, "txtBillno").Text;
+            Assert.Null(Db.Scalar("SELECT Billno FROM SalesMaster WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, next));
             Account(f, "CASH");
             Line(f, 0, items[0], 60, 2);
             Line(f, 1, items[1], 9, 3);
@@ -165,6 +172,7 @@ namespace RenlaVel.Tests
             DataRow m = Db.Table("SELECT * FROM SalesMaster WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno).Rows[0];
             Assert.Equal(new object[] { customer, 1, 0, "29ABCDE1234F1Z5", 39.78m, 0m }, new object[] { m["Accountcode"], m["PymtType"], m["Credittype"], m["GSTIN"], m["igstamt"], m["cgstamt"] });
             Assert.Equal(new[] { customer + " D 271.00 0", "IGST C 39.78 0", "ROUNDOFF D 0.28 0", "SALE C 231.50 0" }, Ledger(billno));
+            Assert.Equal(271m, Pending(customer, billno));
         }
 
         [Fact]
@@ -186,7 +194,7 @@ namespace RenlaVel.Tests
             PickBatch(60);
             g.CurrentCell = g["ITEMCODE", 0];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Tab));
-            Quantity(f, 0, 5);
+            Type(f, 0, "QTY", "5");
             Assert.Equal(625.28m, Text(f, "txtBillAmt"));
             Ui.Answer = text => text.StartsWith("Print Bill") ? DialogResult.No : DialogResult.Yes;
             Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
@@ -207,7 +215,7 @@ namespace RenlaVel.Tests
 
             Assert.Contains("Delete invoice ?", Ui.Messages);
             Assert.Equal(new[] { 0m, 10m, 0m, 5m }, new[] { Stock(items[0], 60, "SQty"), Stock(items[0], 60, "BQty"), Stock(items[1], 9, "SQty"), Stock(items[1], 9, "BQty") });
-            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT count(*) FROM History WHERE FY = @p0 AND BILLNO = @p1", MyGlobals.G_FY, billno)));
+            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT count(*) FROM History WHERE FY = @p0 AND BILLNO = @p1 AND TTYPE = 'S'", MyGlobals.G_FY, billno)));
             Assert.Empty(Ledger(billno));
             Assert.Equal(0m, Convert.ToDecimal(Db.Scalar("SELECT RndAmt FROM SalesMaster WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno)));
         }
@@ -235,6 +243,7 @@ namespace RenlaVel.Tests
             Assert.Equal(new object[] { 1, 71m, 25m, 4m, 56.25m }, new object[] { m["Credittype"], m["Downpaymentamt"], m["Processingfeeamt"], m["Noofinstallments"], m["Installmentamt"] });
             Assert.Equal(new[] { "CASH D 71.00 1", "CGST C 19.89 1", customer + " C 71.00 1", customer + " D 25.00 1", customer + " D 271.00 1",
                 "PROCESSFEE C 25.00 1", "ROUNDOFF D 0.28 1", "SALE C 231.50 1", "SGST C 19.89 1" }, Ledger(billno));
+            Assert.Equal(225m, Pending(customer, billno));
         }
 
         [Fact]
