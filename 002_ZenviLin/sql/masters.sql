@@ -12,15 +12,16 @@ BEGIN
     RETURN NEXT c;
 END $$;
 
--- One account with its state name, card number and current credit card (blocked flag, remarks).
+-- One account with its state name (an account without a state is in the firm's state), card number and current credit card (blocked flag, remarks).
 CREATE OR REPLACE FUNCTION Common_AccountDetails(p_fy citext DEFAULT NULL, p_accountcode citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor;
 BEGIN
-    OPEN c FOR SELECT a.AccountCode, a.AccountName, a.Address1, a.Address2, a.Address3, a.StateCode, s.StateName, a.GSTIN,
+    OPEN c FOR SELECT a.AccountCode, a.AccountName, a.Address1, a.Address2, a.Address3, coalesce(a.StateCode, f.statecode) AS StateCode, s.StateName, a.GSTIN,
                       d.CCNO, d.MOBILENO, d.EMAILID, a.AccountType, coalesce(a.MaxCrdAmt, 0) AS MaxCrdAmt, cc.BlockedYN, a.AccountStatus,
                       cc.Remarks AS ccnoremarks, a.ActGroupCode, a.DeptCode, a.StartDate
                FROM AccountMaster a
-               LEFT JOIN StateMaster s ON s.StateCode = a.StateCode
+               LEFT JOIN LATERAL (SELECT statecode FROM Setup ORDER BY (fy = p_fy) DESC, yearfrom DESC LIMIT 1) f ON true
+               LEFT JOIN StateMaster s ON s.StateCode = coalesce(a.StateCode, f.statecode)
                LEFT JOIN AccountDetails d ON d.AccountCode = a.AccountCode
                LEFT JOIN LATERAL (SELECT k.BlockedYN, k.Remarks FROM AccountCreditCards k WHERE k.AccountCode = a.AccountCode
                                   ORDER BY k.StartDate DESC LIMIT 1) cc ON true
