@@ -97,6 +97,35 @@ namespace RenlaVelPal
         }
 
         /// <summary>
+        /// A report grid to a new workbook (the GST registers' Excel button): one sheet named
+        /// sheetTitle with the heading lines, the column headers, then every row's values, saved as
+        /// file + ".xls" (the caller makes the folder); the progress bar follows the rows.
+        /// </summary>
+        public static void Export2Excel(DataGridView grid, string[] heading, string file, string sheetTitle, ToolStripProgressBar progressBar)
+        {
+            Microsoft.Office.Interop.Excel.Application app = new Microsoft.Office.Interop.Excel.Application();
+            Microsoft.Office.Interop.Excel.Workbook wb = app.Workbooks.Add();
+            Microsoft.Office.Interop.Excel.Worksheet ws = (Microsoft.Office.Interop.Excel.Worksheet)wb.ActiveSheet;
+            ws.Name = sheetTitle;
+            int row = 0;
+            foreach (string line in heading) ws.Cells[++row, 1] = line;
+            row++;
+            for (int c = 0; c < grid.Columns.Count; c++) ws.Cells[row, c + 1] = grid.Columns[c].HeaderText;
+            progressBar.Visible = true;
+            progressBar.Maximum = grid.Rows.Count;
+            foreach (DataGridViewRow r in grid.Rows)
+            {
+                row++;
+                for (int c = 0; c < grid.Columns.Count; c++) ws.Cells[row, c + 1] = r.Cells[c].Value;
+                progressBar.Value = r.Index + 1;
+            }
+            wb.SaveAs(file + ".xls");
+            app.Quit();
+            progressBar.Visible = false;
+            MessageBox.Show("Exported to " + file + ".xls", "Excel", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
         /// True when the machine has a network interface that is up.
         /// </summary>
         public static bool isConnectionAvailable()

@@ -74,7 +74,6 @@ namespace RenlaVel.Reports
                     v_SqlQuery += "      ,cast(ISNULL(H.cgst, 0) + ISNULL(H.sgst, 0) + ISNULL(H.igst, 0) as decimal(7,2)) AS gst";
                     v_SqlQuery += "      ,cast(SUM((h.PurchRate * qty )-isnull(h.DiscAmt,0)) as decimal(14,2))AMOUNT";
                     v_SqlQuery += "      ,SUM(ISNULL(H.cgstamt, 0) + ISNULL(H.sgstamt, 0)+ ISNULL(H.igstamt, 0)) AS GSTAmt";
-                    v_SqlQuery += "      ,P.INVAMT";
                     v_SqlQuery += " FROM HISTORY H JOIN ITEMMASTER I ON H.ITEMCODE=I.ITEMCODE";
                     v_SqlQuery += " JOIN PurchaseMaster P ON H.BILLNO=P.BILLNO and h.fy=p.fy";
                     v_SqlQuery += " JOIN ACCOUNTMASTER A ON P.ACCOUNTCODE=A.ACCOUNTCODE";
@@ -85,7 +84,7 @@ namespace RenlaVel.Reports
                     if (ddlbilltype.SelectedIndex == 1) v_SqlQuery += " AND a.gstin is not null";
                     else if (ddlbilltype.SelectedIndex == 2) v_SqlQuery += " AND a.gstin is null";
                     v_SqlQuery += " GROUP BY H.TRANSDATE";
-                    v_SqlQuery += "         ,ISNULL(H.cgst, 0) + ISNULL(H.sgst, 0)+ ISNULL(H.igst, 0),P.INVAMT";
+                    v_SqlQuery += "         ,ISNULL(H.cgst, 0) + ISNULL(H.sgst, 0)+ ISNULL(H.igst, 0)";
                     v_SqlQuery += " ORDER BY H.TRANSDATE,ISNULL(H.cgst, 0) + ISNULL(H.sgst, 0)+ ISNULL(H.igst, 0)";
                 }
                 else
@@ -716,4 +715,10 @@ namespace RenlaVel.Reports
         }
 
     }
+}
+
+namespace RenlaVel.Efiling
+{
+    /// <summary>The name the menu's E-Filling > GST Purchase gives the GST Purchase Report.</summary>
+    public class GSTPurchase : Reports.VatPurchaseReport { }
 }

@@ -705,7 +705,7 @@ namespace RenlaVel.Reports
             {
                 this.Close();
             }
-            else if (e.KeyCode == Keys.Enter && ddlSummaryYN.SelectedIndex == 1)
+            else if (e.KeyCode == Keys.Enter && ddlSummaryYN.SelectedIndex == 0)
             {
                 OpenSaleBill2Edit();
             }
@@ -752,7 +752,7 @@ namespace RenlaVel.Reports
 
         private void dataGridView1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if(ddlSummaryYN.SelectedIndex==1)
+            if(ddlSummaryYN.SelectedIndex==0)
             OpenSaleBill2Edit();
         }
 
