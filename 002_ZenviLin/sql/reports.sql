@@ -71,7 +71,7 @@ BEGIN
                       TaxableValue + cgstamt + sgstamt + igstamt + cessamt TotalValue
                FROM (SELECT h.BILLNO billno, h.TRANSDATE transdate, a.AccountName accountname, a.gstin, i.hsncode, c.hsndesc,
                             coalesce(h.cgst, 0) + coalesce(h.sgst, 0) + coalesce(h.igst, 0) gst, sum(h.QTY) TotalQty,
-                            sum(h.BasicRate * h.QTY - coalesce(h.DiscAmt, 0) - coalesce(h.CD1Amt, 0)) TaxableValue,
+                            round(sum(h.BasicRate * h.QTY - coalesce(h.DiscAmt, 0) - coalesce(h.CD1Amt, 0)), 2) TaxableValue,
                             sum(coalesce(h.cgstamt, 0)) cgstamt, sum(coalesce(h.sgstamt, 0)) sgstamt, sum(coalesce(h.igstamt, 0)) igstamt,
                             sum(coalesce(h.cessamt, 0)) cessamt
                      FROM History h JOIN SalesMaster s ON s.FY = h.FY AND s.Billno = h.BILLNO

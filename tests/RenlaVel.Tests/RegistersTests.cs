@@ -117,10 +117,10 @@ namespace RenlaVel.Tests
             return Ui.Get<DataGridView>(f, "dataGridView1");
         }
 
-        /// <summary>The grid's rows, each as its cells' texts joined by '|' (amounts as 0.00), from the given column on.</summary>
-        private static string[] Rows(Form f, int from = 0)
+        /// <summary>The grid's rows, each as its cells' texts joined by '|' (amounts as 0.00, dates as day and month).</summary>
+        private static string[] Rows(Form f)
         {
-            return Grid(f).Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Skip(from)
+            return Grid(f).Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>()
                 .Select(c => c.Value is decimal ? ((decimal)c.Value).ToString("0.00") : c.Value is DateTime ? ((DateTime)c.Value).ToString("dd/MM") : Convert.ToString(c.Value)))).ToArray();
         }
 
