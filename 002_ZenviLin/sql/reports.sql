@@ -42,24 +42,6 @@ BEGIN
     RETURN NEXT c;
 END $$;
 
--- A purchase bill: its header with the supplier's name and address, then its lines (History TTYPE 'P') with the item names.
--- (The same procedure as the account vouchers' copy in accounts.sql, which Payments uses: one of the two is kept.)
-CREATE OR REPLACE FUNCTION Purchase_PurchDetails(p_fy citext DEFAULT NULL, p_billno citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
-DECLARE c1 refcursor; c2 refcursor;
-BEGIN
-    OPEN c1 FOR SELECT p.Billno, p.Transdate, p.Accountcode, a.AccountName, a.Address1, a.Address2, a.Address3, p.Invoiceno, p.Invoicedate,
-                       p.Purchamt, p.Discamt, p.gstamt, p.cgstamt, p.sgstamt, p.igstamt, p.cessamt, p.Frtamt, p.Othamt, p.Invamt, p.shopno
-                FROM PurchaseMaster p LEFT JOIN AccountMaster a ON a.AccountCode = p.Accountcode
-                WHERE p.FY = p_fy AND p.Billno = p_billno;
-    RETURN NEXT c1;
-    OPEN c2 FOR SELECT h.ITEMCODE, i.ItemName, h.PurchRate, h.QTY, h.DiscPerc, h.DiscAmt, h.gst, h.cgstamt, h.sgstamt, h.igstamt,
-                       h.cessamt, h.AMOUNT, h.mrg, h.SaleRate
-                FROM History h LEFT JOIN ItemMaster i ON i.ItemCode = h.ITEMCODE
-                WHERE h.FY = p_fy AND h.BILLNO = p_billno AND h.TTYPE = 'P'
-                ORDER BY h.ordinalno;
-    RETURN NEXT c2;
-END $$;
-
 -- The HSN breakup of the year's sales bills dated P_DT1..P_DT2: one row per bill, HSN code and GST rate, with the customer,
 -- the quantity, the taxable value (basic rate x quantity less the discounts, as in the GST sales register), the taxes and
 -- the total; p_gstyn 'Y' only customers with a GSTIN, 'N' only those without, NULL all. The first six columns are text
