@@ -34,9 +34,11 @@ BEGIN
     RETURN NEXT c;
 END $$;
 
--- The next free sales bill number of the year (numbers run 1, 2, 3 ... per year).
+-- The next free sales bill number of the year: 10 characters, the year's code then an 8-digit serial
+-- (the GST sales register opens only 10-character bill numbers).
 CREATE OR REPLACE FUNCTION Sales_NextNumber(p_fy citext) RETURNS citext LANGUAGE sql AS $$
-    SELECT (coalesce(max(Billno::text::numeric) FILTER (WHERE Billno ~ '^[0-9]+$'), 0) + 1)::text::citext FROM SalesMaster WHERE FY = p_fy
+    SELECT (p_fy::text || lpad((coalesce(max(right(Billno::text, 8)::numeric) FILTER (WHERE Billno::text ~ ('^' || p_fy::text || '[0-9]{8}$')), 0) + 1)::text, 8, '0'))::citext
+    FROM SalesMaster WHERE FY = p_fy
 $$;
 
 -- The number the form proposes for a new bill (Sales_Insert allocates the real one).
