@@ -779,6 +779,7 @@ namespace RenlaVel
                             dataGridView1.Rows[i].Cells["QTY"].Value = DBNull.Value;
                         }
                     }
+                    RowCalculations();
                     WriteDmg();
                 }
                 txtBillno.Focus();
@@ -787,6 +788,7 @@ namespace RenlaVel
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
+            DeleteDmg();
         }
 
         private void btnSave_KeyDown(object sender, KeyEventArgs e)
@@ -1049,9 +1051,9 @@ namespace RenlaVel
 
                 if (Convert.ToDecimal(ds.Tables[1].Rows[i]["QTY"].ToString().Trim().Length != 0 ? ds.Tables[1].Rows[i]["QTY"].ToString() : "0") == 0) { continue; }
                 sno += 1;
-                v_purchrate = Convert.ToDecimal(dataGridView1.Rows[i].Cells["purchrate"].EditedFormattedValue.ToString().Trim().Length != 0 ? dataGridView1.Rows[i].Cells["purchrate"].EditedFormattedValue.ToString() : "0");
-                v_gst = Convert.ToDecimal((dataGridView1.Rows[i].Cells["gst"].EditedFormattedValue.ToString().Trim().Length != 0) ? dataGridView1.Rows[i].Cells["gst"].EditedFormattedValue : "0");
-                v_Qty = Convert.ToDecimal((dataGridView1.Rows[i].Cells["QTY"].EditedFormattedValue.ToString().Trim().Length != 0) ? dataGridView1.Rows[i].Cells["QTY"].EditedFormattedValue.ToString() : "0");
+                v_purchrate = Convert.ToDecimal(ds.Tables[1].Rows[i]["purchrate"].ToString().Trim().Length != 0 ? ds.Tables[1].Rows[i]["purchrate"].ToString() : "0");
+                v_gst = Convert.ToDecimal((ds.Tables[1].Rows[i]["gst"].ToString().Trim().Length != 0) ? ds.Tables[1].Rows[i]["gst"] : "0");
+                v_Qty = Convert.ToDecimal((ds.Tables[1].Rows[i]["QTY"].ToString().Trim().Length != 0) ? ds.Tables[1].Rows[i]["QTY"].ToString() : "0");
                 if (x_ExUP)
                 {
                     v_IGST = v_gst; v_CGST = v_SGST = 0;

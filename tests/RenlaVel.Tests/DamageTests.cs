@@ -1,0 +1,222 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZenviLin;
+
+namespace RenlaVel.Tests
+{
+    public class DamageTests : FormTest
+    {
+        /// <summary>
+        /// The shop's ledger accounts for damage, shortage and excess, named by config variables the start
+        /// loads into MyGlobals: losses debited and purchases credited; an excess debits purchases, credits a gain.
+        /// </summary>
+        public DamageTests()
+        {
+            foreach (string[] a in new[] { new[] { "DAMAGE", "DAMAGE LOSS", "DAMAGEDEBIT" }, new[] { "SHORTAGE", "SHORTAGE LOSS", "SHORTAGEDEBIT" }, new[] { "EXCESS", "EXCESS GAIN", "EXCESSCREDIT" },
+                                             new[] { "PURCH", "PURCHASE", "DAMAGECREDIT" }, new[] { "PURCH", "PURCHASE", "SHORTAGECREDIT" }, new[] { "PURCH", "PURCHASE", "EXCESSDEBIT" } })
+            {
+                Db.Exec("INSERT INTO AccountMaster(AccountCode, AccountName, ActGroupCode) SELECT @p0, @p1, '300202' WHERE NOT EXISTS (SELECT 'x' FROM AccountMaster WHERE AccountCode = @p0)", a[0], a[1]);
+                Db.Exec("INSERT INTO DrarobexConfig(CFGVARNAME, CFGVARVALUE) SELECT @p0, @p1 WHERE NOT EXISTS (SELECT 'x' FROM DrarobexConfig WHERE CFGVARNAME = @p0)", a[2], a[0]);
+            }
+            Assert.True(Program.LogIn("ADMIN", "admin"));
+            MyGlobals.G_READONLY = false;
+        }
+
+        /// <summary>An item (GST %) with one stock batch per {purchRate, opening qty} in the user's shop.</summary>
+        private static string NewItem(decimal gst, params decimal[][] batches)
+        {
+            string code = Db.Unique("DI");
+            Db.Exec("INSERT INTO ItemMaster(ItemCode, ItemName, ItemGroup, Uom, gst, cess, mrg) VALUES (@p0, @p1, 'MISC', 'NOS', @p2, 0, 10)", code, "ITEM " + code, gst);
+            foreach (decimal[] b in batches)
+                Db.Exec("INSERT INTO Stockmaster(FY, Itemcode, shopno, PurchRate, Salerate, Basicrate, gst, cess, OQty, BQty, EffDate) VALUES (@p0, @p1, @p2, @p3, @p3 * 2, @p3 * 2, @p4, 0, @p5, @p5, @p6)",
+                    MyGlobals.G_FY, code, MyGlobals.G_SHOPNO, b[0], gst, b[1], DateTime.Today);
+            return code;
+        }
+
+        /// <summary>Opens Transactions > Damage/Shortage/Excess on a new entry, or on the entry given.</summary>
+        private static DmgShtExcess Open(string billno = null)
+        {
+            DmgShtExcess f = new DmgShtExcess();
+            f.Show();
+            Ui.Call(f, "txtBillno_Enter", f, EventArgs.Empty);
+            if (billno != null) Ui.Get<TextBox>(f, "txtBillno").Text = billno;
+            Ui.Call(f, "txtBillno_Leave", f, EventArgs.Empty);
+            return f;
+        }
+
+        private static DataGridView Grid(DmgShtExcess f)
+        {
+            return Ui.Get<DataGridView>(f, "dataGridView1");
+        }
+
+        /// <summary>The stock picker takes the batch of this purchase rate.</summary>
+        private static void PickBatch(decimal purchRate)
+        {
+            Ui.OnDialog = d =>
+            {
+                if (!(d is StockSales)) return false;
+                DataGridView g = Ui.Get<DataGridView>(d, "dataGridView1");
+                g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToDecimal(r.Cells["PURCHRATE"].Value) == purchRate).Cells[0];
+                ((HelpForm)d).Pick("ENTER");
+                return true;
+            };
+        }
+
+        /// <summary>On a row: chooses the type (D, H, X), types the item code, picks its batch, then types the quantity.</summary>
+        private static void Line(DmgShtExcess f, int row, string ttype, string item, decimal purchRate, decimal qty)
+        {
+            DataGridView g = Grid(f);
+            g.CurrentCell = g["ttype", row];
+            Ui.Call(f, "dataGridView1_CellEnter", g, new DataGridViewCellEventArgs(0, row));
+            g.CurrentCell.Value = ttype;
+            PickBatch(purchRate);
+            g.CurrentCell = g["ITEMCODE", row];
+            g.CurrentCell.Value = item;
+            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(1, row));
+            Quantity(f, row, qty);
+        }
+
+        private static void Quantity(DmgShtExcess f, int row, decimal qty)
+        {
+            DataGridView g = Grid(f);
+            g.CurrentCell = g["QTY", row];
+            g.CurrentCell.Value = qty;
+            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(g.Columns["QTY"].Index, row));
+        }
+
+        private static decimal[] Totals(DmgShtExcess f)
+        {
+            return new[] { "txtDmgAmt", "txtShtAmt", "txtExcAmt" }.Select(t => Convert.ToDecimal(Ui.Get<TextBox>(f, t).Text)).ToArray();
+        }
+
+        /// <summary>Saves, answering the print question, and gives the number the entry of the item was saved under.</summary>
+        private static string Save(DmgShtExcess f, string item, bool print = false)
+        {
+            Ui.Answer = text => text.StartsWith("Print this transaction") && !print ? DialogResult.No : DialogResult.Yes;
+            Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+            return Convert.ToString(Db.Scalar("SELECT max(BILLNO) FROM History WHERE ITEMCODE = @p0", item));
+        }
+
+        private static decimal Stock(string item, decimal purchRate, string column)
+        {
+            return Convert.ToDecimal(Db.Scalar("SELECT coalesce(" + column + ", 0) FROM Stockmaster WHERE FY = @p0 AND Itemcode = @p1 AND PurchRate = @p2", MyGlobals.G_FY, item, purchRate));
+        }
+
+        /// <summary>The entry's ledger lines as "ACCOUNT D|C amount", sorted.</summary>
+        private static string[] Ledger(string billno)
+        {
+            return Db.Table("SELECT AccountCode, TType, Amount FROM AccountLedger WHERE FY = @p0 AND VoucherNo = @p1 AND PassedFrom = 'DMGSHTEXC'", MyGlobals.G_FY, billno)
+                .Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + Convert.ToDecimal(r[2]).ToString("0.00")).OrderBy(s => s).ToArray();
+        }
+
+        [Fact]
+        public void DamageShortageAndExcessPostHistoryStockAndLedgerAgreeingWithTheScreen()
+        {
+            string a = NewItem(18, new[] { 50m, 10m }, new[] { 60m, 10m }), b = NewItem(12, new[] { 9m, 5m });
+            DmgShtExcess f = Open();
+            string next = Ui.Get<TextBox>(f, "txtBillno").Text;
+            Line(f, 0, "D", a, 60, 2);
+            Line(f, 1, "H", b, 9, 1);
+            Line(f, 2, "X", a, 50, 3);
+            Assert.Equal(new[] { 141.60m, 10.08m, 177.00m }, Totals(f));
+            string billno = Save(f, a);
+
+            Assert.Equal(next, billno);
+            Assert.Contains("Excess / Shortage / Damage saved successfully", Ui.Messages);
+            DataRow m = Db.Table("SELECT * FROM DmgMaster WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno).Rows[0];
+            Assert.Equal(new object[] { 141.60m, 10.08m, 177.00m, 328.68m, 3m, "N", DateTime.Today }, new object[] { m["DmgAmt"], m["ShtAmt"], m["ExcAmt"], m["BillAmt"], m["Itcount"], m["LockedYN"], m["Transdate"] });
+            DataTable h = Db.Table("SELECT TTYPE, ITEMCODE, PurchRate, QTY, AMOUNT, ACCOUNTCODE FROM History WHERE FY = @p0 AND BILLNO = @p1 ORDER BY ordinalno", MyGlobals.G_FY, billno);
+            Assert.Equal(new[] { "D " + a + " 60 2 141.60 CLAIM", "H " + b + " 9 1 10.08 CLAIM", "X " + a + " 50 3 177.00 CLAIM" },
+                h.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + Convert.ToDecimal(r[2]).ToString("0.##") + " " + Convert.ToDecimal(r[3]).ToString("0.##") + " " + r[4] + " " + r[5]));
+            Assert.Equal(new[] { 2m, 8m, 1m, 4m, 3m, 13m }, new[] { Stock(a, 60, "DQty"), Stock(a, 60, "BQty"), Stock(b, 9, "HQty"), Stock(b, 9, "BQty"), Stock(a, 50, "EQty"), Stock(a, 50, "BQty") });
+            Assert.Equal(new[] { "DAMAGE D 141.60", "EXCESS C 177.00", "PURCH C 10.08", "PURCH C 141.60", "PURCH D 177.00", "SHORTAGE D 10.08" }, Ledger(billno));
+        }
+
+        [Fact]
+        public void ChangedEntryIsRewrittenAndADeleteClickReversesIt()
+        {
+            string a = NewItem(18, new[] { 60m, 10m });
+            DmgShtExcess f = Open();
+            Line(f, 0, "D", a, 60, 2);
+            string billno = Save(f, a);
+
+            f = Open(billno);
+            Assert.Equal(a, Grid(f)["ITEMCODE", 0].Value);
+            DataGridView g = Grid(f);
+            PickBatch(60);
+            g.CurrentCell = g["ITEMCODE", 0];
+            Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Tab));
+            Quantity(f, 0, 4);
+            Assert.Equal(new[] { 283.20m, 0m, 0m }, Totals(f));
+            Save(f, a);
+            Assert.Contains("Excess / Shortage / Damage updated successfully", Ui.Messages);
+            Assert.Equal(new[] { 4m, 6m }, new[] { Stock(a, 60, "DQty"), Stock(a, 60, "BQty") });
+            Assert.Equal(4m, Convert.ToDecimal(Db.Scalar("SELECT sum(QTY) FROM History WHERE FY = @p0 AND BILLNO = @p1", MyGlobals.G_FY, billno)));
+            Assert.Equal(new[] { "DAMAGE D 283.20", "PURCH C 283.20" }, Ledger(billno));
+
+            f = Open(billno);
+            Ui.Call(f, "btnDelete_Click", f, EventArgs.Empty);
+            Assert.Contains("Excess / Shortage / Damage deleted successfully", Ui.Messages);
+            Assert.Equal(new[] { 0m, 10m }, new[] { Stock(a, 60, "DQty"), Stock(a, 60, "BQty") });
+            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT count(*) FROM History WHERE FY = @p0 AND BILLNO = @p1", MyGlobals.G_FY, billno)));
+            Assert.Empty(Ledger(billno));
+            Assert.Equal(0m, Convert.ToDecimal(Db.Scalar("SELECT BillAmt FROM DmgMaster WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno)));
+        }
+
+        [Fact]
+        public void LockedEntryOpensReadOnly()
+        {
+            string a = NewItem(18, new[] { 60m, 10m });
+            DmgShtExcess f = Open();
+            Line(f, 0, "H", a, 60, 1);
+            string billno = Save(f, a);
+            Db.Exec("UPDATE DmgMaster SET LockedYN = 'Y' WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno);
+
+            f = Open(billno);
+            Assert.Equal(a, Grid(f)["ITEMCODE", 0].Value);
+            Assert.Equal(new[] { false, false, true }, new[] { Ui.Get<Button>(f, "btnSave").Enabled, Ui.Get<Button>(f, "btnDelete").Enabled, Grid(f).ReadOnly });
+        }
+
+        [Fact]
+        public void PrintedSlipShowsEachSavedLineInTwoCopies()
+        {
+            string a = NewItem(18, new[] { 60m, 10m }), b = NewItem(12, new[] { 9m, 5m });
+            string slip = Path.Combine(Path.GetTempPath(), "printer", string.IsNullOrEmpty(MyGlobals.G_DEFAULTPRN) ? "default" : MyGlobals.G_DEFAULTPRN, "Dmg_ADMIN.TXT");
+            if (File.Exists(slip)) File.Delete(slip);
+            Directory.CreateDirectory("C:/ASPLREPORTS"); // the program's print folder C:\ASPLREPORTS (under Mono, in the working folder)
+            DmgShtExcess f = Open();
+            Line(f, 0, "D", a, 60, 2);
+            Line(f, 2, "H", b, 9, 1); // a blank row between the lines
+            string billno = Save(f, a, print: true);
+
+            string[] lines = File.ReadAllLines(slip);
+            Assert.Contains(lines, l => l.Contains("(Office Copy)") && l.Contains("(Customer Copy)"));
+            Assert.Contains(lines, l => l.Contains(billno));
+            string line = lines.Single(l => l.Contains("ITEM " + b));
+            Assert.Equal(2, line.Split('|').Count(c => c.Contains("2  ITEM " + b) && c.Contains("1.000    9.0000 12.00     1.08     10.08")));
+            Assert.Contains(lines, l => l.Contains("Tran Amt 129.00") && l.Contains("Bill Amt  151.68"));
+        }
+
+        [Fact]
+        public void DamageAboveStockIsRefusedButExcessIsNot()
+        {
+            string a = NewItem(18, new[] { 60m, 3m }), b = NewItem(18, new[] { 60m, 0m });
+            DmgShtExcess f = Open();
+            Line(f, 0, "D", a, 60, 4);
+            Assert.Contains(Ui.Messages, m => m.StartsWith("Cannot declare shortage/damage more than available stock of 3"));
+            Assert.Equal(new[] { "", "" }, new[] { Grid(f)["QTY", 0].FormattedValue.ToString(), Grid(f)["PurchRate", 0].FormattedValue.ToString() });
+
+            DataGridView g = Grid(f);
+            PickBatch(60);
+            g.CurrentCell = g["ITEMCODE", 0];
+            Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Tab));
+            Quantity(f, 0, 3);
+            Line(f, 1, "X", b, 60, 5);
+            Assert.Equal(new[] { 212.40m, 0m, 354.00m }, Totals(f));
+        }
+    }
+}
