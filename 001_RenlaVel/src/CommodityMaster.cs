@@ -273,6 +273,7 @@ namespace RenlaVel
             this.dataGridView1.TabIndex = 6;
             this.dataGridView1.Enter += new System.EventHandler(this.btnCancel_Enter_1);
             this.dataGridView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView1_KeyDown);
+            MonoGrid.KeepFocus(this.dataGridView1);
             this.dataGridView1.Leave += new System.EventHandler(this.btnCancel_Leave_1);
             // 
             // button1
@@ -627,7 +628,7 @@ namespace RenlaVel
                     // master.
                     for (int i = 0; i < dataGridView1.Rows.Count; i++)
                     {
-                        if (dataGridView1.Rows[i].Cells["tag"].EditedFormattedValue.Equals(true))
+                        if (Convert.ToBoolean(dataGridView1.Rows[i].Cells["tag"].EditedFormattedValue))
                         {
                           
                             SqlCommand cmda = new SqlCommand("CommodityMaster_UpdateItems", Conn);
@@ -827,7 +828,7 @@ namespace RenlaVel
             // Enter toggles the tag of the current row only when the grid has more than one row.
             if (e.KeyCode == Keys.Return && dataGridView1.Rows.Count > 1)
             {
-                if (dataGridView1.CurrentRow.Cells["tag"].EditedFormattedValue.Equals(true))
+                if (Convert.ToBoolean(dataGridView1.CurrentRow.Cells["tag"].EditedFormattedValue))
                 {
                     dataGridView1.CurrentRow.Cells["tag"].Value = false;
                 }
