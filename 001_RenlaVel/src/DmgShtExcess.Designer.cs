@@ -134,6 +134,8 @@ namespace RenlaVel
             this.dataGridView1.Size = new System.Drawing.Size(1006, 457);
             this.dataGridView1.TabIndex = 20;
             this.dataGridView1.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellEndEdit);
+            MonoGrid.KeepFocus(this.dataGridView1);
+            MonoGrid.PickedValues(this.dataGridView1);
             this.dataGridView1.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellEnter);
             this.dataGridView1.CellLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellLeave);
             this.dataGridView1.CellMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView1_CellMouseDoubleClick);

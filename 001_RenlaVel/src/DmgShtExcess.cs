@@ -220,13 +220,13 @@ namespace RenlaVel
                 else if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "TTYPE".ToUpper() && string.IsNullOrEmpty(dataGridView1.Rows[e.RowIndex].Cells["itemcode"].EditedFormattedValue.ToString().Trim()))
                 {
                     DataGridViewComboBoxCell cmb = (DataGridViewComboBoxCell)dataGridView1.CurrentRow.Cells["TTYPE"];
-                    if (cmb.DisplayMember.ToString() == "")
+                    if (string.IsNullOrEmpty(cmb.DisplayMember))
                     {
                         cmb.DataSource = dtTType;
                         cmb.ValueMember = "ttype";
                         cmb.DisplayMember = "ttypedesc";
                     }
-                    if (string.IsNullOrEmpty(dataGridView1.CurrentCell.EditedFormattedValue.ToString().Trim()))
+                    if (string.IsNullOrEmpty(dataGridView1.CurrentCell.EditedFormattedValue.ToString().Trim()) && dtTType.Rows.Count > 0)
                     {
                         SendKeys.Send("{F2}");
                         dataGridView1.CurrentCell.Value = dtTType.Rows[0]["ttype"].ToString();

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 
 namespace RenlaVel
@@ -19,6 +20,28 @@ namespace RenlaVel
             {
                 if (grid.EditingControl != null && grid.EditingControl.Focused)
                     grid.Focus();
+            };
+        }
+
+        /// <summary>
+        /// Mono's combo box cells ignore ValueMember: a pick from the list stores the text shown
+        /// (DisplayMember) as the cell's value. PickedValues puts the ValueMember value of that row of the
+        /// cell's DataTable in its place; on .NET it does nothing.
+        /// </summary>
+        public static void PickedValues(DataGridView grid)
+        {
+            if (!OnMono) return;
+            grid.CellValueChanged += delegate (object sender, DataGridViewCellEventArgs e)
+            {
+                DataGridViewComboBoxCell cell = e.RowIndex < 0 || e.ColumnIndex < 0 ? null : grid[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
+                DataTable list = cell == null ? null : cell.DataSource as DataTable;
+                if (list == null || String.IsNullOrEmpty(cell.DisplayMember) || String.IsNullOrEmpty(cell.ValueMember)) return;
+                foreach (DataRow r in list.Rows)
+                    if (Equals(r[cell.DisplayMember], cell.Value) && !Equals(r[cell.ValueMember], cell.Value))
+                    {
+                        cell.Value = r[cell.ValueMember];
+                        return;
+                    }
             };
         }
     }

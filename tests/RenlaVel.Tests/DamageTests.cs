@@ -66,12 +66,11 @@ namespace RenlaVel.Tests
             };
         }
 
-        /// <summary>On a row: chooses the type (D, H, X), types the item code, picks its batch, then types the quantity.</summary>
+        /// <summary>On a row: picks the type from its list (Damage, Shortage, Excess), types the item code, picks its batch, then types the quantity.</summary>
         private static void Line(DmgShtExcess f, int row, string ttype, string item, decimal purchRate, decimal qty)
         {
             DataGridView g = Grid(f);
             g.CurrentCell = g["ttype", row];
-            Ui.Call(f, "dataGridView1_CellEnter", g, new DataGridViewCellEventArgs(0, row));
             g.CurrentCell.Value = ttype;
             PickBatch(purchRate);
             g.CurrentCell = g["ITEMCODE", row];
@@ -119,14 +118,14 @@ namespace RenlaVel.Tests
             string a = NewItem(18, new[] { 50m, 10m }, new[] { 60m, 10m }), b = NewItem(12, new[] { 9m, 5m });
             DmgShtExcess f = Open();
             string next = Ui.Get<TextBox>(f, "txtBillno").Text;
-            Line(f, 0, "D", a, 60, 2);
-            Line(f, 1, "H", b, 9, 1);
-            Line(f, 2, "X", a, 50, 3);
+            Line(f, 0, "Damage", a, 60, 2);
+            Line(f, 1, "Shortage", b, 9, 1);
+            Line(f, 2, "Excess", a, 50, 3);
             Assert.Equal(new[] { 141.60m, 10.08m, 177.00m }, Totals(f));
             string billno = Save(f, a);
 
             Assert.Equal(next, billno);
-            Assert.Contains("Excess / Shortage / Damage saved successfully", Ui.Messages);
+            Assert.Equal(new[] { "Excess / Shortage / Damage saved successfully", "Print this transaction ? " }, Ui.Messages);
             DataRow m = Db.Table("SELECT * FROM DmgMaster WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno).Rows[0];
             Assert.Equal(new object[] { 141.60m, 10.08m, 177.00m, 328.68m, 3m, "N", DateTime.Today }, new object[] { m["DmgAmt"], m["ShtAmt"], m["ExcAmt"], m["BillAmt"], m["Itcount"], m["LockedYN"], m["Transdate"] });
             DataTable h = Db.Table("SELECT TTYPE, ITEMCODE, PurchRate, QTY, AMOUNT, ACCOUNTCODE FROM History WHERE FY = @p0 AND BILLNO = @p1 ORDER BY ordinalno", MyGlobals.G_FY, billno);
@@ -141,7 +140,7 @@ namespace RenlaVel.Tests
         {
             string a = NewItem(18, new[] { 60m, 10m });
             DmgShtExcess f = Open();
-            Line(f, 0, "D", a, 60, 2);
+            Line(f, 0, "Damage", a, 60, 2);
             string billno = Save(f, a);
 
             f = Open(billno);
@@ -172,7 +171,7 @@ namespace RenlaVel.Tests
         {
             string a = NewItem(18, new[] { 60m, 10m });
             DmgShtExcess f = Open();
-            Line(f, 0, "H", a, 60, 1);
+            Line(f, 0, "Shortage", a, 60, 1);
             string billno = Save(f, a);
             Db.Exec("UPDATE DmgMaster SET LockedYN = 'Y' WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno);
 
@@ -187,10 +186,9 @@ namespace RenlaVel.Tests
             string a = NewItem(18, new[] { 60m, 10m }), b = NewItem(12, new[] { 9m, 5m });
             string slip = Path.Combine(Path.GetTempPath(), "printer", string.IsNullOrEmpty(MyGlobals.G_DEFAULTPRN) ? "default" : MyGlobals.G_DEFAULTPRN, "Dmg_ADMIN.TXT");
             if (File.Exists(slip)) File.Delete(slip);
-            Directory.CreateDirectory("C:/ASPLREPORTS"); // the program's print folder C:\ASPLREPORTS (under Mono, in the working folder)
             DmgShtExcess f = Open();
-            Line(f, 0, "D", a, 60, 2);
-            Line(f, 2, "H", b, 9, 1); // a blank row between the lines
+            Line(f, 0, "Damage", a, 60, 2);
+            Line(f, 2, "Shortage", b, 9, 1); // a blank row between the lines
             string billno = Save(f, a, print: true);
 
             string[] lines = File.ReadAllLines(slip);
@@ -206,7 +204,7 @@ namespace RenlaVel.Tests
         {
             string a = NewItem(18, new[] { 60m, 3m }), b = NewItem(18, new[] { 60m, 0m });
             DmgShtExcess f = Open();
-            Line(f, 0, "D", a, 60, 4);
+            Line(f, 0, "Damage", a, 60, 4);
             Assert.Contains(Ui.Messages, m => m.StartsWith("Cannot declare shortage/damage more than available stock of 3"));
             Assert.Equal(new[] { "", "" }, new[] { Grid(f)["QTY", 0].FormattedValue.ToString(), Grid(f)["PurchRate", 0].FormattedValue.ToString() });
 
@@ -215,7 +213,7 @@ namespace RenlaVel.Tests
             g.CurrentCell = g["ITEMCODE", 0];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Tab));
             Quantity(f, 0, 3);
-            Line(f, 1, "X", b, 60, 5);
+            Line(f, 1, "Excess", b, 60, 5);
             Assert.Equal(new[] { 212.40m, 0m, 354.00m }, Totals(f));
         }
     }
