@@ -69,7 +69,7 @@ BEGIN
     RETURN NEXT c2;
 END $$;
 
--- The stock batches (rate rows) of an item in a shop with their balance; a bill being edited gets its own quantity back.
+-- The stock batches (rate rows) of an item in a shop with their balance; a bill (or damage/shortage entry) being edited gets its own quantity back.
 -- p_selectallyn 'Y' lists batches without a balance too.
 CREATE OR REPLACE FUNCTION Sales_StockinHand(p_fy citext, p_billno citext DEFAULT NULL, p_itemcode citext DEFAULT NULL, p_shopno int DEFAULT NULL,
     p_transdate timestamp DEFAULT NULL, p_selectallyn citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
@@ -77,7 +77,7 @@ DECLARE c refcursor;
 BEGIN
     OPEN c FOR SELECT * FROM (
                    SELECT s.Itemcode, s.shopno, s.PurchRate, s.Salerate, s.Basicrate, s.gst, s.cess, s.mrg, s.EffDate,
-                          coalesce(s.BQty, 0) + coalesce((SELECT sum(h.QTY) FROM History h WHERE h.FY = s.FY AND h.BILLNO = p_billno AND h.TTYPE = 'S'
+                          coalesce(s.BQty, 0) + coalesce((SELECT sum(h.QTY) FROM History h WHERE h.FY = s.FY AND h.BILLNO = p_billno AND h.TTYPE IN ('S', 'D', 'H')
                                                           AND h.ITEMCODE = s.Itemcode AND h.Shopno = s.shopno AND h.PurchRate = s.PurchRate), 0) AS BQty
                    FROM Stockmaster s
                    WHERE s.FY = p_fy AND s.Itemcode = p_itemcode AND (p_shopno IS NULL OR s.shopno = p_shopno)) x

@@ -149,13 +149,13 @@ namespace RenlaVel.Tests
             PickBatch(60);
             g.CurrentCell = g["ITEMCODE", 0];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Tab));
-            Quantity(f, 0, 4);
-            Assert.Equal(new[] { 283.20m, 0m, 0m }, Totals(f));
+            Quantity(f, 0, 9); // the batch holds 8 besides this entry's own 2
+            Assert.Equal(new[] { 637.20m, 0m, 0m }, Totals(f));
             Save(f, a);
             Assert.Contains("Excess / Shortage / Damage updated successfully", Ui.Messages);
-            Assert.Equal(new[] { 4m, 6m }, new[] { Stock(a, 60, "DQty"), Stock(a, 60, "BQty") });
-            Assert.Equal(4m, Convert.ToDecimal(Db.Scalar("SELECT sum(QTY) FROM History WHERE FY = @p0 AND BILLNO = @p1", MyGlobals.G_FY, billno)));
-            Assert.Equal(new[] { "DAMAGE D 283.20", "PURCH C 283.20" }, Ledger(billno));
+            Assert.Equal(new[] { 9m, 1m }, new[] { Stock(a, 60, "DQty"), Stock(a, 60, "BQty") });
+            Assert.Equal(9m, Convert.ToDecimal(Db.Scalar("SELECT sum(QTY) FROM History WHERE FY = @p0 AND BILLNO = @p1", MyGlobals.G_FY, billno)));
+            Assert.Equal(new[] { "DAMAGE D 637.20", "PURCH C 637.20" }, Ledger(billno));
 
             f = Open(billno);
             Ui.Call(f, "btnDelete_Click", f, EventArgs.Empty);
