@@ -225,3 +225,18 @@ BEGIN
                LIMIT p_topn;
     RETURN NEXT c;
 END $$;
+
+-- GST rate-wise breakup of the lines of bills p_billno..p_billno2 (sales bills, History TTYPE 'S', or sales returns, 'R'):
+-- per bill and rate the taxable value (quantity x basic rate less discounts), the taxes and the number of lines.
+CREATE OR REPLACE FUNCTION Sales_Breakup(p_fy citext, p_billno citext, p_billno2 citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT BILLNO AS billno, gst, sum(round(QTY * BasicRate - coalesce(DiscAmt, 0) - coalesce(CD1Amt, 0), 2)) AS taxableamt,
+                      cgst, sum(cgstamt) AS cgstamt, sgst, sum(sgstamt) AS sgstamt, igst, sum(igstamt) AS igstamt,
+                      coalesce(cess, 0) AS cess, sum(coalesce(cessamt, 0)) AS cessamt, count(*)::int AS itcount
+               FROM History
+               WHERE FY = p_fy AND BILLNO BETWEEN p_billno AND p_billno2 AND TTYPE IN ('S', 'R')
+               GROUP BY BILLNO, gst, cgst, sgst, igst, coalesce(cess, 0)
+               ORDER BY BILLNO, gst;
+    RETURN NEXT c;
+END $$;
