@@ -41,6 +41,7 @@ namespace RenlaVel
                 v_SGSTAMT = Convert.ToDecimal(ds.Tables[1].Rows[tctr]["SGSTAMT"].ToString().Trim().Length > 0 ? ds.Tables[1].Rows[tctr]["SGSTAMT"].ToString() : "0");
                 v_IGSTAMT = Convert.ToDecimal(ds.Tables[1].Rows[tctr]["IGSTAMT"].ToString().Trim().Length > 0 ? ds.Tables[1].Rows[tctr]["IGSTAMT"].ToString() : "0");
                 v_Amount = Convert.ToDecimal(ds.Tables[1].Rows[tctr]["AMOUNT"].ToString().Trim().Length > 0 ? ds.Tables[1].Rows[tctr]["AMOUNT"].ToString() : "0");
+                v_CD1Amt = Convert.ToDecimal(ds.Tables[1].Rows[tctr]["CD1AMT"].ToString().Trim().Length > 0 ? ds.Tables[1].Rows[tctr]["CD1AMT"].ToString() : "0");
 
                 v_dline = cnt.ToString().PadRight(3, ' ') + "|";
                 // Item code is padded to 20 characters and then cut to 5, so longer codes are
@@ -52,8 +53,6 @@ namespace RenlaVel
                 v_dline = v_dline + ds.Tables[1].Rows[tctr]["uom"].ToString().PadRight(5, ' ').Substring(0, 3) + "|";
                 v_dline = v_dline + ((v_srate != 0) ? v_srate.ToString("0.000") : "").PadLeft(9, ' ') + "|";
                 v_dline = v_dline + ((v_DiscPerc != 0) ? v_DiscPerc.ToString() : "").PadLeft(5, ' ') + "|";
-                // v_CD1Amt is not read from the row here; the printed net uses whatever value the
-                // field currently holds.
                 v_dline = v_dline + ((v_Qty * v_brate) != 0 ? (v_Qty * v_brate - v_DiscAmt - v_CD1Amt).ToString("0.00") : "").PadLeft(8, ' ') + "|";
                 v_dline = v_dline + ((v_CGST != 0) ? v_CGST.ToString("0.00").PadLeft(5, ' ') : "".PadLeft(5, ' ')) + "|";
                 v_dline = v_dline + ((v_SGST != 0) ? v_SGST.ToString("0.00").PadLeft(5, ' ') : "".PadLeft(5, ' ')) + "|";
@@ -72,9 +71,9 @@ namespace RenlaVel
             sw.WriteLine(v_hll);
 
             v_remarks = txtRemarks.Text;
-            // Remarks are padded to 320 characters so that every fixed-width Substring slice below
+            // Remarks are padded to 330 characters so that every fixed-width Substring slice below
             // stays in range.
-            v_remarks = v_remarks.PadRight(320, ' ');
+            v_remarks = v_remarks.PadRight(330, ' ');
             v_dline = v_remarks.Substring(0, 66);
             v_dline = v_dline + "SUB TOTAL  AMT    :".PadLeft(29, ' ') + x_SaleAmt.ToString().PadLeft(9, ' ');
             sw.WriteLine(v_dline);
@@ -83,7 +82,7 @@ namespace RenlaVel
             v_dline = v_dline + "DISCOUNT   AMT    :".PadLeft(29, ' ') + x_DiscAmt.ToString().PadLeft(9, ' ');
             sw.WriteLine(v_dline);
 
-            v_dline = v_remarks.Substring(129, 66);
+            v_dline = v_remarks.Substring(132, 66);
             if(x_cd1perc != 0)
             {
                 v_dline = v_dline+ "CASH DISC".PadLeft(19,' ');
@@ -96,13 +95,11 @@ namespace RenlaVel
             sw.WriteLine(v_dline);
 
             x_netamt = x_SaleAmt - x_DiscAmt - x_CD1Amt;
-            v_dline = v_remarks.Substring(193, 66);
+            v_dline = v_remarks.Substring(198, 66);
             v_dline = v_dline + "TAXABLE    AMT    :".PadLeft(29, ' ') + x_netamt.ToString().PadLeft(9, ' ');
             sw.WriteLine(v_dline);
 
-            // This slice starts at 196 and overlaps the slice at 193, so three characters print
-            // twice.
-            v_dline = v_remarks.Substring(196, 66);
+            v_dline = v_remarks.Substring(264, 66);
             v_dline = v_dline + "GST        AMT    :".PadLeft(29, ' ') + (x_CGSTAMT + x_SGSTAMT + x_IGSTAMT).ToString("0.00").PadLeft(9, ' ');
             sw.WriteLine(v_dline);
 
@@ -193,14 +190,14 @@ namespace RenlaVel
             sw.WriteLine();
             if (txtRemarks.Text.Trim().Length > 0)
             {
-                // The remark is split at 104 characters. Character 104 itself is never printed,
-                // and the rest goes on a second line only if it is not blank.
+                // The remark is split at 104 characters; the rest goes on a second line only if it
+                // is not blank.
                 v_remarks = txtRemarks.Text.PadRight(134, ' ');
                 v_dline = v_remarks.Substring(0, 104);
                 sw.WriteLine(v_dline);
-                if (v_remarks.Substring(105).Trim().Length > 0)
+                if (v_remarks.Substring(104).Trim().Length > 0)
                 {
-                    sw.WriteLine(v_remarks.Substring(105));
+                    sw.WriteLine(v_remarks.Substring(104));
                 }
                 sw.WriteLine();
             }

@@ -240,3 +240,31 @@ BEGIN
                ORDER BY BILLNO, gst;
     RETURN NEXT c;
 END $$;
+
+-- A bill for printing, one row per line with the header repeated: the customer (address, state, GSTIN, contact), the
+-- totals, finalamt (what is payable: rounded bill less down payment plus processing fee), and the QR text. Without an
+-- e-invoice IRN (the schema holds none) the QR text carries the bill's own details: seller and buyer GSTIN, number,
+-- date, value and number of lines. QRImg (empty) takes the QR image the invoice form makes from it.
+CREATE OR REPLACE FUNCTION Sales_SalesDetails2(p_fy citext, p_billno citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor;
+BEGIN
+    OPEN c FOR SELECT m.Billno, m.Transdate, m.Accountcode, m.Accountname, a.Address1, a.Address2, a.Address3, s.StateName, a.StateCode,
+                      coalesce(m.GSTIN, a.gstin) AS gstin, d.MOBILENO, d.EMAILID, m.RndAmt, m.SaleAmt, m.DiscAmt, m.CD1Perc, m.CD1Amt,
+                      m.gstamt, m.cgstamt, m.sgstamt, m.igstamt, m.cessamt, m.BillAmt,
+                      m.RndAmt - coalesce(m.Downpaymentamt, 0) + coalesce(m.Processingfeeamt, 0) AS finalamt,
+                      'SellerGstin:' || coalesce(f.GSTIN, '') || ';BuyerGstin:' || coalesce(m.GSTIN, a.gstin, '') || ';DocNo:' || m.Billno
+                          || ';DocDt:' || to_char(m.Transdate, 'DD/MM/YYYY') || ';TotInvVal:' || m.RndAmt || ';ItemCnt:' || coalesce(m.Itcount, 0) AS QRCode,
+                      NULL::bytea AS QRImg,
+                      h.ordinalno, h.ITEMCODE, i.ItemName, i.hsncode, i.Uom, h.QTY, h.SaleRate, h.BasicRate, h.DiscPerc, h.DiscAmt AS itemdiscamt,
+                      round(h.QTY * h.BasicRate - coalesce(h.DiscAmt, 0) - coalesce(h.CD1Amt, 0), 2) AS taxableamt, h.gst, h.cess, h.AMOUNT
+               FROM SalesMaster m
+               JOIN History h ON h.FY = m.FY AND h.BILLNO = m.Billno AND h.TTYPE = 'S'
+               JOIN ItemMaster i ON i.ItemCode = h.ITEMCODE
+               LEFT JOIN AccountMaster a ON a.AccountCode = m.Accountcode
+               LEFT JOIN AccountDetails d ON d.ACCOUNTCODE = m.Accountcode
+               LEFT JOIN StateMaster s ON s.StateCode = a.StateCode
+               LEFT JOIN Setup f ON f.fy = m.FY
+               WHERE m.FY = p_fy AND m.Billno = p_billno
+               ORDER BY h.ordinalno;
+    RETURN NEXT c;
+END $$;

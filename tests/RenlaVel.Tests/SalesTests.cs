@@ -16,7 +16,7 @@ namespace RenlaVel.Tests
         }
 
         /// <summary>An item (GST %) with one stock batch per {purchRate, saleRate, basicRate, opening qty} in the shop.</summary>
-        private static string NewItem(string shop, decimal gst, params decimal[][] batches)
+        internal static string NewItem(string shop, decimal gst, params decimal[][] batches)
         {
             string code = Db.Unique("IT");
             Db.Exec("INSERT INTO ItemMaster(ItemCode, ItemName, ItemGroup, Uom, gst, cess) VALUES (@p0, @p1, 'MISC', 'NOS', @p2, 0)", code, "ITEM " + code, gst);
@@ -26,7 +26,7 @@ namespace RenlaVel.Tests
             return code;
         }
 
-        private static string NewCustomer(string state, string gstin, decimal maxCrdAmt)
+        internal static string NewCustomer(string state, string gstin, decimal maxCrdAmt)
         {
             string code = Db.Unique("CU");
             Db.Exec("INSERT INTO AccountMaster(AccountCode, AccountName, ActGroupCode, StateCode, GSTIN, MaxCrdAmt) VALUES (@p0, @p1, '100206', @p2, @p3, @p4)", code, "CUSTOMER " + code, state, gstin, maxCrdAmt);
@@ -34,7 +34,7 @@ namespace RenlaVel.Tests
         }
 
         /// <summary>Opens Transactions > Sales (the bill number field takes the focus: a new number), types the bill given and moves on.</summary>
-        private static Sales Open(string billno = null)
+        internal static Sales Open(string billno = null)
         {
             Sales f = new Sales();
             f.Show();
@@ -45,7 +45,7 @@ namespace RenlaVel.Tests
         }
 
         /// <summary>Types the account and moves on to the items.</summary>
-        private static void Account(Sales f, string code)
+        internal static void Account(Sales f, string code)
         {
             Ui.Get<TextBox>(f, "txtAccountCode").Text = code;
             Grid(f).Focus();
@@ -81,7 +81,7 @@ namespace RenlaVel.Tests
         }
 
         /// <summary>Types the item code on a row, picks its batch, then types the quantity.</summary>
-        private static void Line(Sales f, int row, string item, decimal purchRate, decimal qty)
+        internal static void Line(Sales f, int row, string item, decimal purchRate, decimal qty)
         {
             PickBatch(purchRate);
             Type(f, row, "ITEMCODE", item);
@@ -120,7 +120,7 @@ namespace RenlaVel.Tests
         }
 
         /// <summary>Two lines of 118.00 (GST 18 %) and 11.76 (GST 12 %): 200 + 31.50 taxable, 19.89 CGST and SGST, 271.28 rounded to 271.</summary>
-        private static string[] TwoItems(string shop)
+        internal static string[] TwoItems(string shop)
         {
             return new[] { NewItem(shop, 18, new[] { 50m, 118m, 100m, 10m }, new[] { 60m, 118m, 100m, 10m }), NewItem(shop, 12, new[] { 9m, 11.76m, 10.50m, 5m }) };
         }
