@@ -322,7 +322,7 @@ namespace RenlaVel
                 {
                     if (dataGridView1.CurrentCell.ColumnIndex < 12)
                     {
-                        O_ItemCode = dataGridView1.CurrentRow.Cells["ITEMCODE"].Value.ToString().ToUpper();
+                        O_ItemCode = Convert.ToString(dataGridView1.CurrentRow.Cells["ITEMCODE"].Value).ToUpper();
                     }
                 }
             }

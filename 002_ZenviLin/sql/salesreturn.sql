@@ -47,20 +47,23 @@ BEGIN
     RETURN NEXT c;
 END $$;
 
--- A return's header: the customer's address, state and contact, its remarks; QRCode (no e-invoice source here) and QRImg
--- (filled by the QR note) stay empty.
+-- A return's header: the customer's address, state and contact, its remarks, and the QR text (as for a sales bill without
+-- an IRN: seller and buyer GSTIN, number, date, value, number of lines); QRImg (empty) takes the image the QR note makes.
 CREATE OR REPLACE FUNCTION SalesReturn_SalesDetails(p_fy citext, p_billno citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor;
 BEGIN
     OPEN c FOR SELECT r.Billno, r.Shopno, r.Userid, r.Accountcode, r.LockedYN, r.Transdate, r.Accountname, a.Address1, a.Address2, a.Address3,
                       a.StateCode, s.StateName, coalesce(r.GSTIN, a.gstin) AS gstin, d.MOBILENO, d.EMAILID, k.Remarks, r.PymtType,
                       r.SaleAmt, r.DiscAmt, r.CD1Perc, r.CD1Amt, r.gstamt, r.cgstamt, r.sgstamt, r.igstamt, r.cessamt, r.BillAmt, r.RndAmt,
-                      r.Itcount, NULL::citext AS QRCode, NULL::bytea AS QRImg
+                      r.Itcount, 'SellerGstin:' || coalesce(f.GSTIN, '') || ';BuyerGstin:' || coalesce(r.GSTIN, a.gstin, '') || ';DocNo:' || r.Billno
+                          || ';DocDt:' || to_char(r.Transdate, 'DD/MM/YYYY') || ';TotInvVal:' || r.RndAmt || ';ItemCnt:' || coalesce(r.Itcount, 0) AS QRCode,
+                      NULL::bytea AS QRImg
                FROM SalesReturn r
                LEFT JOIN AccountMaster a ON a.AccountCode = r.Accountcode
                LEFT JOIN StateMaster s ON s.StateCode = a.StateCode
                LEFT JOIN AccountDetails d ON d.ACCOUNTCODE = r.Accountcode
                LEFT JOIN SalesRemarks k ON k.FY = r.FY AND k.Billno = r.Billno
+               LEFT JOIN Setup f ON f.fy = r.FY
                WHERE r.FY = p_fy AND r.Billno = p_billno;
     RETURN NEXT c;
 END $$;

@@ -1,7 +1,10 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Reporting.WinForms;
+using RenlaVelPal;
 using Xunit;
 using ZenviLin;
 
@@ -99,10 +102,10 @@ namespace RenlaVel.Tests
             Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(g.Columns["QTY"].Index, row));
         }
 
-        /// <summary>Saves, answering the print prompt with print (laser or DOS as the form is set) or not.</summary>
-        private static void Save(SalesReturn f, bool print = false)
+        /// <summary>Saves, declining the print.</summary>
+        private static void Save(SalesReturn f)
         {
-            Ui.Answer = text => text.StartsWith("Print Bill") && !print ? DialogResult.No : DialogResult.Yes;
+            Ui.Answer = text => text.StartsWith("Print Bill") ? DialogResult.No : DialogResult.Yes;
             Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
         }
 
@@ -143,6 +146,27 @@ namespace RenlaVel.Tests
             return items;
         }
 
+        /// <summary>Opens the return, ticks the print kind and presses Print Bill; gives the report form shown (read, then closed).</summary>
+        private static LocalReport Print(string billno, string kind)
+        {
+            SalesReturn f = Open(billno);
+            Ui.Call(f, "txtAccountCode_Leave", f, EventArgs.Empty); // passing the account shows its GSTIN
+            Ui.Get<RadioButton>(f, kind).Checked = true;
+            LocalReport shown = null;
+            Ui.OnDialog = d =>
+            {
+                if (d.GetType().Namespace != "RenlaVel.Reports") return false;
+                shown = Ui.Get<ReportViewer>(d, "reportViewer1").LocalReport;
+                d.Close();
+                return true;
+            };
+            Ui.Messages.Clear();
+            Ui.Answer = text => DialogResult.Yes;
+            Ui.Call(f, "btnPrintBill_Click", f, EventArgs.Empty);
+            Assert.Equal(new[] { "Print Bill ? " }, Ui.Messages);
+            return shown;
+        }
+
         [Fact]
         public void ReturnOfPartOfASalesBillPostsHistoryStockAndLedgerAgreeingWithTheScreen()
         {
@@ -150,6 +174,7 @@ namespace RenlaVel.Tests
             string[] items = { NewItem(18, 50, 118, 100, 10), NewItem(12, 9, 11.76m, 10.50m, 5) };
             string salesBill = SalesBill(customer, new object[] { items[0], 4m, 10m }, new object[] { items[1], 3m, 0m });
             string next = Convert.ToString(Db.Scalar("SELECT SalesReturn_NextNumber(@p0)", MyGlobals.G_FY));
+            Ui.Messages.Clear();
             SalesReturn f = NewReturn(customer);
             Assert.Equal(next, Ui.Get<TextBox>(f, "txtBillno").Text);
             Line(f, 0, items[0], salesBill, 2);
@@ -158,6 +183,7 @@ namespace RenlaVel.Tests
             Assert.Equal(new[] { 210.50m, 20m, 16.83m, 16.83m, 224m }, new[] { Text(f, "txtSaleAmt"), Text(f, "txtDiscAmt"), Text(f, "txtCGSTAMT"), Text(f, "txtSGSTAMT"), Text(f, "txtBillAmt") });
             Save(f);
 
+            Assert.Equal(new[] { "Print Bill ? " }, Ui.Messages);
             Assert.Equal(next, ReturnOf(items[0]));
             DataRow m = Db.Table("SELECT * FROM SalesReturn WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, next).Rows[0];
             Assert.Equal(new object[] { customer, "C", 210.50m, 20m, 224.16m, 224m, 2m, DateTime.Today }, new object[] { m["Accountcode"], m["PymtType"], m["SaleAmt"], m["DiscAmt"], m["BillAmt"], m["RndAmt"], m["Itcount"], m["Transdate"] });
@@ -240,6 +266,43 @@ namespace RenlaVel.Tests
                 Assert.EndsWith("SalesReturn locked for editing", f.Text);
             }
             finally { Assert.True(Program.LogIn("ADMIN", "admin")); }
+        }
+        [Fact]
+        public void PrintSendsTheDosNoteToThePrinterOrShowsTheQrNoteOrThePlainNote()
+        {
+            string customer = NewCustomer(null), salesBill;
+            string[] items = BillAndReturn(customer, out salesBill);
+            string billno = ReturnOf(items[0]);
+
+            Assert.Null(Print(billno, "rbtnDosPrint"));
+            string path = Path.Combine(Path.GetTempPath(), "printer", MyGlobals.G_DEFAULTPRN.Length == 0 ? "default" : MyGlobals.G_DEFAULTPRN, "SalesReturn_ADMIN.TXT");
+            string[] note = File.ReadAllLines(path);
+            File.Delete(path);
+            Assert.Contains(note, l => l.EndsWith("| Return " + billno + " Dated " + DateTime.Today.ToString("dd.MM.yyyy")));
+            Assert.Equal(new[] { salesBill + " 2.000 180.00 212.40", salesBill + " 1.000 10.50 11.76" },
+                note.Where(l => l.StartsWith("1 |") || l.StartsWith("2 |")).Select(l => l.Split('|')).Select(c => c[4] + " " + c[6].Trim() + " " + c[8].Trim() + " " + c[11].Trim()));
+            Assert.Contains(note, l => l.EndsWith("GRAND TOTAL(-0.16):   224.00"));
+            Assert.Contains("12.00      10.50   6.00       0.63   6.00       0.63   0.00       0.00   0.00       0.00     1", note);
+            Assert.Contains("18.00     180.00   9.00      16.20   9.00      16.20   0.00       0.00   0.00       0.00     1", note);
+
+            LocalReport plain = Print(billno, "rbtnLASERPrint");
+            Assert.Equal("RenlaVel.Reports.Report_SalesRtnInvoice.rdlc", plain.ReportEmbeddedResource);
+            Assert.Equal(" Two Hundred Twenty Four Only", plain.ParameterValues["amtinwords"]);
+            Assert.Equal(new[] { items[0] + " 2.000 212.40", items[1] + " 1.000 11.76" }, plain.RenderedTables[0].Rows.Cast<DataRow>().Select(r => r["ITEMCODE"] + " " + r["QTY"] + " " + r["AMOUNT"]));
+            Assert.Equal(new[] { "12.00 10.50", "18.00 180.00" }, plain.RenderedTables[1].Rows.Cast<DataRow>().Select(r => r["gst"] + " " + r["taxableamt"]));
+
+            string gstin = "27ABCDE1234F1Z5";
+            items = BillAndReturn(NewCustomer(gstin), out salesBill);
+            billno = ReturnOf(items[0]);
+            LocalReport qr = Print(billno, "rbtnLASERPrint");
+            Assert.Equal("RenlaVel.Reports.Report_SalesRtnInvoiceQR.rdlc", qr.ReportEmbeddedResource);
+            Assert.Equal(new[] { billno, gstin, "Rs. Two Hundred Twenty Four Only", "224" },
+                new[] { qr.ParameterValues["billno"], qr.ParameterValues["gstin"], qr.ParameterValues["amtinwords"], qr.ParameterValues["rndamt"] });
+            DataRow header = qr.RenderedTables[0].Rows[0];
+            string text = "SellerGstin:" + MyGlobals.G_GSTIN + ";BuyerGstin:" + gstin + ";DocNo:" + billno + ";DocDt:" + DateTime.Today.ToString("dd'/'MM'/'yyyy") + ";TotInvVal:224;ItemCnt:2";
+            Assert.Equal(text, header["QRCode"]);
+            Assert.Equal(Utility.CreateQRImage(text), (byte[])header["QRImg"]);
+            Assert.Equal(new[] { 21, 2 }, new[] { qr.RenderedTables[1].Rows.Count, qr.RenderedTables[2].Rows.Count });
         }
     }
 }
