@@ -1,5 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
+using RenlaVelPal;
 
 namespace ZenviLin
 {
@@ -20,13 +21,7 @@ namespace ZenviLin
 
         public DataTable U_ExecuteQueryDataTable(string sql)
         {
-            DataTable dt = new DataTable();
-            using (SqlConnection conn = MyGlobals.G_Conn())
-            using (SqlDataAdapter adp = new SqlDataAdapter(sql, conn))
-            {
-                adp.Fill(dt);
-            }
-            return dt;
+            return SqlHelper.ExecuteDataTable(MyGlobals.G_Conn(), CommandType.Text, sql);
         }
     }
 }
