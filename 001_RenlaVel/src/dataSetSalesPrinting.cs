@@ -1,32 +1,18 @@
-using System.Data;
-
 namespace RenlaVel
 {
+    /// <summary>
+    /// The sales tables of dataSet_DailySalesReport under the name Report_SalesInvoiceQR's designer gives.
+    /// </summary>
     public class dataSetSalesPrinting : TypedDataSet
     {
-        public Sales_SalesDetails2DataTable Sales_SalesDetails2 { get; private set; }
-        public Sales_BreakupDataTable Sales_Breakup { get; private set; }
-
-        public class Sales_SalesDetails2DataTable : DataTable { }
-        public class Sales_BreakupDataTable : DataTable { }
+        public dataSet_DailySalesReport.Sales_SalesDetails2DataTable Sales_SalesDetails2 { get; private set; }
+        public dataSet_DailySalesReport.Sales_BreakupDataTable Sales_Breakup { get; private set; }
     }
 }
 
 namespace RenlaVel.dataSetSalesPrintingTableAdapters
 {
-    public class Sales_SalesDetails2TableAdapter : TypedTableAdapter
-    {
-        public int Fill(dataSetSalesPrinting.Sales_SalesDetails2DataTable table, string fy, string billno)
-        {
-            return Fill(table, "Sales_SalesDetails2", P("@P_FY", fy), P("@P_Billno", billno));
-        }
-    }
+    public class Sales_SalesDetails2TableAdapter : dataSet_DailySalesReportTableAdapters.Sales_SalesDetails2TableAdapter { }
 
-    public class Sales_BreakupTableAdapter : TypedTableAdapter
-    {
-        public int Fill(dataSetSalesPrinting.Sales_BreakupDataTable table, string fy, string billno, string billno2)
-        {
-            return Fill(table, "Sales_Breakup", P("@P_FY", fy), P("@P_Billno", billno), P("@P_Billno2", billno2));
-        }
-    }
+    public class Sales_BreakupTableAdapter : dataSet_DailySalesReportTableAdapters.Sales_BreakupTableAdapter { }
 }
