@@ -8,10 +8,11 @@ using ZenviLin;
 namespace RenlaVel
 {
     /// <summary>
-    /// The lookup dialog the Help_* forms share: a search box over a grid filled by an Lov_
-    /// procedure. Enter or a double-click picks the current row, Esc cancels; v_KeyPressed tells the
-    /// caller which ("ENTER", "DOUBLECLICK" or "ESCAPE"), read in its Closing handler together with
-    /// the picked value. Keys typed on the grid go to the search box, which re-queries.
+    /// The lookup dialog the Help_* forms and the pickers share: a search box over a grid filled by
+    /// an Lov_ procedure or with rows the caller has read. Enter or a double-click picks the current
+    /// row, Esc cancels; v_KeyPressed tells the caller which ("ENTER", "DOUBLECLICK" or "ESCAPE"),
+    /// read in its Closing handler together with the picked value. Keys typed on the grid go to the
+    /// search box, which re-queries.
     /// </summary>
     public class HelpForm : Form
     {
@@ -23,16 +24,19 @@ namespace RenlaVel
         private readonly string v_Title;
         private readonly string v_KeyColumn;
         private readonly string v_Preselect;
+        protected readonly DataTable v_Rows;
 
         /// <summary>
         /// keyColumn names the grid column holding the value picked; preselect, when given, is the
-        /// value whose row is current when the dialog opens.
+        /// value whose row is current when the dialog opens; rows, when given, are rows the caller
+        /// has read (a picker over them shows them all, whatever the search text).
         /// </summary>
-        protected HelpForm(string title, string keyColumn, string preselect)
+        protected HelpForm(string title, string keyColumn, string preselect, DataTable rows = null)
         {
             v_Title = title;
             v_KeyColumn = keyColumn;
             v_Preselect = preselect;
+            v_Rows = rows;
             Text = title;
             Size = new Size(760, 460);
             StartPosition = FormStartPosition.CenterScreen;
@@ -54,10 +58,10 @@ namespace RenlaVel
             Load += delegate { Populate(); FindValueInGrid(); };
         }
 
-        /// <summary>The rows for the search text.</summary>
+        /// <summary>The rows for the search text; here the rows the caller gave.</summary>
         protected virtual DataTable Query(string search)
         {
-            return new DataTable();
+            return v_Rows;
         }
 
         /// <summary>Copies the picked row's values into the dialog's public fields.</summary>
@@ -72,6 +76,13 @@ namespace RenlaVel
                 if (String.Equals(c.Name, column, StringComparison.OrdinalIgnoreCase) || String.Equals(c.DataPropertyName, column, StringComparison.OrdinalIgnoreCase))
                     return Convert.ToString(row.Cells[c.Index].Value);
             return String.Empty;
+        }
+
+        /// <summary>The number in a column of the row, 0 when it is blank.</summary>
+        protected static decimal Number(DataGridViewRow row, string column)
+        {
+            string v = Cell(row, column);
+            return v.Trim().Length == 0 ? 0 : Convert.ToDecimal(v);
         }
 
         protected void Populate()

@@ -11,17 +11,15 @@ namespace RenlaVel
     public class SalesReceipts_PendingsBills : HelpForm
     {
         public String v_billno = String.Empty;
-        private readonly DataTable v_Bills;
 
-        public SalesReceipts_PendingsBills(DataTable bills, string billno) : base("Pending Bills", "BILLNO", billno)
+        public SalesReceipts_PendingsBills(DataTable bills, string billno) : base("Pending Bills", "BILLNO", billno, bills)
         {
-            v_Bills = bills;
         }
 
         protected override DataTable Query(string search)
         {
-            DataTable dt = v_Bills.Clone();
-            foreach (DataRow row in v_Bills.Rows)
+            DataTable dt = v_Rows.Clone();
+            foreach (DataRow row in v_Rows.Rows)
                 if (row["billno"].ToString().StartsWith(search, StringComparison.OrdinalIgnoreCase)) dt.ImportRow(row);
             return dt;
         }

@@ -16,17 +16,10 @@ namespace RenlaVel
         public String d_billno = String.Empty;
         public DateTime d_Transdate;
         public decimal d_PurchRate, d_PurchQty, d_BQty, d_GST, d_cess, d_discperc, d_discamt;
-        private readonly DataTable v_Purchases;
 
         public StockPurchaseReturn(DataTable dt, string billno, decimal rate)
-            : base("Purchases of the item - return no " + billno, "PURCHRATE", rate == 0 ? null : rate.ToString("0.0000"))
+            : base("Purchases of the item - return no " + billno, "PURCHRATE", rate == 0 ? null : rate.ToString("0.0000"), dt)
         {
-            v_Purchases = dt;
-        }
-
-        protected override DataTable Query(string search)
-        {
-            return v_Purchases;
         }
 
         protected override void Picked(DataGridViewRow row)
@@ -41,12 +34,6 @@ namespace RenlaVel
             d_cess = Number(row, "CESS");
             d_discperc = Number(row, "DISCPERC");
             d_discamt = Number(row, "DISCAMT");
-        }
-
-        private static decimal Number(DataGridViewRow row, string column)
-        {
-            string v = Cell(row, column);
-            return v.Trim().Length > 0 ? Convert.ToDecimal(v) : 0;
         }
     }
 }

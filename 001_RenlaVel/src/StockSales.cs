@@ -12,33 +12,20 @@ namespace RenlaVel
     public class StockSales : HelpForm
     {
         public decimal d_BQty, d_PurchRate, d_SaleRate, d_BasicRate, d_GST, d_CESS;
-        private readonly DataTable v_Stock;
 
         public StockSales(DataTable stock, string billno, DateTime transdate, string itemcode, decimal purchRate)
-            : base("Stock of " + itemcode, "PURCHRATE", purchRate.ToString())
+            : base("Stock of " + itemcode, "PURCHRATE", purchRate.ToString(), stock)
         {
-            v_Stock = stock;
-        }
-
-        protected override DataTable Query(string search)
-        {
-            return v_Stock;
         }
 
         protected override void Picked(DataGridViewRow row)
         {
-            d_BQty = Amount(row, "BQTY");
-            d_PurchRate = Amount(row, "PURCHRATE");
-            d_SaleRate = Amount(row, "SALERATE");
-            d_BasicRate = Amount(row, "BASICRATE");
-            d_GST = Amount(row, "GST");
-            d_CESS = Amount(row, "CESS");
-        }
-
-        private static decimal Amount(DataGridViewRow row, string column)
-        {
-            string v = Cell(row, column);
-            return v.Trim().Length == 0 ? 0 : Convert.ToDecimal(v);
+            d_BQty = Number(row, "BQTY");
+            d_PurchRate = Number(row, "PURCHRATE");
+            d_SaleRate = Number(row, "SALERATE");
+            d_BasicRate = Number(row, "BASICRATE");
+            d_GST = Number(row, "GST");
+            d_CESS = Number(row, "CESS");
         }
     }
 }

@@ -15,39 +15,26 @@ namespace RenlaVel
         public decimal d_RtnQty, d_PurchRate, d_SaleRate, d_BasicRate, d_BilledQty, d_discperc, d_discamt, d_GST, d_cess;
         public string d_billno, d_pymttype;
         public DateTime d_Transdate;
-        private readonly DataTable v_Sales;
 
         public StockSalesReturn(DataTable sales, string billno, decimal purchRate)
-            : base("Sales bills of the item", "PURCHRATE", purchRate.ToString())
+            : base("Sales bills of the item", "PURCHRATE", purchRate.ToString(), sales)
         {
-            v_Sales = sales;
-        }
-
-        protected override DataTable Query(string search)
-        {
-            return v_Sales;
         }
 
         protected override void Picked(DataGridViewRow row)
         {
             d_billno = Cell(row, "BILLNO");
             d_Transdate = Convert.ToDateTime(Cell(row, "TRANSDATE"));
-            d_PurchRate = Amount(row, "PURCHRATE");
-            d_SaleRate = Amount(row, "SALERATE");
-            d_BasicRate = Amount(row, "BASICRATE");
-            d_BilledQty = Amount(row, "BILLEDQTY");
-            d_RtnQty = Amount(row, "RTNQTY");
-            d_discperc = Amount(row, "DISCPERC");
-            d_discamt = Amount(row, "DISCAMT");
-            d_GST = Amount(row, "GST");
-            d_cess = Amount(row, "CESS");
+            d_PurchRate = Number(row, "PURCHRATE");
+            d_SaleRate = Number(row, "SALERATE");
+            d_BasicRate = Number(row, "BASICRATE");
+            d_BilledQty = Number(row, "BILLEDQTY");
+            d_RtnQty = Number(row, "RTNQTY");
+            d_discperc = Number(row, "DISCPERC");
+            d_discamt = Number(row, "DISCAMT");
+            d_GST = Number(row, "GST");
+            d_cess = Number(row, "CESS");
             d_pymttype = Cell(row, "PYMTTYPE");
-        }
-
-        private static decimal Amount(DataGridViewRow row, string column)
-        {
-            string v = Cell(row, column);
-            return v.Trim().Length == 0 ? 0 : Convert.ToDecimal(v);
         }
     }
 }
