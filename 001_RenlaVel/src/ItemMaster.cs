@@ -719,18 +719,6 @@ namespace RenlaVel
             {
                 SendKeys.Send("+{TAB}");
             }
-            else if (e.KeyCode == Keys.Delete && Type.GetType("Mono.Runtime") != null)
-            {
-                // Mono's grid removes the selected rows on Delete without raising UserDeletingRow:
-                // raise it here, and a row it cancels leaves the selection so it stays.
-                foreach (DataGridViewRow row in dataGridView1.SelectedRows.Cast<DataGridViewRow>().ToList())
-                {
-                    DataGridViewRowCancelEventArgs d = new DataGridViewRowCancelEventArgs(row);
-                    dataGridView1_UserDeletingRow(dataGridView1, d);
-                    if (d.Cancel)
-                        row.Selected = false;
-                }
-            }
         }
         private void txtTradeTax_KeyPress(object sender, KeyPressEventArgs e)
         {

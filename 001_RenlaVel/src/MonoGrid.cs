@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace RenlaVel
@@ -34,6 +35,27 @@ namespace RenlaVel
             return delegate(object sender, EventArgs e)
             {
                 if (!grid.IsCurrentCellInEditMode) handler(sender, e);
+            };
+        }
+
+        /// <summary>
+        /// Mono's grid removes the selected rows on Delete without raising UserDeletingRow. DeletingRows
+        /// runs the grid's UserDeletingRow handler for each selected row first; a row it cancels leaves
+        /// the selection, so it stays. On .NET it does nothing (the grid raises the event itself).
+        /// </summary>
+        public static void DeletingRows(DataGridView grid, DataGridViewRowCancelEventHandler handler)
+        {
+            if (!OnMono) return;
+            grid.KeyDown += delegate (object sender, KeyEventArgs e)
+            {
+                if (e.KeyCode != Keys.Delete) return;
+                foreach (DataGridViewRow row in grid.SelectedRows.Cast<DataGridViewRow>().ToList())
+                {
+                    DataGridViewRowCancelEventArgs d = new DataGridViewRowCancelEventArgs(row);
+                    handler(grid, d);
+                    if (d.Cancel)
+                        row.Selected = false;
+                }
             };
         }
 
