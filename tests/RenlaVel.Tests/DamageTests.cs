@@ -26,44 +26,15 @@ namespace RenlaVel.Tests
             MyGlobals.G_READONLY = false;
         }
 
-        /// <summary>An item (GST %) with one stock batch per {purchRate, opening qty} in the user's shop.</summary>
+        /// <summary>An item (GST %) with one stock batch per {purchRate, opening qty} in the user's shop, sold at twice the purchase rate.</summary>
         private static string NewItem(decimal gst, params decimal[][] batches)
         {
-            string code = Db.Unique("DI");
-            Db.Exec("INSERT INTO ItemMaster(ItemCode, ItemName, ItemGroup, Uom, gst, cess, mrg) VALUES (@p0, @p1, 'MISC', 'NOS', @p2, 0, 10)", code, "ITEM " + code, gst);
-            foreach (decimal[] b in batches)
-                Db.Exec("INSERT INTO Stockmaster(FY, Itemcode, shopno, PurchRate, Salerate, Basicrate, gst, cess, OQty, BQty, EffDate) VALUES (@p0, @p1, @p2, @p3, @p3 * 2, @p3 * 2, @p4, 0, @p5, @p5, @p6)",
-                    MyGlobals.G_FY, code, MyGlobals.G_SHOPNO, b[0], gst, b[1], DateTime.Today);
-            return code;
-        }
-
-        /// <summary>Opens Transactions > Damage/Shortage/Excess on a new entry, or on the entry given.</summary>
-        private static DmgShtExcess Open(string billno = null)
-        {
-            DmgShtExcess f = new DmgShtExcess();
-            f.Show();
-            Ui.Call(f, "txtBillno_Enter", f, EventArgs.Empty);
-            if (billno != null) Ui.Get<TextBox>(f, "txtBillno").Text = billno;
-            Ui.Call(f, "txtBillno_Leave", f, EventArgs.Empty);
-            return f;
+            return SalesTests.NewItem(MyGlobals.G_SHOPNO, gst, batches.Select(b => new[] { b[0], b[0] * 2, b[0] * 2, b[1] }).ToArray());
         }
 
         private static DataGridView Grid(DmgShtExcess f)
         {
             return Ui.Get<DataGridView>(f, "dataGridView1");
-        }
-
-        /// <summary>The stock picker takes the batch of this purchase rate.</summary>
-        private static void PickBatch(decimal purchRate)
-        {
-            Ui.OnDialog = d =>
-            {
-                if (!(d is StockSales)) return false;
-                DataGridView g = Ui.Get<DataGridView>(d, "dataGridView1");
-                g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToDecimal(r.Cells["PURCHRATE"].Value) == purchRate).Cells[0];
-                ((HelpForm)d).Pick("ENTER");
-                return true;
-            };
         }
 
         /// <summary>On a row: picks the type from its list (Damage, Shortage, Excess), types the item code, picks its batch, then types the quantity.</summary>
@@ -72,24 +43,14 @@ namespace RenlaVel.Tests
             DataGridView g = Grid(f);
             g.CurrentCell = g["ttype", row];
             g.CurrentCell.Value = ttype;
-            PickBatch(purchRate);
-            g.CurrentCell = g["ITEMCODE", row];
-            g.CurrentCell.Value = item;
-            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(1, row));
-            Quantity(f, row, qty);
-        }
-
-        private static void Quantity(DmgShtExcess f, int row, decimal qty)
-        {
-            DataGridView g = Grid(f);
-            g.CurrentCell = g["QTY", row];
-            g.CurrentCell.Value = qty;
-            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(g.Columns["QTY"].Index, row));
+            SalesTests.PickBatch(purchRate);
+            Ui.Enter(f, row, "ITEMCODE", item);
+            Ui.Enter(f, row, "QTY", qty);
         }
 
         private static decimal[] Totals(DmgShtExcess f)
         {
-            return new[] { "txtDmgAmt", "txtShtAmt", "txtExcAmt" }.Select(t => Convert.ToDecimal(Ui.Get<TextBox>(f, t).Text)).ToArray();
+            return new[] { "txtDmgAmt", "txtShtAmt", "txtExcAmt" }.Select(t => SalesTests.Text(f, t)).ToArray();
         }
 
         /// <summary>Saves, answering the print question, and gives the number the entry of the item was saved under.</summary>
@@ -100,23 +61,11 @@ namespace RenlaVel.Tests
             return Convert.ToString(Db.Scalar("SELECT max(BILLNO) FROM History WHERE ITEMCODE = @p0", item));
         }
 
-        private static decimal Stock(string item, decimal purchRate, string column)
-        {
-            return Convert.ToDecimal(Db.Scalar("SELECT coalesce(" + column + ", 0) FROM Stockmaster WHERE FY = @p0 AND Itemcode = @p1 AND PurchRate = @p2", MyGlobals.G_FY, item, purchRate));
-        }
-
-        /// <summary>The entry's ledger lines as "ACCOUNT D|C amount", sorted.</summary>
-        private static string[] Ledger(string billno)
-        {
-            return Db.Table("SELECT AccountCode, TType, Amount FROM AccountLedger WHERE FY = @p0 AND VoucherNo = @p1 AND PassedFrom = 'DMGSHTEXC'", MyGlobals.G_FY, billno)
-                .Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + Convert.ToDecimal(r[2]).ToString("0.00")).OrderBy(s => s).ToArray();
-        }
-
         [Fact]
         public void DamageShortageAndExcessPostHistoryStockAndLedgerAgreeingWithTheScreen()
         {
             string a = NewItem(18, new[] { 50m, 10m }, new[] { 60m, 10m }), b = NewItem(12, new[] { 9m, 5m });
-            DmgShtExcess f = Open();
+            DmgShtExcess f = Ui.Open<DmgShtExcess>();
             string next = Ui.Get<TextBox>(f, "txtBillno").Text;
             Line(f, 0, "Damage", a, 60, 2);
             Line(f, 1, "Shortage", b, 9, 1);
@@ -131,38 +80,38 @@ namespace RenlaVel.Tests
             DataTable h = Db.Table("SELECT TTYPE, ITEMCODE, PurchRate, QTY, AMOUNT, ACCOUNTCODE FROM History WHERE FY = @p0 AND BILLNO = @p1 ORDER BY ordinalno", MyGlobals.G_FY, billno);
             Assert.Equal(new[] { "D " + a + " 60 2 141.60 CLAIM", "H " + b + " 9 1 10.08 CLAIM", "X " + a + " 50 3 177.00 CLAIM" },
                 h.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + Convert.ToDecimal(r[2]).ToString("0.##") + " " + Convert.ToDecimal(r[3]).ToString("0.##") + " " + r[4] + " " + r[5]));
-            Assert.Equal(new[] { 2m, 8m, 1m, 4m, 3m, 13m }, new[] { Stock(a, 60, "DQty"), Stock(a, 60, "BQty"), Stock(b, 9, "HQty"), Stock(b, 9, "BQty"), Stock(a, 50, "EQty"), Stock(a, 50, "BQty") });
-            Assert.Equal(new[] { "DAMAGE D 141.60", "EXCESS C 177.00", "PURCH C 10.08", "PURCH C 141.60", "PURCH D 177.00", "SHORTAGE D 10.08" }, Ledger(billno));
+            Assert.Equal(new[] { 2m, 8m, 1m, 4m, 3m, 13m }, new[] { SalesTests.Stock(a, 60, "DQty"), SalesTests.Stock(a, 60, "BQty"), SalesTests.Stock(b, 9, "HQty"), SalesTests.Stock(b, 9, "BQty"), SalesTests.Stock(a, 50, "EQty"), SalesTests.Stock(a, 50, "BQty") });
+            Assert.Equal(new[] { "DAMAGE D 141.60", "EXCESS C 177.00", "PURCH C 10.08", "PURCH C 141.60", "PURCH D 177.00", "SHORTAGE D 10.08" }, Db.Ledger("DMGSHTEXC", billno));
         }
 
         [Fact]
         public void ChangedEntryIsRewrittenAndADeleteClickReversesIt()
         {
             string a = NewItem(18, new[] { 60m, 10m });
-            DmgShtExcess f = Open();
+            DmgShtExcess f = Ui.Open<DmgShtExcess>();
             Line(f, 0, "Damage", a, 60, 2);
             string billno = Save(f, a);
 
-            f = Open(billno);
+            f = Ui.Open<DmgShtExcess>(billno);
             Assert.Equal(a, Grid(f)["ITEMCODE", 0].Value);
             DataGridView g = Grid(f);
-            PickBatch(60);
+            SalesTests.PickBatch(60);
             g.CurrentCell = g["ITEMCODE", 0];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Tab));
-            Quantity(f, 0, 9); // the batch holds 8 besides this entry's own 2
+            Ui.Enter(f, 0, "QTY", 9m); // the batch holds 8 besides this entry's own 2
             Assert.Equal(new[] { 637.20m, 0m, 0m }, Totals(f));
             Save(f, a);
             Assert.Contains("Excess / Shortage / Damage updated successfully", Ui.Messages);
-            Assert.Equal(new[] { 9m, 1m }, new[] { Stock(a, 60, "DQty"), Stock(a, 60, "BQty") });
+            Assert.Equal(new[] { 9m, 1m }, new[] { SalesTests.Stock(a, 60, "DQty"), SalesTests.Stock(a, 60, "BQty") });
             Assert.Equal(9m, Convert.ToDecimal(Db.Scalar("SELECT sum(QTY) FROM History WHERE FY = @p0 AND BILLNO = @p1", MyGlobals.G_FY, billno)));
-            Assert.Equal(new[] { "DAMAGE D 637.20", "PURCH C 637.20" }, Ledger(billno));
+            Assert.Equal(new[] { "DAMAGE D 637.20", "PURCH C 637.20" }, Db.Ledger("DMGSHTEXC", billno));
 
-            f = Open(billno);
+            f = Ui.Open<DmgShtExcess>(billno);
             Ui.Call(f, "btnDelete_Click", f, EventArgs.Empty);
             Assert.Contains("Excess / Shortage / Damage deleted successfully", Ui.Messages);
-            Assert.Equal(new[] { 0m, 10m }, new[] { Stock(a, 60, "DQty"), Stock(a, 60, "BQty") });
+            Assert.Equal(new[] { 0m, 10m }, new[] { SalesTests.Stock(a, 60, "DQty"), SalesTests.Stock(a, 60, "BQty") });
             Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT count(*) FROM History WHERE FY = @p0 AND BILLNO = @p1", MyGlobals.G_FY, billno)));
-            Assert.Empty(Ledger(billno));
+            Assert.Empty(Db.Ledger("DMGSHTEXC", billno));
             Assert.Equal(0m, Convert.ToDecimal(Db.Scalar("SELECT BillAmt FROM DmgMaster WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno)));
         }
 
@@ -170,12 +119,12 @@ namespace RenlaVel.Tests
         public void LockedEntryOpensReadOnly()
         {
             string a = NewItem(18, new[] { 60m, 10m });
-            DmgShtExcess f = Open();
+            DmgShtExcess f = Ui.Open<DmgShtExcess>();
             Line(f, 0, "Shortage", a, 60, 1);
             string billno = Save(f, a);
             Db.Exec("UPDATE DmgMaster SET LockedYN = 'Y' WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno);
 
-            f = Open(billno);
+            f = Ui.Open<DmgShtExcess>(billno);
             Assert.Equal(a, Grid(f)["ITEMCODE", 0].Value);
             Assert.Equal(new[] { false, false, true }, new[] { Ui.Get<Button>(f, "btnSave").Enabled, Ui.Get<Button>(f, "btnDelete").Enabled, Grid(f).ReadOnly });
         }
@@ -184,9 +133,9 @@ namespace RenlaVel.Tests
         public void PrintedSlipShowsEachSavedLineInTwoCopies()
         {
             string a = NewItem(18, new[] { 60m, 10m }), b = NewItem(12, new[] { 9m, 5m });
-            string slip = Path.Combine(Path.GetTempPath(), "printer", string.IsNullOrEmpty(MyGlobals.G_DEFAULTPRN) ? "default" : MyGlobals.G_DEFAULTPRN, "Dmg_ADMIN.TXT");
+            string slip = Ui.PrinterFile("Dmg_ADMIN.TXT");
             if (File.Exists(slip)) File.Delete(slip);
-            DmgShtExcess f = Open();
+            DmgShtExcess f = Ui.Open<DmgShtExcess>();
             Line(f, 0, "Damage", a, 60, 2);
             Line(f, 2, "Shortage", b, 9, 1); // a blank row between the lines
             string billno = Save(f, a, print: true);
@@ -203,16 +152,16 @@ namespace RenlaVel.Tests
         public void DamageAboveStockIsRefusedButExcessIsNot()
         {
             string a = NewItem(18, new[] { 60m, 3m }), b = NewItem(18, new[] { 60m, 0m });
-            DmgShtExcess f = Open();
+            DmgShtExcess f = Ui.Open<DmgShtExcess>();
             Line(f, 0, "Damage", a, 60, 4);
             Assert.Contains(Ui.Messages, m => m.StartsWith("Cannot declare shortage/damage more than available stock of 3"));
             Assert.Equal(new[] { "", "" }, new[] { Grid(f)["QTY", 0].FormattedValue.ToString(), Grid(f)["PurchRate", 0].FormattedValue.ToString() });
 
             DataGridView g = Grid(f);
-            PickBatch(60);
+            SalesTests.PickBatch(60);
             g.CurrentCell = g["ITEMCODE", 0];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Tab));
-            Quantity(f, 0, 3);
+            Ui.Enter(f, 0, "QTY", 3m);
             Line(f, 1, "Excess", b, 60, 5);
             Assert.Equal(new[] { 212.40m, 0m, 354.00m }, Totals(f));
         }

@@ -68,8 +68,8 @@ namespace RenlaVel.Tests
             for (int i = 0; i < 2; i++)
             {
                 Assert.True(Convert.ToBoolean(grid.Rows[i].Cells["tag"].EditedFormattedValue));
-                Type(grid, i, "GST", "18");
-                Type(grid, i, "MRG", "15");
+                Ui.Type(grid, i, "GST", "18");
+                Ui.Type(grid, i, "MRG", "15");
                 if (grid.Rows[i].Cells["ItemCode"].Value.ToString() != untagged) continue;
                 Ui.Call(f, "dataGridView1_KeyDown", grid, new KeyEventArgs(Keys.Return));
             }
@@ -107,20 +107,9 @@ namespace RenlaVel.Tests
             return f;
         }
 
-        /// <summary>Moves to a grid cell (CellEnter runs) and, given a text, types it in and ends the edit (CellEndEdit runs).</summary>
-        private static void Type(DataGridView grid, int row, string column, string text = null)
-        {
-            grid.Focus();
-            grid.CurrentCell = grid.Rows[row].Cells[column];
-            if (text == null) return;
-            Assert.True(grid.BeginEdit(true));
-            grid.EditingControl.Text = text;
-            grid.EndEdit();
-        }
-
         private static void Cell(ItemMaster f, int row, string column, string text = null)
         {
-            Type(Ui.Get<DataGridView>(f, "dataGridView1"), row, column, text);
+            Ui.Type(Ui.Get<DataGridView>(f, "dataGridView1"), row, column, text);
         }
 
         private static void EnsureUom()
@@ -177,13 +166,7 @@ namespace RenlaVel.Tests
             f = new ItemMaster();
             f.Show();
             Ui.Call(f, "txtItemCode_Enter", f, EventArgs.Empty);
-            Ui.OnDialog = d =>
-            {
-                DataGridView list = Ui.Get<DataGridView>(d, "dataGridView1");
-                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ITEMCODE"].Value.ToString() == item).Cells[0];
-                ((HelpForm)d).Pick("ENTER");
-                return true;
-            };
+            Ui.OnDialog = Ui.Pick("ITEMCODE", item);
             Ui.Call(f, "txtItemCode_KeyDown", f, new KeyEventArgs(Keys.F1));
             Ui.Call(f, "txtItemCode_Leave", f, EventArgs.Empty);
             DataGridView grid = Ui.Get<DataGridView>(f, "dataGridView1");

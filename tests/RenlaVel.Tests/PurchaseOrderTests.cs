@@ -59,13 +59,7 @@ namespace RenlaVel.Tests
         {
             PurchaseOrder form = new PurchaseOrder();
             form.Show();
-            Ui.OnDialog = d =>
-            {
-                DataGridView grid = Ui.Get<DataGridView>(d, "dataGridView1");
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ORDERNO"].Value.ToString() == orderno).Cells[0];
-                ((HelpForm)d).Pick("ENTER");
-                return true;
-            };
+            Ui.OnDialog = Ui.Pick("ORDERNO", orderno);
             Ui.Call(form, "txtOrderNo_KeyDown", form, new KeyEventArgs(Keys.F1));
             Assert.Equal(orderno, Ui.Get<TextBox>(form, "txtOrderNo").Text);
             Ui.Call(form, "txtOrderNo_Leave", form, EventArgs.Empty);

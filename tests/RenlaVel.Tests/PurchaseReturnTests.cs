@@ -25,19 +25,9 @@ namespace RenlaVel.Tests
             return new[] { supplier, item, bill };
         }
 
-        private static PurchaseReturn Open(string billno)
-        {
-            PurchaseReturn f = new PurchaseReturn();
-            f.Show();
-            Ui.Call(f, "txtBillno_Enter", f, EventArgs.Empty);
-            if (billno != null) Ui.Get<TextBox>(f, "txtBillno").Text = billno;
-            Ui.Call(f, "txtBillno_Leave", f, EventArgs.Empty);
-            return f;
-        }
-
         private static PurchaseReturn NewReturn(string supplier)
         {
-            PurchaseReturn f = Open(null);
+            PurchaseReturn f = Ui.Open<PurchaseReturn>();
             Ui.Get<TextBox>(f, "txtAccountCode").Text = supplier;
             Ui.Call(f, "txtAccountCode_Leave", f, EventArgs.Empty);
             return f;
@@ -46,20 +36,9 @@ namespace RenlaVel.Tests
         // Types the item on the row, picks the purchase bill in the batch picker, then types the quantity.
         private static void Line(PurchaseReturn f, int row, string item, string purchaseBill, decimal qty)
         {
-            DataGridView g = Ui.Get<DataGridView>(f, "dataGridView1");
-            g.CurrentCell = g["ITEMCODE", row];
-            g.CurrentCell.Value = item;
-            Ui.OnDialog = d =>
-            {
-                DataGridView picks = Ui.Get<DataGridView>(d, "dataGridView1");
-                picks.CurrentCell = picks.Rows.Cast<DataGridViewRow>().First(r => r.Cells["BILLNO"].Value.ToString() == purchaseBill).Cells[0];
-                ((HelpForm)d).Pick("ENTER");
-                return true;
-            };
-            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(0, row));
-            g.CurrentCell = g["QTY", row];
-            g.CurrentCell.Value = qty;
-            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(g.Columns["QTY"].Index, row));
+            Ui.OnDialog = Ui.Pick("BILLNO", purchaseBill);
+            Ui.Enter(f, row, "ITEMCODE", item);
+            Ui.Enter(f, row, "QTY", qty);
         }
 
         private static string Save(PurchaseReturn f, DialogResult print)
@@ -143,9 +122,7 @@ namespace RenlaVel.Tests
 
             // an item bought from another supplier
             string[] other = Purchase(MyGlobals.G_STATECODE);
-            g.CurrentCell = g["ITEMCODE", 2];
-            g.CurrentCell.Value = other[1];
-            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(0, 2));
+            Ui.Enter(f, 2, "ITEMCODE", other[1]);
             Assert.Contains("Item not purchased from this party", Ui.Messages);
         }
 
@@ -159,7 +136,7 @@ namespace RenlaVel.Tests
             f.Dispose();
 
             // change: the loaded intra-state return shows CGST/SGST; a second line of 2 more is added
-            f = Open(billno);
+            f = Ui.Open<PurchaseReturn>(billno);
             Assert.Equal("24.30", Text(f, "txtCGSTAMT"));
             Ui.Call(f, "txtAccountCode_Leave", f, EventArgs.Empty);
             Line(f, 1, p[1], p[2], 2);
@@ -172,7 +149,7 @@ namespace RenlaVel.Tests
             f.Dispose();
 
             // delete: everything reversed, the header kept with zero totals
-            f = Open(billno);
+            f = Ui.Open<PurchaseReturn>(billno);
             Ui.Call(f, "btnDelete_Click", f, EventArgs.Empty);
             Assert.Contains("PurchaseReturn deleted successfully", Ui.Messages);
             Assert.Equal(new[] { 0m, 10m }, new[] { Convert.ToDecimal(Stock(p[1])["PRQty"]), Convert.ToDecimal(Stock(p[1])["BQty"]) });
@@ -188,12 +165,7 @@ namespace RenlaVel.Tests
             PurchaseReturn f = NewReturn(p[0]);
             Line(f, 0, p[1], p[2], 3);
             LocalReport report = null;
-            Ui.OnDialog = d =>
-            {
-                report = Ui.Get<ReportViewer>(d, "reportViewer1").LocalReport;
-                d.Close();
-                return true;
-            };
+            Ui.OnDialog = Ui.Report(r => report = r);
             string billno = Save(f, DialogResult.Yes);
 
             Assert.NotNull(report);

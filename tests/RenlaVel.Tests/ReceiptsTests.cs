@@ -11,9 +11,7 @@ namespace RenlaVel.Tests
     {
         private static string Customer()
         {
-            string code = Db.Unique("RC");
-            Db.Exec("INSERT INTO AccountMaster(AccountCode, AccountName, ActGroupCode) VALUES (@p0, @p1, '100206')", code, "CUSTOMER " + code);
-            return code;
+            return SalesTests.NewCustomer(null, null, 0, "RC");
         }
 
         /// <summary>A credit sales bill as the Sales procedures leave it: its SalesMaster row and its AccountPendings row.</summary>
@@ -39,15 +37,6 @@ namespace RenlaVel.Tests
         private static DataGridView Grid(SalesReceipts f)
         {
             return Ui.Get<DataGridView>(f, "dataGridView1");
-        }
-
-        /// <summary>Types a value into a grid cell and ends the edit, as leaving the cell does.</summary>
-        private static void Enter(SalesReceipts f, int row, string column, object value)
-        {
-            DataGridView g = Grid(f);
-            g.CurrentCell = g[column, row];
-            g.CurrentCell.Value = value;
-            Ui.Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(g.Columns[column].Index, row));
         }
 
         private static decimal Cell(SalesReceipts f, int row, string column)
@@ -82,7 +71,7 @@ namespace RenlaVel.Tests
             SalesReceipts f = Open();
             string receiptno = Ui.Get<TextBox>(f, "txtReceiptno").Text;
             Ui.Get<TextBox>(f, "txtMultiBillAmt").Text = "1500";
-            Enter(f, 0, "AccountCode", cust);
+            Ui.Enter(f, 0, "AccountCode", cust);
             Assert.Equal("CUSTOMER " + cust, Grid(f)["AccountName", 0].Value);
 
             Ui.OnDialog = dlg =>
@@ -96,12 +85,12 @@ namespace RenlaVel.Tests
             Grid(f).CurrentCell = Grid(f)["billno", 0];
             Ui.Call(f, "DisplayPendingBills");
             Assert.Equal(b1, Grid(f)["billno", 0].Value);
-            Enter(f, 0, "billno", b1);
+            Ui.Enter(f, 0, "billno", b1);
             Assert.Equal(1000m, Cell(f, 0, "Receiptamt"));
             Assert.Equal(0m, Cell(f, 0, "BalanceAmt"));
 
-            Enter(f, 1, "AccountCode", cust);
-            Enter(f, 1, "billno", b2);
+            Ui.Enter(f, 1, "AccountCode", cust);
+            Ui.Enter(f, 1, "billno", b2);
             Assert.Equal(500m, Cell(f, 1, "Receiptamt"));
             Assert.Equal(300m, Cell(f, 1, "BalanceAmt"));
             Assert.Equal("1500.00", Ui.Get<TextBox>(f, "txtTotalAmt").Text);
@@ -124,10 +113,10 @@ namespace RenlaVel.Tests
             SalesReceipts f = Open();
             for (int i = 0; i < billReceiptDisc.Length / 3; i++)
             {
-                Enter(f, i, "AccountCode", cust);
-                Enter(f, i, "billno", billReceiptDisc[3 * i]);
-                Enter(f, i, "Receiptamt", billReceiptDisc[3 * i + 1]);
-                Enter(f, i, "DiscAmt", billReceiptDisc[3 * i + 2]);
+                Ui.Enter(f, i, "AccountCode", cust);
+                Ui.Enter(f, i, "billno", billReceiptDisc[3 * i]);
+                Ui.Enter(f, i, "Receiptamt", billReceiptDisc[3 * i + 1]);
+                Ui.Enter(f, i, "DiscAmt", billReceiptDisc[3 * i + 2]);
             }
             Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
             return Ui.Get<TextBox>(f, "txtReceiptno").Text;
@@ -139,8 +128,8 @@ namespace RenlaVel.Tests
             string cust = Customer(), other = Customer();
             string b1 = CreditBill(cust, 800), theirs = CreditBill(other, 400);
             SalesReceipts f = Open();
-            Enter(f, 0, "AccountCode", cust);
-            Enter(f, 0, "billno", theirs);
+            Ui.Enter(f, 0, "AccountCode", cust);
+            Ui.Enter(f, 0, "billno", theirs);
             Assert.Contains("Bill doesnot belong to CUSTOMER " + cust + ".\nBill belongs to CUSTOMER " + other, Ui.Messages);
             Assert.Equal("", Grid(f)["billno", 0].FormattedValue);
             Assert.Equal("", Grid(f)["AccountCode", 0].FormattedValue);
@@ -160,13 +149,7 @@ namespace RenlaVel.Tests
             string receiptno = Receive(cust, b1, 1000m, 0m, b2, 500m, 0m);
 
             SalesReceipts f = Open();
-            Ui.OnDialog = dlg =>
-            {
-                DataGridView list = Ui.Get<DataGridView>(dlg, "dataGridView1");
-                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => r.Cells["receiptno"].Value.ToString() == receiptno).Cells[0];
-                ((HelpForm)dlg).Pick("ENTER");
-                return true;
-            };
+            Ui.OnDialog = Ui.Pick("receiptno", receiptno);
             Ui.Call(f, "DisplaySalesReceipt");
             Assert.Equal(receiptno, Ui.Get<TextBox>(f, "txtReceiptno").Text);
             Ui.Call(f, "txtReceiptno_Leave", f, EventArgs.Empty);
@@ -174,7 +157,7 @@ namespace RenlaVel.Tests
             Assert.Equal(new[] { 800m, 0m, 500m, 300m }, new[] { "billamt", "PayedAmt", "Receiptamt", "BalanceAmt" }.Select(c => Cell(f, 1, c)));
             Assert.Equal("1500.00", Ui.Get<TextBox>(f, "txtTotalAmt").Text);
 
-            Enter(f, 0, "Receiptamt", 400m);
+            Ui.Enter(f, 0, "Receiptamt", 400m);
             Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
             Assert.Contains("Receipt updated successfully", Ui.Messages);
             Assert.Equal(600m, Pending(b1));

@@ -126,7 +126,7 @@ namespace RenlaVel.Tests
 
         private static string Printed(string file)
         {
-            return File.ReadAllText(Path.Combine(Path.GetTempPath(), "printer", MyGlobals.G_DEFAULTPRN.Length == 0 ? "default" : MyGlobals.G_DEFAULTPRN, file));
+            return File.ReadAllText(Ui.PrinterFile(file));
         }
 
         /// <summary>Reports > Purchase Register for the period and a shop.</summary>

@@ -30,21 +30,16 @@ namespace RenlaVel.Tests
             SalesTests.Line(f, 1, items[1], 9, 3);
             if (more != null) more(f);
             Ui.Get<RadioButton>(f, print).Checked = true;
-            Ui.OnDialog = d =>
-            {
-                if (d.GetType().Namespace != "RenlaVel.Reports") return false;
-                report(Ui.Get<ReportViewer>(d, "reportViewer1").LocalReport);
-                d.Close();
-                return true;
-            };
+            Ui.OnDialog = Ui.Report(report);
             Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
             Assert.Contains("Print Bill ? ", Ui.Messages);
-            return Convert.ToString(Db.Scalar("SELECT max(BILLNO) FROM History WHERE ITEMCODE = @p0", items[0]));
+            return SalesTests.BillOf(items[0]);
         }
 
-        private static string[] Printed(string file)
+        /// <summary>The lines of a file sent to the default printer; the file is deleted.</summary>
+        internal static string[] Printed(string file)
         {
-            string path = Path.Combine(Path.GetTempPath(), "printer", MyGlobals.G_DEFAULTPRN.Length == 0 ? "default" : MyGlobals.G_DEFAULTPRN, file);
+            string path = Ui.PrinterFile(file);
             string[] lines = File.ReadAllLines(path);
             File.Delete(path);
             return lines;

@@ -26,9 +26,10 @@ namespace RenlaVel.Tests
             return code;
         }
 
-        internal static string NewCustomer(string state, string gstin, decimal maxCrdAmt)
+        /// <summary>A customer; the code begins with the prefix given (ledger lines are compared sorted by account).</summary>
+        internal static string NewCustomer(string state, string gstin, decimal maxCrdAmt, string prefix = "CU")
         {
-            string code = Db.Unique("CU");
+            string code = Db.Unique(prefix);
             Db.Exec("INSERT INTO AccountMaster(AccountCode, AccountName, ActGroupCode, StateCode, GSTIN, MaxCrdAmt) VALUES (@p0, @p1, '100206', @p2, @p3, @p4)", code, "CUSTOMER " + code, state, gstin, maxCrdAmt);
             return code;
         }
@@ -57,7 +58,7 @@ namespace RenlaVel.Tests
         }
 
         /// <summary>The stock picker takes the batch of this purchase rate.</summary>
-        private static void PickBatch(decimal purchRate)
+        internal static void PickBatch(decimal purchRate)
         {
             Ui.OnDialog = d =>
             {
@@ -69,41 +70,36 @@ namespace RenlaVel.Tests
             };
         }
 
-        /// <summary>Moves to a grid cell, types the text in and ends the edit (CellEndEdit runs).</summary>
-        private static void Type(Sales f, int row, string column, string text)
-        {
-            DataGridView g = Grid(f);
-            g.Focus();
-            g.CurrentCell = g[column, row];
-            Assert.True(g.BeginEdit(true));
-            g.EditingControl.Text = text;
-            g.EndEdit();
-        }
-
         /// <summary>Types the item code on a row, picks its batch, then types the quantity.</summary>
         internal static void Line(Sales f, int row, string item, decimal purchRate, decimal qty)
         {
             PickBatch(purchRate);
-            Type(f, row, "ITEMCODE", item);
-            Type(f, row, "QTY", qty.ToString());
+            Ui.Type(Grid(f), row, "ITEMCODE", item);
+            Ui.Type(Grid(f), row, "QTY", qty.ToString());
         }
 
-        private static decimal Text(Sales f, string box)
+        internal static decimal Text(Form f, string box)
         {
             return Convert.ToDecimal(Ui.Get<TextBox>(f, box).Text);
         }
 
         /// <summary>Saves (declining the print) and gives the number the bill of the item was saved under.</summary>
-        private static string Save(Sales f, string item)
+        internal static string Save(Sales f, string item)
         {
             Ui.Answer = text => text.StartsWith("Print Bill") ? DialogResult.No : DialogResult.Yes;
             Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
-            return Convert.ToString(Db.Scalar("SELECT max(BILLNO) FROM History WHERE ITEMCODE = @p0", item));
+            return BillOf(item);
         }
 
-        private static decimal Stock(string item, decimal purchRate, string column)
+        /// <summary>The last sales bill of the item.</summary>
+        internal static string BillOf(string item)
         {
-            return Convert.ToDecimal(Db.Scalar("SELECT " + column + " FROM Stockmaster WHERE FY = @p0 AND Itemcode = @p1 AND PurchRate = @p2", MyGlobals.G_FY, item, purchRate));
+            return Convert.ToString(Db.Scalar("SELECT max(BILLNO) FROM History WHERE ITEMCODE = @p0 AND TTYPE = 'S'", item));
+        }
+
+        internal static decimal Stock(string item, decimal purchRate, string column)
+        {
+            return Convert.ToDecimal(Db.Scalar("SELECT coalesce(" + column + ", 0) FROM Stockmaster WHERE FY = @p0 AND Itemcode = @p1 AND PurchRate = @p2", MyGlobals.G_FY, item, purchRate));
         }
 
         /// <summary>The bill's ledger lines as "ACCOUNT D|C amount credittype", sorted.</summary>
@@ -153,7 +149,7 @@ namespace RenlaVel.Tests
             DataTable h = Db.Table("SELECT ITEMCODE, PurchRate, QTY, AMOUNT, TTYPE FROM History WHERE BILLNO = @p0 AND FY = @p1 ORDER BY ordinalno", billno, MyGlobals.G_FY);
             Assert.Equal(new[] { items[0] + " 60 2 236.00 S", items[1] + " 9 3 35.28 S" },
                 h.Rows.Cast<DataRow>().Select(r => r[0] + " " + Convert.ToDecimal(r[1]).ToString("0.##") + " " + Convert.ToDecimal(r[2]).ToString("0.##") + " " + r[3] + " " + r[4]));
-            Assert.Equal(new[] { 2m, 8m, 0m, 10m, 3m, 2m }, new[] { Stock(items[0], 60, "SQty"), Stock(items[0], 60, "BQty"), Stock(items[0], 50, "coalesce(SQty, 0)"), Stock(items[0], 50, "BQty"), Stock(items[1], 9, "SQty"), Stock(items[1], 9, "BQty") });
+            Assert.Equal(new[] { 2m, 8m, 0m, 10m, 3m, 2m }, new[] { Stock(items[0], 60, "SQty"), Stock(items[0], 60, "BQty"), Stock(items[0], 50, "SQty"), Stock(items[0], 50, "BQty"), Stock(items[1], 9, "SQty"), Stock(items[1], 9, "BQty") });
             Assert.Equal(new[] { "CASH D 271.00 9", "CGST C 19.89 9", "ROUNDOFF D 0.28 9", "SALE C 231.50 9", "SGST C 19.89 9" }, Ledger(billno));
         }
 
@@ -194,10 +190,9 @@ namespace RenlaVel.Tests
             PickBatch(60);
             g.CurrentCell = g["ITEMCODE", 0];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Tab));
-            Type(f, 0, "QTY", "5");
+            Ui.Type(g, 0, "QTY", "5");
             Assert.Equal(625.28m, Text(f, "txtBillAmt"));
-            Ui.Answer = text => text.StartsWith("Print Bill") ? DialogResult.No : DialogResult.Yes;
-            Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+            Save(f, items[0]);
 
             Assert.Equal(new[] { 5m, 5m, 3m }, new[] { Stock(items[0], 60, "SQty"), Stock(items[0], 60, "BQty"), Stock(items[1], 9, "SQty") });
             Assert.Equal(5m, Convert.ToDecimal(Db.Scalar("SELECT sum(QTY) FROM History WHERE FY = @p0 AND BILLNO = @p1 AND ITEMCODE = @p2", MyGlobals.G_FY, billno, items[0])));

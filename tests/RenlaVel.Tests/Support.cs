@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Reporting.WinForms;
 using Xunit;
 using ZenviLin;
 
@@ -64,6 +67,13 @@ namespace RenlaVel.Tests
             SqlCommand cmd = new SqlCommand(sql, conn);
             for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
             return cmd;
+        }
+
+        /// <summary>A voucher's ledger lines posted from a form (PassedFrom) as "ACCOUNT D|C amount", sorted.</summary>
+        public static string[] Ledger(string passedFrom, string voucherNo)
+        {
+            return Table("SELECT AccountCode, TType, Amount FROM AccountLedger WHERE FY = @p0 AND VoucherNo = @p1 AND PassedFrom = @p2", MyGlobals.G_FY, voucherNo, passedFrom)
+                .Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + Convert.ToDecimal(r[2]).ToString("0.00")).OrderBy(s => s).ToArray();
         }
 
         /// <summary>A code not used before in this run, e.g. Unique("IT") gives "IT4831".</summary>
@@ -155,6 +165,68 @@ namespace RenlaVel.Tests
                 if (f != null) { f.SetValue(target, value); return; }
             }
             throw new ArgumentException(field + " not found");
+        }
+
+        /// <summary>Opens a bill form (shown, its txtBillno entered and left): a new bill, or the bill given.</summary>
+        public static T Open<T>(string billno = null) where T : Form, new()
+        {
+            T f = new T();
+            f.Show();
+            Call(f, "txtBillno_Enter", f, EventArgs.Empty);
+            if (billno != null) Get<TextBox>(f, "txtBillno").Text = billno;
+            Call(f, "txtBillno_Leave", f, EventArgs.Empty);
+            return f;
+        }
+
+        /// <summary>Puts a value in a cell of the form's grid (dataGridView1) and ends the edit, as leaving the cell does (CellEndEdit runs).</summary>
+        public static void Enter(Form f, int row, string column, object value)
+        {
+            DataGridView g = Get<DataGridView>(f, "dataGridView1");
+            g.CurrentCell = g[column, row];
+            g.CurrentCell.Value = value;
+            Call(f, "dataGridView1_CellEndEdit", g, new DataGridViewCellEventArgs(g.CurrentCell.ColumnIndex, row));
+        }
+
+        /// <summary>Moves to a grid cell (CellEnter runs) and, given a text, types it in and ends the edit (CellEndEdit runs).</summary>
+        public static void Type(DataGridView grid, int row, string column, string text = null)
+        {
+            grid.Focus();
+            grid.CurrentCell = grid[column, row];
+            if (text == null) return;
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        /// <summary>For OnDialog: a lookup (HelpForm) takes the row whose column holds the value.</summary>
+        public static Func<Form, bool> Pick(string column, string value)
+        {
+            return d =>
+            {
+                DataGridView g = Get<DataGridView>(d, "dataGridView1");
+                g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[column].Value) == value).Cells[0];
+                ((HelpForm)d).Pick("ENTER");
+                return true;
+            };
+        }
+
+        /// <summary>For OnDialog: a report form (one with a reportViewer1) is read, then closed.</summary>
+        public static Func<Form, bool> Report(Action<LocalReport> read)
+        {
+            return d =>
+            {
+                FieldInfo viewer = d.GetType().GetField("reportViewer1", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (viewer == null) return false;
+                read(((ReportViewer)viewer.GetValue(d)).LocalReport);
+                d.Close();
+                return true;
+            };
+        }
+
+        /// <summary>Where the printer stand-in leaves a file sent to the default printer.</summary>
+        public static string PrinterFile(string file)
+        {
+            return Path.Combine(Path.GetTempPath(), "printer", string.IsNullOrEmpty(MyGlobals.G_DEFAULTPRN) ? "default" : MyGlobals.G_DEFAULTPRN, file);
         }
 
         /// <summary>Lets the form process pending messages (layout, focus, timers).</summary>

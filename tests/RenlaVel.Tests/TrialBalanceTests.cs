@@ -142,13 +142,7 @@ namespace RenlaVel.Tests
             f.Show();
             Ui.Get<DateTimePicker>(f, "dtpFromDate").Value = d0.AddDays(1);
             Ui.Get<DateTimePicker>(f, "dtpToDate").Value = d0.AddDays(2);
-            Ui.OnDialog = h =>
-            {
-                DataGridView list = Ui.Get<DataGridView>(h, "dataGridView1");
-                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ACCOUNTCODE"].Value.ToString() == b).Cells[0];
-                ((HelpForm)h).Pick("ENTER");
-                return true;
-            };
+            Ui.OnDialog = Ui.Pick("ACCOUNTCODE", b);
             Ui.Call(f, "DisplayAccountList");
             DataTable ledger = (DataTable)Ui.Get<DataGridView>(f, "dataGridView1").DataSource;
             Assert.Equal(new[] { "300.00 Cr", "250.00 Cr" }, ledger.Rows.Cast<DataRow>().Select(r => r["BALANCEAMT"].ToString()).ToArray());

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Reporting.WinForms;
 using RenlaVel.Accounts;
 using Xunit;
 using ZenviLin;
@@ -44,15 +43,6 @@ namespace RenlaVel.Tests
             return f;
         }
 
-        /// <summary>Types a value into a grid cell and ends the edit, as the user does.</summary>
-        private static void Type(Form f, int row, string column, object value)
-        {
-            DataGridView grid = Ui.Get<DataGridView>(f, "dataGridView1");
-            grid.CurrentCell = grid[column, row];
-            grid.CurrentCell.Value = value;
-            Ui.Call(f, "dataGridView1_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, row));
-        }
-
         private static void Save(Form f)
         {
             Ui.Answer = text => text.StartsWith("Print") ? DialogResult.No : DialogResult.OK;
@@ -66,9 +56,9 @@ namespace RenlaVel.Tests
             string number = NextNumber("JOURNAL");
             Journal f = Open<Journal>();
             Assert.Equal(number, Ui.Get<TextBox>(f, "txtVoucherNo").Text);
-            Type(f, 0, "ACCOUNTCODE", a); Type(f, 0, "TTYPE", "D"); Type(f, 0, "AMOUNTDEBIT", 500m);
-            Type(f, 1, "ACCOUNTCODE", b); Type(f, 1, "TTYPE", "C"); Type(f, 1, "AMOUNTCREDIT", 300m);
-            Type(f, 2, "ACCOUNTCODE", c); Type(f, 2, "TTYPE", "C");   // the balancing 200 is filled in
+            Ui.Enter(f, 0, "ACCOUNTCODE", a); Ui.Enter(f, 0, "TTYPE", "D"); Ui.Enter(f, 0, "AMOUNTDEBIT", 500m);
+            Ui.Enter(f, 1, "ACCOUNTCODE", b); Ui.Enter(f, 1, "TTYPE", "C"); Ui.Enter(f, 1, "AMOUNTCREDIT", 300m);
+            Ui.Enter(f, 2, "ACCOUNTCODE", c); Ui.Enter(f, 2, "TTYPE", "C");   // the balancing 200 is filled in
             Save(f);
             Assert.Equal(new[] { a + " D 500.00", b + " C 300.00", c + " C 200.00" }, Lines("JOURNAL", number));
             Assert.Equal(Day, Convert.ToDateTime(Db.Scalar("SELECT max(TransDate) FROM AccountLedger WHERE FY = @p0 AND PassedFrom = 'JOURNAL' AND VoucherNo = @p1", MyGlobals.G_FY, number)));
@@ -80,8 +70,8 @@ namespace RenlaVel.Tests
             string number = NextNumber("JOURNAL");
             Journal f = Open<Journal>();
             Save(f);
-            Type(f, 0, "ACCOUNTCODE", a); Type(f, 0, "TTYPE", "D"); Type(f, 0, "AMOUNTDEBIT", 500m);
-            Type(f, 1, "ACCOUNTCODE", b); Type(f, 1, "TTYPE", "C"); Type(f, 1, "AMOUNTCREDIT", 300m);
+            Ui.Enter(f, 0, "ACCOUNTCODE", a); Ui.Enter(f, 0, "TTYPE", "D"); Ui.Enter(f, 0, "AMOUNTDEBIT", 500m);
+            Ui.Enter(f, 1, "ACCOUNTCODE", b); Ui.Enter(f, 1, "TTYPE", "C"); Ui.Enter(f, 1, "AMOUNTCREDIT", 300m);
             Save(f);
             Assert.Equal(new[] { "Cannot save null enteries", "Total Debit Amount Should be Equal to Total Credit Amount" }, Ui.Messages.ToArray());
             Assert.Empty(Lines("JOURNAL", number));
@@ -95,7 +85,7 @@ namespace RenlaVel.Tests
             Receipts f = Open<Receipts>();
             Assert.Equal("CASH", Ui.Get<TextBox>(f, "txtAccountCode").Text);
             Ui.Call(f, "txtAccountCode_Leave", f, EventArgs.Empty);
-            Type(f, 0, "ACCOUNTCODE", party); Type(f, 0, "AMOUNT", "750");
+            Ui.Enter(f, 0, "ACCOUNTCODE", party); Ui.Enter(f, 0, "AMOUNT", "750");
             Save(f);
             Assert.Equal(new[] { "CASH D 750.00", party + " C 750.00" }, Lines("RECEIPTS", number));
             Assert.Equal(new object[] { Day }, Db.Table("SELECT DISTINCT TransDate FROM AccountLedger WHERE FY = @p0 AND PassedFrom = 'RECEIPTS' AND VoucherNo = @p1", MyGlobals.G_FY, number).Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
@@ -112,16 +102,10 @@ namespace RenlaVel.Tests
             Ui.Call(f, "txtAccountCode_Leave", f, EventArgs.Empty);
             Ui.Get<CheckBox>(f, "cbPostedYN").Checked = true;
             Ui.Get<DateTimePicker>(f, "dtpPostedOn").Value = Day.AddDays(2);
-            Type(f, 0, "ACCOUNTCODE", supplier);
+            Ui.Enter(f, 0, "ACCOUNTCODE", supplier);
             DataGridView grid = Ui.Get<DataGridView>(f, "dataGridView1");
             grid.CurrentCell = grid["TRANSID", 0];
-            Ui.OnDialog = d =>
-            {
-                DataGridView list = Ui.Get<DataGridView>(d, "dataGridView1");
-                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["billno"].Value.ToString() == bill).Cells[0];
-                ((HelpForm)d).Pick("ENTER");
-                return true;
-            };
+            Ui.OnDialog = Ui.Pick("billno", bill);
             Ui.Call(f, "dataGridView1_KeyDown", grid, new KeyEventArgs(Keys.F1));
             Assert.Equal(1180m, Convert.ToDecimal(grid["AMOUNT", 0].Value));
             Assert.StartsWith("SRV " + bill.Substring(6) + ",Dt ", grid["NARRATION", 0].Value.ToString());
@@ -147,10 +131,10 @@ namespace RenlaVel.Tests
             string bank = NewAccount("100201");
             string number = NextNumber("CONTRA");
             Contra f = Open<Contra>();
-            Type(f, 0, "ACCOUNTCODE", "PURCH");
+            Ui.Enter(f, 0, "ACCOUNTCODE", "PURCH");
             Assert.Contains("Only Cash and Bank transaction are permitted", Ui.Messages);
-            Type(f, 0, "ACCOUNTCODE", "CASH"); Type(f, 0, "TTYPE", "C"); Type(f, 0, "AMOUNTCREDIT", "1000");
-            Type(f, 1, "ACCOUNTCODE", bank); Type(f, 1, "TTYPE", "D");
+            Ui.Enter(f, 0, "ACCOUNTCODE", "CASH"); Ui.Enter(f, 0, "TTYPE", "C"); Ui.Enter(f, 0, "AMOUNTCREDIT", "1000");
+            Ui.Enter(f, 1, "ACCOUNTCODE", bank); Ui.Enter(f, 1, "TTYPE", "D");
             Save(f);
             Assert.Equal(new[] { "CASH C 1000.00", bank + " D 1000.00" }, Lines("CONTRA", number));
         }
@@ -174,19 +158,13 @@ namespace RenlaVel.Tests
             string bank = NewAccount("100201"), supplier = NewAccount("500102");
             string number = Post("PAYMENTS", supplier + " D 600 " + bank, bank + " C 600 " + bank);
             Payments f = Open<Payments>();
-            Ui.OnDialog = d =>
-            {
-                DataGridView list = Ui.Get<DataGridView>(d, "dataGridView1");
-                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["voucherno"].Value.ToString() == number).Cells[0];
-                ((HelpForm)d).Pick("ENTER");
-                return true;
-            };
+            Ui.OnDialog = Ui.Pick("voucherno", number);
             Ui.Call(f, "txtVoucherNo_KeyDown", f, new KeyEventArgs(Keys.F1));
             Assert.Equal(number, Ui.Get<TextBox>(f, "txtVoucherNo").Text);
             Ui.Call(f, "txtVoucherNo_Leave", f, EventArgs.Empty);
             Assert.Equal("&Update", Ui.Get<Button>(f, "btnSave").Text);
             Assert.Equal(bank, Ui.Get<TextBox>(f, "txtAccountCode").Text);
-            Type(f, 0, "AMOUNT", "650");
+            Ui.Enter(f, 0, "AMOUNT", "650");
             Save(f);
             Assert.Equal(new[] { supplier + " D 650.00", bank + " C 650.00" }, Lines("PAYMENTS", number));
             Assert.Equal(new object[] { "Y", Day }, Db.Table("SELECT DISTINCT PostedYN, PostedOn FROM AccountLedger WHERE FY = @p0 AND PassedFrom = 'PAYMENTS' AND VoucherNo = @p1", MyGlobals.G_FY, number).Rows.Cast<DataRow>().Single().ItemArray);
@@ -201,12 +179,7 @@ namespace RenlaVel.Tests
             Ui.Get<TextBox>(f, "txtVoucherNo").Text = number;
             Ui.Call(f, "txtVoucherNo_Leave", f, EventArgs.Empty);
             IList<DataTable> shown = null;
-            Ui.OnDialog = d =>
-            {
-                shown = Ui.Get<ReportViewer>(d, "reportViewer1").LocalReport.RenderedTables;
-                d.Close();
-                return true;
-            };
+            Ui.OnDialog = Ui.Report(r => shown = r.RenderedTables);
             Ui.Call(f, "btnPrint_Click", f, EventArgs.Empty);
             Func<object, string> amount = v => v is DBNull ? "-" : Convert.ToDecimal(v).ToString("0.00");
             Assert.Equal(new[] { number + " 250.00" }, shown[0].Rows.Cast<DataRow>().Select(r => r["VOUCHERNO"] + " " + amount(r["AMOUNT"])).ToArray());
