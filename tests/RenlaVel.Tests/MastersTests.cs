@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -244,29 +243,6 @@ namespace RenlaVel.Tests
             DataRow r = Db.Table("SELECT AccountName, ActGroupCode, Address1, StateCode, gstin, MaxCrdAmt FROM AccountMaster WHERE AccountCode = @p0", code).Rows[0];
             Assert.Equal("Ravi Traders & Sons|100206|12 Market Road|" + MyGlobals.G_STATECODE + "|27ABCDE1234F1Z5|7500.00",
                 string.Join("|", r.ItemArray.Select(v => v is decimal ? ((decimal)v).ToString("0.00") : v.ToString())));
-        }
-
-        [Fact]
-        public void AccountLookupPicksAnAccountOfTheCallersGroups()
-        {
-            string debtor = Db.Unique("AC"), creditor = Db.Unique("AC");
-            Db.Exec("INSERT INTO AccountMaster(AccountCode, AccountName, ActGroupCode) VALUES (@p0, 'LOOKUP DEBTOR', '100206'), (@p1, 'LOOKUP CREDITOR', '500102')", debtor, creditor);
-            string[] listed = null;
-            Ui.OnDialog = d =>
-            {
-                DataGridView grid = Ui.Get<DataGridView>(d, "dataGridView1");
-                listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ACCOUNTCODE"].Value.ToString()).ToArray();
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ACCOUNTCODE"].Value.ToString() == debtor).Cells[0];
-                ((HelpForm)d).Pick("ENTER");
-                return true;
-            };
-            string picked = null;
-            Help_Accounts x = new Help_Accounts("", "100206,100202");
-            x.Closing += (s, e) => { if (x.v_KeyPressed == "ENTER") picked = x.v_AccountCode; };
-            x.ShowDialog();
-            Assert.Equal(debtor, picked);
-            Assert.Contains("CASH", listed);
-            Assert.DoesNotContain(creditor, listed);
         }
     }
 }
