@@ -25,14 +25,6 @@ namespace RenlaVel.Tests
             return new[] { supplier, item, bill };
         }
 
-        private static PurchaseReturn NewReturn(string supplier)
-        {
-            PurchaseReturn f = Ui.Open<PurchaseReturn>();
-            Ui.Get<TextBox>(f, "txtAccountCode").Text = supplier;
-            Ui.Call(f, "txtAccountCode_Leave", f, EventArgs.Empty);
-            return f;
-        }
-
         // Types the item on the row, picks the purchase bill in the batch picker, then types the quantity.
         private static void Line(PurchaseReturn f, int row, string item, string purchaseBill, decimal qty)
         {
@@ -68,7 +60,7 @@ namespace RenlaVel.Tests
         public void ReturningPartOfAPurchaseWritesHistoryStockAndLedgerAsOnScreen()
         {
             string[] p = Purchase(MyGlobals.G_STATECODE);
-            PurchaseReturn f = NewReturn(p[0]);
+            PurchaseReturn f = Ui.Open<PurchaseReturn>(account: p[0]);
             Line(f, 0, p[1], p[2], 3);
             Ui.Get<TextBox>(f, "txtOthAmt").Text = "0.40";
             Ui.Call(f, "txtOthAmt_Leave", f, EventArgs.Empty);
@@ -89,7 +81,7 @@ namespace RenlaVel.Tests
         public void ASupplierOfAnotherStateIsChargedIgst()
         {
             string[] p = Purchase("KR");
-            PurchaseReturn f = NewReturn(p[0]);
+            PurchaseReturn f = Ui.Open<PurchaseReturn>(account: p[0]);
             Line(f, 0, p[1], p[2], 3);
             Assert.Equal("48.60", Text(f, "txtIGSTAMT"));
             Assert.Equal("0.00", Text(f, "txtCGSTAMT"));
@@ -103,13 +95,13 @@ namespace RenlaVel.Tests
         public void AQuantityAboveWhatCanStillGoBackIsRefused()
         {
             string[] p = Purchase(MyGlobals.G_STATECODE);
-            PurchaseReturn f = NewReturn(p[0]);
+            PurchaseReturn f = Ui.Open<PurchaseReturn>(account: p[0]);
             Line(f, 0, p[1], p[2], 3);
             Save(f, DialogResult.No);
             f.Dispose();
 
             // 7 of the purchase are left to return
-            f = NewReturn(p[0]);
+            f = Ui.Open<PurchaseReturn>(account: p[0]);
             Line(f, 0, p[1], p[2], 8);
             Assert.Contains("You cannot return more than 7.000 units to party", Ui.Messages);
             DataGridView g = Ui.Get<DataGridView>(f, "dataGridView1");
@@ -130,7 +122,7 @@ namespace RenlaVel.Tests
         public void ChangingAndDeletingAReturnReversesItsPostings()
         {
             string[] p = Purchase(MyGlobals.G_STATECODE);
-            PurchaseReturn f = NewReturn(p[0]);
+            PurchaseReturn f = Ui.Open<PurchaseReturn>(account: p[0]);
             Line(f, 0, p[1], p[2], 3);
             string billno = Save(f, DialogResult.No);
             f.Dispose();
@@ -162,7 +154,7 @@ namespace RenlaVel.Tests
         public void TheDebitNoteIsPrintedAfterSaving()
         {
             string[] p = Purchase(MyGlobals.G_STATECODE);
-            PurchaseReturn f = NewReturn(p[0]);
+            PurchaseReturn f = Ui.Open<PurchaseReturn>(account: p[0]);
             Line(f, 0, p[1], p[2], 3);
             LocalReport report = null;
             Ui.OnDialog = Ui.Report(r => report = r);

@@ -37,14 +37,6 @@ namespace RenlaVel.Tests
             return billno;
         }
 
-        private static SalesReturn NewReturn(string customer)
-        {
-            SalesReturn f = Ui.Open<SalesReturn>();
-            Ui.Get<TextBox>(f, "txtAccountCode").Text = customer;
-            Ui.Call(f, "txtAccountCode_Leave", f, EventArgs.Empty);
-            return f;
-        }
-
         /// <summary>Types the item on a row, takes the line of that sales bill from the picker, then types the quantity.</summary>
         private static void Line(SalesReturn f, int row, string item, string salesBill, decimal qty)
         {
@@ -87,7 +79,7 @@ namespace RenlaVel.Tests
         {
             string[] items = Items();
             salesBill = SalesBill(customer, new object[] { items[0], 50m, 4m, 10m }, new object[] { items[1], 9m, 3m, 0m });
-            SalesReturn f = NewReturn(customer);
+            SalesReturn f = Ui.Open<SalesReturn>(account: customer);
             Line(f, 0, items[0], salesBill, 2);
             Line(f, 1, items[1], salesBill, 1);
             Save(f);
@@ -117,7 +109,7 @@ namespace RenlaVel.Tests
             string salesBill = SalesBill(customer, new object[] { items[0], 50m, 4m, 10m }, new object[] { items[1], 9m, 3m, 0m });
             string next = Convert.ToString(Db.Scalar("SELECT SalesReturn_NextNumber(@p0)", MyGlobals.G_FY));
             Ui.Messages.Clear();
-            SalesReturn f = NewReturn(customer);
+            SalesReturn f = Ui.Open<SalesReturn>(account: customer);
             Assert.Equal(next, Ui.Get<TextBox>(f, "txtBillno").Text);
             Line(f, 0, items[0], salesBill, 2);
             Line(f, 1, items[1], salesBill, 1);
@@ -180,7 +172,7 @@ namespace RenlaVel.Tests
             DataGridView g;
 
             // 4 billed, 2 returned: 3 more is refused and the row cleared, 2 is taken
-            SalesReturn f = NewReturn(customer);
+            SalesReturn f = Ui.Open<SalesReturn>(account: customer);
             Line(f, 0, items[0], salesBill, 3);
             Assert.Contains(Ui.Messages, m => m.StartsWith("Party cannot return more than purchased Qty 4"));
             g = Ui.Get<DataGridView>(f, "dataGridView1");

@@ -167,14 +167,17 @@ namespace RenlaVel.Tests
             throw new ArgumentException(field + " not found");
         }
 
-        /// <summary>Opens a bill form (shown, its txtBillno entered and left): a new bill, or the bill given.</summary>
-        public static T Open<T>(string billno = null) where T : Form, new()
+        /// <summary>Opens a bill form (shown, its txtBillno entered and left) on a new bill, or the bill given; an account given is typed in and left.</summary>
+        public static T Open<T>(string billno = null, string account = null) where T : Form, new()
         {
             T f = new T();
             f.Show();
             Call(f, "txtBillno_Enter", f, EventArgs.Empty);
             if (billno != null) Get<TextBox>(f, "txtBillno").Text = billno;
             Call(f, "txtBillno_Leave", f, EventArgs.Empty);
+            if (account == null) return f;
+            Get<TextBox>(f, "txtAccountCode").Text = account;
+            Call(f, "txtAccountCode_Leave", f, EventArgs.Empty);
             return f;
         }
 
