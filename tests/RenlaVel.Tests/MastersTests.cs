@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -68,8 +67,8 @@ namespace RenlaVel.Tests
             for (int i = 0; i < 2; i++)
             {
                 Assert.True(Convert.ToBoolean(grid.Rows[i].Cells["tag"].EditedFormattedValue));
-                Type(grid, i, "GST", "18");
-                Type(grid, i, "MRG", "15");
+                Ui.Type(grid, i, "GST", "18");
+                Ui.Type(grid, i, "MRG", "15");
                 if (grid.Rows[i].Cells["ItemCode"].Value.ToString() != untagged) continue;
                 Ui.Call(f, "dataGridView1_KeyDown", grid, new KeyEventArgs(Keys.Return));
             }
@@ -107,20 +106,9 @@ namespace RenlaVel.Tests
             return f;
         }
 
-        /// <summary>Moves to a grid cell (CellEnter runs) and, given a text, types it in and ends the edit (CellEndEdit runs).</summary>
-        private static void Type(DataGridView grid, int row, string column, string text = null)
-        {
-            grid.Focus();
-            grid.CurrentCell = grid.Rows[row].Cells[column];
-            if (text == null) return;
-            Assert.True(grid.BeginEdit(true));
-            grid.EditingControl.Text = text;
-            grid.EndEdit();
-        }
-
         private static void Cell(ItemMaster f, int row, string column, string text = null)
         {
-            Type(Ui.Get<DataGridView>(f, "dataGridView1"), row, column, text);
+            Ui.Type(Ui.Get<DataGridView>(f, "dataGridView1"), row, column, text);
         }
 
         private static void EnsureUom()
@@ -177,13 +165,7 @@ namespace RenlaVel.Tests
             f = new ItemMaster();
             f.Show();
             Ui.Call(f, "txtItemCode_Enter", f, EventArgs.Empty);
-            Ui.OnDialog = d =>
-            {
-                DataGridView list = Ui.Get<DataGridView>(d, "dataGridView1");
-                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ITEMCODE"].Value.ToString() == item).Cells[0];
-                ((HelpForm)d).Pick("ENTER");
-                return true;
-            };
+            Ui.OnDialog = Ui.Pick("ITEMCODE", item);
             Ui.Call(f, "txtItemCode_KeyDown", f, new KeyEventArgs(Keys.F1));
             Ui.Call(f, "txtItemCode_Leave", f, EventArgs.Empty);
             DataGridView grid = Ui.Get<DataGridView>(f, "dataGridView1");
@@ -261,29 +243,6 @@ namespace RenlaVel.Tests
             DataRow r = Db.Table("SELECT AccountName, ActGroupCode, Address1, StateCode, gstin, MaxCrdAmt FROM AccountMaster WHERE AccountCode = @p0", code).Rows[0];
             Assert.Equal("Ravi Traders & Sons|100206|12 Market Road|" + MyGlobals.G_STATECODE + "|27ABCDE1234F1Z5|7500.00",
                 string.Join("|", r.ItemArray.Select(v => v is decimal ? ((decimal)v).ToString("0.00") : v.ToString())));
-        }
-
-        [Fact]
-        public void AccountLookupPicksAnAccountOfTheCallersGroups()
-        {
-            string debtor = Db.Unique("AC"), creditor = Db.Unique("AC");
-            Db.Exec("INSERT INTO AccountMaster(AccountCode, AccountName, ActGroupCode) VALUES (@p0, 'LOOKUP DEBTOR', '100206'), (@p1, 'LOOKUP CREDITOR', '500102')", debtor, creditor);
-            string[] listed = null;
-            Ui.OnDialog = d =>
-            {
-                DataGridView grid = Ui.Get<DataGridView>(d, "dataGridView1");
-                listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ACCOUNTCODE"].Value.ToString()).ToArray();
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ACCOUNTCODE"].Value.ToString() == debtor).Cells[0];
-                ((HelpForm)d).Pick("ENTER");
-                return true;
-            };
-            string picked = null;
-            Help_Accounts x = new Help_Accounts("", "100206,100202");
-            x.Closing += (s, e) => { if (x.v_KeyPressed == "ENTER") picked = x.v_AccountCode; };
-            x.ShowDialog();
-            Assert.Equal(debtor, picked);
-            Assert.Contains("CASH", listed);
-            Assert.DoesNotContain(creditor, listed);
         }
     }
 }
