@@ -244,5 +244,24 @@ namespace RenlaVel.Tests
             Assert.Equal("Ravi Traders & Sons|100206|12 Market Road|" + MyGlobals.G_STATECODE + "|27ABCDE1234F1Z5|7500.00",
                 string.Join("|", r.ItemArray.Select(v => v is decimal ? ((decimal)v).ToString("0.00") : v.ToString())));
         }
+
+        [Fact]
+        public void F1OnAnotherFormsAccountFieldListsItsGroupsAndPicksTheAccount()
+        {
+            string creditor = Db.Unique("AC"), debtor = Db.Unique("AC");
+            Db.Exec("INSERT INTO AccountMaster(AccountCode, AccountName, ActGroupCode) VALUES (@p0, 'LOOKUP CREDITOR', '500102'), (@p1, 'LOOKUP DEBTOR', '100206')", creditor, debtor);
+            string[] listed = null;
+            Func<Form, bool> pick = Ui.Pick("ACCOUNTCODE", creditor);
+            Ui.OnDialog = d =>
+            {
+                listed = Ui.Get<DataGridView>(d, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ACCOUNTCODE"].Value.ToString()).ToArray();
+                return pick(d);
+            };
+            PurchaseOrder f = new PurchaseOrder();
+            f.Show();
+            Ui.Call(f, "txtAccountCode_KeyDown", f, new KeyEventArgs(Keys.F1));
+            Assert.Equal(creditor, Ui.Get<TextBox>(f, "txtAccountCode").Text);
+            Assert.DoesNotContain(debtor, listed);
+        }
     }
 }

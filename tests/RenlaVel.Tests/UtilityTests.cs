@@ -18,11 +18,20 @@ namespace RenlaVel.Tests
         [Fact]
         public void DateValidationKeepsDatesInsideTheFinancialYear()
         {
+            string from = MyGlobals.G_FINANCIALYEARFROM, to = MyGlobals.G_FINANCIALYEARTO;
             MyGlobals.G_FINANCIALYEARFROM = "01-Apr-2026";
             MyGlobals.G_FINANCIALYEARTO = "31-Mar-2027";
-            Assert.Equal("01-04-2026", Utility.DateValidation("15-Mar-2026"));
-            Assert.Equal("31-03-2027", Utility.DateValidation("02-Apr-2027"));
-            Assert.Equal("10-01-2027", Utility.DateValidation("10-Jan-2027"));
+            try
+            {
+                Assert.Equal("01-04-2026", Utility.DateValidation("15-Mar-2026"));
+                Assert.Equal("31-03-2027", Utility.DateValidation("02-Apr-2027"));
+                Assert.Equal("10-01-2027", Utility.DateValidation("10-Jan-2027"));
+            }
+            finally
+            {
+                MyGlobals.G_FINANCIALYEARFROM = from;
+                MyGlobals.G_FINANCIALYEARTO = to;
+            }
         }
     }
 }
