@@ -6,11 +6,9 @@
 // clipboard (PasteSpecial) are not rebuilt. These are plain objects, not COM objects:
 // Marshal.ReleaseComObject throws ArgumentException on them (as it does on any non-COM object).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -19,55 +17,40 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlFileFormat { xlWorkbookNormal = -4143 }
 
-    public enum XlSaveAsAccessMode { xlNoChange = 1, xlShared = 2, xlExclusive = 3 }
+    public enum XlSaveAsAccessMode { xlExclusive = 3 }
 
-    public enum XlPlatform { xlMacintosh = 1, xlWindows = 2, xlMSDOS = 3 }
+    public enum XlPlatform { xlWindows = 2 }
 
     /// <summary>Base of Application; holds the members (a member cannot be named like its own class).</summary>
     public abstract class _Application
     {
-        private readonly Workbooks workbooks;
-
-        internal _Application() { workbooks = new Workbooks((Application)this); }
+        private readonly Workbooks workbooks = new Workbooks();
 
         public Application Application { get { return (Application)this; } }
 
         public Workbooks Workbooks { get { return workbooks; } }
 
-        /// <summary>Closes every open workbook without saving.</summary>
-        public void Quit() { workbooks.CloseAll(); }
+        /// <summary>Ends Excel; here there is nothing to end (unsaved workbooks are simply dropped).</summary>
+        public void Quit() { }
     }
 
     public class Application : _Application
     {
-        public Application() { }
     }
 
     public class ApplicationClass : Application
     {
-        public ApplicationClass() { }
     }
 
-    public class Workbooks : IEnumerable
+    public class Workbooks
     {
-        private readonly Application app;
-        private readonly List<Workbook> open = new List<Workbook>();
-        private int created;
+        internal Workbooks() { }
 
-        internal Workbooks(Application app) { this.app = app; }
-
-        public int Count { get { return open.Count; } }
-
-        public IEnumerator GetEnumerator() { return open.GetEnumerator(); }
-
-        /// <summary>A new workbook with one empty sheet "Sheet1"; a file name as Template copies that file's sheets.</summary>
+        /// <summary>A new workbook with one empty sheet "Sheet1".</summary>
         public Workbook Add([Optional] object Template)
         {
-            Workbook wb = new Workbook(app, "Book" + (++created));
-            string file = Template as string;
-            if (file != null) TextWorkbook.Read(wb, file);
-            else wb.Sheets.AddNamed("Sheet1", 0);
-            open.Add(wb);
+            Workbook wb = new Workbook();
+            wb.Sheets.Add();
             return wb;
         }
 
@@ -76,37 +59,21 @@ namespace Microsoft.Office.Interop.Excel
             [Optional] object Origin, [Optional] object Delimiter, [Optional] object Editable, [Optional] object Notify,
             [Optional] object Converter, [Optional] object AddToMru, [Optional] object Local, [Optional] object CorruptLoad)
         {
-            string full = Path.GetFullPath(Filename);
-            Workbook wb = new Workbook(app, Path.GetFileName(full));
-            TextWorkbook.Read(wb, full);
-            wb.FullName = full;
-            open.Add(wb);
+            Workbook wb = new Workbook();
+            wb.FullName = Path.GetFullPath(Filename);
+            TextWorkbook.Read(wb, wb.FullName);
             return wb;
         }
-
-        internal void Remove(Workbook wb) { open.Remove(wb); }
-
-        internal void CloseAll() { open.Clear(); }
     }
 
     public class Workbook
     {
-        private readonly Application app;
-        private readonly Sheets sheets;
+        private readonly Sheets sheets = new Sheets();
 
-        internal Workbook(Application app, string name)
-        {
-            this.app = app;
-            Name = name;
-            sheets = new Sheets(this);
-        }
+        internal Workbook() { }
 
-        public Application Application { get { return app; } }
-
-        public string Name { get; private set; }
-
-        /// <summary>Path of the file it was opened from or last saved to; null for a new workbook.</summary>
-        public string FullName { get; internal set; }
+        /// <summary>Path of the file it was opened from or last saved to.</summary>
+        internal string FullName { get; set; }
 
         public Sheets Worksheets { get { return sheets; } }
 
@@ -119,39 +86,24 @@ namespace Microsoft.Office.Interop.Excel
             [Optional] object AccessMode, [Optional] object ConflictResolution, [Optional] object AddToMru,
             [Optional] object TextCodepage, [Optional] object TextVisualLayout, [Optional] object Local)
         {
-            string file = Filename as string;
-            if (string.IsNullOrEmpty(file)) throw new ArgumentException("SaveAs needs a file name.", "Filename");
-            string full = Path.GetFullPath(file);
-            TextWorkbook.Write(this, full);
-            FullName = full;
-            Name = Path.GetFileName(full);
+            FullName = Path.GetFullPath((string)Filename);
+            Save();
         }
 
-        public void Save()
-        {
-            if (FullName == null) throw new COMException("The workbook '" + Name + "' has never been saved: use SaveAs.");
-            TextWorkbook.Write(this, FullName);
-        }
+        public void Save() { TextWorkbook.Write(this, FullName); }
 
-        /// <summary>SaveChanges true saves (to Filename when given, else to FullName) before closing.</summary>
+        /// <summary>SaveChanges true saves the workbook to its file before closing.</summary>
         public void Close([Optional] object SaveChanges, [Optional] object Filename, [Optional] object RouteWorkbook)
         {
-            if (SaveChanges is bool && (bool)SaveChanges)
-            {
-                if (Filename is string) SaveAs(Filename);
-                else Save();
-            }
-            app.Workbooks.Remove(this);
+            if (SaveChanges is bool && (bool)SaveChanges) Save();
         }
     }
 
-    public class Sheets : IEnumerable
+    public class Sheets
     {
-        private readonly Workbook workbook;
         private readonly List<Worksheet> list = new List<Worksheet>();
-        private int created;
 
-        internal Sheets(Workbook workbook) { this.workbook = workbook; }
+        internal Sheets() { }
 
         internal Worksheet Active { get; private set; }
 
@@ -159,120 +111,44 @@ namespace Microsoft.Office.Interop.Excel
 
         public int Count { get { return list.Count; } }
 
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
-
-        /// <summary>Index: 1-based position or sheet name.</summary>
-        public object get_Item(object Index)
-        {
-            string name = Index as string;
-            if (name != null)
-            {
-                foreach (Worksheet ws in list)
-                    if (string.Equals(ws.Name, name, StringComparison.OrdinalIgnoreCase)) return ws;
-                throw BadIndex();
-            }
-            int i;
-            try { i = Convert.ToInt32(Index, CultureInfo.InvariantCulture); }
-            catch (Exception) { throw BadIndex(); }
-            if (i < 1 || i > list.Count) throw BadIndex();
-            return list[i - 1];
-        }
+        /// <summary>Index: 1-based position.</summary>
+        public object get_Item(object Index) { return list[Convert.ToInt32(Index, CultureInfo.InvariantCulture) - 1]; }
 
         [IndexerName("_Default")]
         public object this[object Index] { get { return get_Item(Index); } }
 
-        /// <summary>Adds Count (default 1) new sheets before Before, after After, or else before the active sheet; the last one added becomes active and is returned.</summary>
+        /// <summary>Adds a new sheet before the active one and makes it active (Before, After, Count and Type are not rebuilt).</summary>
         public object Add([Optional] object Before, [Optional] object After, [Optional] object Count, [Optional] object Type)
         {
-            int n = IsMissing(Count) ? 1 : Convert.ToInt32(Count, CultureInfo.InvariantCulture);
-            int at;
-            if (!IsMissing(Before)) at = IndexOf(Before);
-            else if (!IsMissing(After)) at = IndexOf(After) + 1;
-            else at = Active == null ? 0 : list.IndexOf(Active);
-            Worksheet added = null;
-            for (int k = 0; k < n; k++)
-            {
-                string name;
-                do { name = "Sheet" + (++created); } while (Find(name) != null);
-                added = AddNamed(name, at);
-            }
-            return added;
+            return AddNamed("Sheet" + (list.Count + 1), Active == null ? 0 : list.IndexOf(Active));
         }
 
         internal Worksheet AddNamed(string name, int at)
         {
             Worksheet ws = new Worksheet(this, name);
             list.Insert(at, ws);
-            if (name.StartsWith("Sheet", StringComparison.Ordinal))
-            {
-                int number;
-                if (int.TryParse(name.Substring(5), out number) && number > created) created = number;
-            }
             Active = ws;
             return ws;
         }
-
-        internal void Remove(Worksheet ws)
-        {
-            int i = list.IndexOf(ws);
-            if (i < 0) throw new COMException("The sheet '" + ws.Name + "' has been deleted.");
-            if (list.Count == 1) throw new COMException("A workbook must contain at least one visible worksheet.");
-            list.RemoveAt(i);
-            if (Active == ws) Active = list[Math.Min(i, list.Count - 1)];
-        }
-
-        internal Worksheet Find(string name)
-        {
-            foreach (Worksheet ws in list)
-                if (string.Equals(ws.Name, name, StringComparison.OrdinalIgnoreCase)) return ws;
-            return null;
-        }
-
-        internal void ActivateFirst() { Active = list.Count == 0 ? null : list[0]; }
-
-        private int IndexOf(object sheet)
-        {
-            int i = list.IndexOf(sheet as Worksheet);
-            if (i < 0) throw new COMException("Before/After is not a sheet of this workbook.");
-            return i;
-        }
-
-        internal static bool IsMissing(object o) { return o == null || o is Missing; }
-
-        internal static COMException BadIndex() { return new COMException("Invalid index.", unchecked((int)0x8002000B)); }
     }
 
     public class Worksheet
     {
         private readonly Sheets sheets;
         private readonly Dictionary<long, object> cells = new Dictionary<long, object>();
-        private string name;
 
         internal Worksheet(Sheets sheets, string name)
         {
             this.sheets = sheets;
-            this.name = name;
+            Name = name;
         }
 
-        /// <summary>Refuses an empty name, one over 31 characters, one with : \ / ? * [ ] and one another sheet already has.</summary>
-        public string Name
-        {
-            get { return name; }
-            set
-            {
-                if (string.IsNullOrEmpty(value) || value.Length > 31 || value.IndexOfAny(new[] { ':', '\\', '/', '?', '*', '[', ']' }) >= 0)
-                    throw new COMException("'" + value + "' is not a valid sheet name.");
-                Worksheet other = sheets.Find(value);
-                if (other != null && other != this)
-                    throw new COMException("That name is already taken: '" + value + "'.");
-                name = value;
-            }
-        }
+        public string Name { get; set; }
 
         /// <summary>All cells of the sheet; Cells[row, col] (1-based) is a one-cell Range, and assigning it sets that cell's value.</summary>
-        public Range Cells { get { return new Range(this, 1, 1, true); } }
+        public Range Cells { get { return new Range(this, 0, 0); } }
 
-        public void Delete() { sheets.Remove(this); }
+        public void Delete() { sheets.List.Remove(this); }
 
         /// <summary>Pastes the clipboard in Excel; here it does nothing.</summary>
         public void PasteSpecial([Optional] object Format, [Optional] object Link, [Optional] object DisplayAsIcon,
@@ -286,12 +162,9 @@ namespace Microsoft.Office.Interop.Excel
 
         internal void SetCell(int row, int col, object value)
         {
-            if (row < 1 || col < 1) throw Sheets.BadIndex();
             if (value == null || value is DBNull) cells.Remove(Key(row, col));
             else cells[Key(row, col)] = value;
         }
-
-        internal void ClearAll() { cells.Clear(); }
 
         internal void UsedSize(out int rows, out int cols)
         {
@@ -306,55 +179,31 @@ namespace Microsoft.Office.Interop.Excel
         private static long Key(int row, int col) { return ((long)row << 32) | (uint)col; }
     }
 
+    /// <summary>A sheet's cells (Worksheet.Cells) or one cell of them.</summary>
     public class Range
     {
         private readonly Worksheet sheet;
         private readonly int row, col;
-        private readonly bool wholeSheet;
 
-        internal Range(Worksheet sheet, int row, int col, bool wholeSheet)
+        internal Range(Worksheet sheet, int row, int col)
         {
             this.sheet = sheet;
             this.row = row;
             this.col = col;
-            this.wholeSheet = wholeSheet;
         }
 
-        /// <summary>The cell RowIndex, ColumnIndex (1-based, relative to this range); set stores the value (a Range gives its value).</summary>
+        /// <summary>The cell RowIndex, ColumnIndex (1-based) of the sheet; set stores the value.</summary>
         [IndexerName("_Default")]
         public object this[object RowIndex, object ColumnIndex]
         {
-            get { return new Range(sheet, row + ToInt(RowIndex) - 1, col + ToInt(ColumnIndex) - 1, false); }
-            set
-            {
-                Range r = value as Range;
-                sheet.SetCell(row + ToInt(RowIndex) - 1, col + ToInt(ColumnIndex) - 1, r != null ? r.Value2 : value);
-            }
+            get { return new Range(sheet, ToInt(RowIndex), ToInt(ColumnIndex)); }
+            set { sheet.SetCell(ToInt(RowIndex), ToInt(ColumnIndex), value); }
         }
 
-        /// <summary>The value of a one-cell range (null when empty).</summary>
-        public object Value2
-        {
-            get { OneCell(); return sheet.GetCell(row, col); }
-            set { OneCell(); sheet.SetCell(row, col, value); }
-        }
+        /// <summary>Empties the cell.</summary>
+        public void Clear() { sheet.SetCell(row, col, null); }
 
-        public void Clear()
-        {
-            if (wholeSheet) sheet.ClearAll();
-            else sheet.SetCell(row, col, null);
-        }
-
-        private void OneCell()
-        {
-            if (wholeSheet) throw new NotSupportedException("Value2 of a whole sheet is not rebuilt; use Cells[row, col].");
-        }
-
-        private static int ToInt(object o)
-        {
-            try { return Convert.ToInt32(o, CultureInfo.InvariantCulture); }
-            catch (Exception) { throw Sheets.BadIndex(); }
-        }
+        private static int ToInt(object o) { return Convert.ToInt32(o, CultureInfo.InvariantCulture); }
     }
 
     internal static class TextWorkbook
@@ -405,7 +254,6 @@ namespace Microsoft.Office.Interop.Excel
                 for (int c = 0; c < parts.Length; c++)
                     if (parts[c].Length > 0) ws.SetCell(row, c + 1, Unescape(parts[c]));
             }
-            wb.Sheets.ActivateFirst();
         }
 
         private static bool IsHeader(string line)
@@ -415,7 +263,7 @@ namespace Microsoft.Office.Interop.Excel
 
         private static string Text(object v)
         {
-            if (v == null || v is DBNull) return "";
+            if (v == null) return "";
             if (v is DateTime)
             {
                 DateTime d = (DateTime)v;
