@@ -8,7 +8,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
@@ -49,21 +48,12 @@ namespace Microsoft.Reporting.WinForms
 
         public void SetParameters(IEnumerable<ReportParameter> parameters)
         {
-            if (parameters == null) throw new ArgumentNullException("parameters");
             ReportDefinition def = Definition();
             List<ReportParameter> list = new List<ReportParameter>(parameters);
             foreach (ReportParameter p in list)
-            {
-                if (p == null) throw new ArgumentNullException("parameters", "A report parameter is null.");
                 if (!def.Parameters.Contains(p.Name))
                     throw new LocalProcessingException("An attempt was made to set a report parameter '" + p.Name + "' that is not defined in this report (" + resource + ").");
-            }
-            foreach (ReportParameter p in list)
-            {
-                string[] v = new string[p.Values.Count];
-                p.Values.CopyTo(v, 0);
-                values[p.Name] = v.Length == 0 ? null : string.Join(", ", v);
-            }
+            foreach (ReportParameter p in list) values[p.Name] = p.Value;
         }
 
         internal void Process()
@@ -71,8 +61,8 @@ namespace Microsoft.Reporting.WinForms
             ReportDefinition def = Definition();
             foreach (ReportDataSource src in dataSources)
             {
-                if (src == null || !def.DataSets.Exists(d => d.Name == src.Name))
-                    throw new LocalProcessingException("The data source '" + (src == null ? null : src.Name) + "' is not a data set of the report definition '" + resource + "'.");
+                if (!def.DataSets.Exists(d => d.Name == src.Name))
+                    throw new LocalProcessingException("The data source '" + src.Name + "' is not a data set of the report definition '" + resource + "'.");
             }
 
             Dictionary<string, string> shown = new Dictionary<string, string>(StringComparer.Ordinal);
@@ -108,16 +98,11 @@ namespace Microsoft.Reporting.WinForms
             return System.Text.Encoding.UTF8.GetBytes(text.ToString());
         }
 
+        // The program binds BindingSources: one lists the DataView of its DataSource/DataMember, with its Filter and Sort.
         private static DataTable Fill(DataSetDefinition ds, object value)
         {
-            IEnumerable items = Items(value, ds.Name);
-            List<object> rows = new List<object>();
-            if (items != null) foreach (object item in items) rows.Add(item);
-
-            PropertyDescriptorCollection props = PropertyDescriptorCollection.Empty;
-            ITypedList typed = items as ITypedList;
-            if (typed != null) props = typed.GetItemProperties(null);
-            else if (rows.Count > 0 && rows[0] != null) props = TypeDescriptor.GetProperties(rows[0]);
+            ITypedList list = value as ITypedList;
+            PropertyDescriptorCollection props = list == null ? PropertyDescriptorCollection.Empty : list.GetItemProperties(null);
 
             DataTable table = new DataTable(ds.Name);
             PropertyDescriptor[] sources = new PropertyDescriptor[ds.Fields.Count];
@@ -129,27 +114,16 @@ namespace Microsoft.Reporting.WinForms
                 type = Nullable.GetUnderlyingType(type) ?? type;
                 table.Columns.Add(ds.Fields[i].Key, type);
             }
-            foreach (object item in rows)
-            {
-                object[] cells = new object[sources.Length];
-                for (int i = 0; i < sources.Length; i++)
-                    cells[i] = sources[i] == null || item == null ? DBNull.Value : (sources[i].GetValue(item) ?? DBNull.Value);
-                table.Rows.Add(cells);
-            }
+            if (list != null)
+                foreach (object item in (IEnumerable)list)
+                {
+                    object[] cells = new object[sources.Length];
+                    for (int i = 0; i < sources.Length; i++)
+                        cells[i] = sources[i] == null ? DBNull.Value : (sources[i].GetValue(item) ?? DBNull.Value);
+                    table.Rows.Add(cells);
+                }
             table.AcceptChanges();
             return table;
-        }
-
-        // A BindingSource enumerates its list (the DataView of DataSource/DataMember, with its Filter and Sort).
-        private static IEnumerable Items(object value, string dataSet)
-        {
-            if (value == null) return null;
-            DataTable dt = value as DataTable;
-            if (dt != null) return dt.DefaultView;
-            IListSource source = value as IListSource;
-            if (source != null && !(value is DataSet)) return source.GetList();
-            if (value is IEnumerable && !(value is string) && !(value is DataSet)) return (IEnumerable)value;
-            throw new LocalProcessingException("The value of data source '" + dataSet + "' is a " + value.GetType().FullName + ", not a BindingSource, DataTable, DataView or list.");
         }
 
         private ReportDefinition Definition()
@@ -176,11 +150,10 @@ namespace Microsoft.Reporting.WinForms
         public ReportParameter(string name, string value)
         {
             Name = name;
-            Values = new StringCollection();
-            Values.Add(value);
+            Value = value ?? "";
         }
-        public string Name { get; set; }
-        public StringCollection Values { get; private set; }
+        public string Name { get; private set; }
+        internal string Value { get; private set; }
     }
 
     public class LocalProcessingException : Exception

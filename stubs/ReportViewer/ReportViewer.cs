@@ -2,7 +2,7 @@
 // in plain form: only the members the program uses. RefreshReport shows, inside the control, a
 // read-only view of the report: the parameters (name = value) and, for each data set of the
 // definition, a read-only grid of its declared fields over the bound rows. Zoom and display mode
-// are kept but change nothing; pages are not laid out, rendered or printed.
+// change nothing; pages are not laid out, rendered or printed.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,7 +14,7 @@ namespace Microsoft.Reporting.WinForms
 {
     public enum ZoomMode { FullPage, PageWidth, Percent }
 
-    public enum DisplayMode { Normal, PrintLayout }
+    public enum DisplayMode { PrintLayout }
 
     public class ReportViewer : UserControl
     {
@@ -23,9 +23,6 @@ namespace Microsoft.Reporting.WinForms
 
         public ReportViewer()
         {
-            ZoomMode = ZoomMode.Percent;
-            ZoomPercent = 100;
-            DisplayMode = DisplayMode.Normal;
             Controls.Add(body);
         }
 
@@ -35,9 +32,7 @@ namespace Microsoft.Reporting.WinForms
 
         public int ZoomPercent { get; set; }
 
-        public DisplayMode DisplayMode { get; private set; }
-
-        public void SetDisplayMode(DisplayMode mode) { DisplayMode = mode; }
+        public void SetDisplayMode(DisplayMode mode) { }
 
         public void RefreshReport()
         {
