@@ -16,7 +16,7 @@ namespace SqlServerStandIn;
 
 static class Program
 {
-    static string Env(string name, string fallback) => Environment.GetEnvironmentVariable(name) is { Length: > 0 } v ? v : fallback;
+    public static string Env(string name, string fallback) => Environment.GetEnvironmentVariable(name) is { Length: > 0 } v ? v : fallback;
 
     static void Main()
     {
@@ -37,7 +37,7 @@ static class Program
 /// <summary>The PostgreSQL databases: connection strings, creation, and loading compat.sql and the procedures.</summary>
 static class Databases
 {
-    static string Env(string name, string fallback) => Environment.GetEnvironmentVariable(name) is { Length: > 0 } v ? v : fallback;
+    static string Env(string name, string fallback) => Program.Env(name, fallback);
 
     static readonly string Host = Env("SQLSTANDIN_PG_HOST", "127.0.0.1"), User = Env("SQLSTANDIN_PG_USER", "postgres"),
         Password = Env("SQLSTANDIN_PG_PASSWORD", "postgres");

@@ -85,17 +85,7 @@ static class Sql
 
     const RegexOptions IC = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
 
-    /// <summary>T-SQL session options (SET NOCOUNT ON, SET TEXTSIZE n, SET TRANSACTION ISOLATION LEVEL ...): answered, not run.</summary>
-    static readonly Regex TsqlSet = new(@"^\s*SET\s+(?:(?:NOCOUNT|TEXTSIZE|ANSI_\w+|QUOTED_IDENTIFIER|ARITHABORT|ARITHIGNORE|CONCAT_NULL_YIELDS_NULL|NUMERIC_ROUNDABORT|XACT_ABORT|DATEFORMAT|DATEFIRST|LANGUAGE|IMPLICIT_TRANSACTIONS|CURSOR_CLOSE_ON_COMMIT|DEADLOCK_PRIORITY|LOCK_TIMEOUT|FMTONLY|NO_BROWSETABLE|ROWCOUNT|STATISTICS\s+\w+|SHOWPLAN_\w+|FORCEPLAN)(?:\s*,\s*\w+)*\s+(?:ON|OFF|-?\d+|\w+|'[^']*')|TRANSACTION\s+ISOLATION\s+LEVEL\s+(?:READ\s+UNCOMMITTED|READ\s+COMMITTED|REPEATABLE\s+READ|SERIALIZABLE|SNAPSHOT))\s*", IC);
-
-    /// <summary>Drops leading T-SQL SET options from a statement; what is left (maybe empty) is run.</summary>
-    public static string StripTsqlSet(string stmt)
-    {
-        for (Match m; (m = TsqlSet.Match(stmt)).Success && m.Length > 0;) stmt = stmt[m.Length..];
-        return stmt.Trim();
-    }
-
-    static readonly Regex DbPrefix = new(@"\b(?:\w+\.)?dbo\.|\[dbo\]\.", IC);
+    static readonly Regex DbPrefix = new(@"\b(?:\w+\.)?dbo\.", IC);
     static readonly Regex TableDdl = new(@"^\s*(?:CREATE|ALTER)\s+TABLE\b", IC);
     static readonly Regex DdlVarchar = new(@"\bn?varchar\s*\(\s*(?:\d+|max)\s*\)", IC);
     static readonly Regex DdlDatetime = new(@"\bdatetime\b", IC);
@@ -171,8 +161,6 @@ static class Sql
             case string s: return Quote(s);
             case bool b: return b ? "'1'" : "'0'";
             case DateTime d: return Quote(d.ToString("yyyy-MM-dd HH:mm:ss.fff", inv));
-            case TimeSpan t: return Quote(t.ToString(@"hh\:mm\:ss\.fffffff", inv));
-            case byte[] bytes: return Quote(@"\x" + Convert.ToHexString(bytes));
             case long or decimal or double or float:
                 string n = Convert.ToString(v, inv);
                 return quoteNumbers ? Quote(n) : n.StartsWith('-') ? "(" + n + ")" : n;

@@ -75,7 +75,6 @@ sealed class TdsReader(byte[] data)
     public byte[] Bytes(int n) { var v = data.AsSpan(Pos, n).ToArray(); Pos += n; return v; }
     public string Unicode(int chars) { var v = Encoding.Unicode.GetString(data, Pos, chars * 2); Pos += chars * 2; return v; }
     public string BVarchar() => Unicode(Byte());
-    public string UsVarchar() => Unicode(UShort());
     public string Rest() => Encoding.Unicode.GetString(data, Pos, data.Length - Pos);
 
     /// <summary>ALL_HEADERS (transaction descriptor, outstanding requests...): not needed, skipped.</summary>
@@ -89,25 +88,16 @@ sealed class TdsReader(byte[] data)
     static readonly Encoding Ansi = Encoding.GetEncoding(1252);
     static readonly DateTime Base1900 = new(1900, 1, 1), Base0001 = new(1, 1, 1);
 
-    /// <summary>Reads one RPC parameter value (TYPE_INFO then the value). NULL comes back as null.</summary>
+    /// <summary>
+    /// Reads one RPC parameter value (TYPE_INFO then the value). NULL comes back as null. SqlClient sends the nullable
+    /// forms: INTN, BITN, FLTN, MONEYN, DATETIMEN, NUMERICN/DECIMALN, DATEN, DATETIME2N, NVARCHAR/VARCHAR (PLP for max).
+    /// </summary>
     public object Value()
     {
         byte type = Byte();
         switch (type)
         {
-            case 0x1F: return null;                                         // NULLTYPE
-            case 0x30: return (long)Byte();                                 // INT1
-            case 0x32: return Byte() != 0;                                  // BIT
-            case 0x34: return (long)(short)UShort();                        // INT2
-            case 0x38: return (long)Int();                                  // INT4
-            case 0x7F: return Long();                                       // INT8
-            case 0x3B: return (double)BitConverter.Int32BitsToSingle(Int()); // FLT4
-            case 0x3E: return BitConverter.Int64BitsToDouble(Long());       // FLT8
-            case 0x3C: return Money(8);                                     // MONEY
-            case 0x7A: return Money(4);                                     // SMALLMONEY
-            case 0x3D: return DateTime8();                                  // DATETIME
-            case 0x3A: return SmallDateTime();                              // SMALLDATETIME
-            case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24: // INTN BITN FLTN MONEYN DATETIMEN GUID
+            case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F:         // INTN BITN FLTN MONEYN DATETIMEN
             {
                 Byte(); int len = Byte();
                 if (len == 0) return null;
@@ -117,11 +107,10 @@ sealed class TdsReader(byte[] data)
                     0x68 => Byte() != 0,
                     0x6D => len == 4 ? BitConverter.Int32BitsToSingle(Int()) : BitConverter.Int64BitsToDouble(Long()),
                     0x6E => Money(len),
-                    0x6F => len == 4 ? SmallDateTime() : DateTime8(),
-                    _ => new Guid(Bytes(16)),
+                    _ => len == 4 ? SmallDateTime() : DateTime8(),
                 };
             }
-            case 0x6A: case 0x6C: case 0x37: case 0x3F:                     // DECIMALN NUMERICN (and legacy)
+            case 0x6A: case 0x6C:                                           // DECIMALN NUMERICN
             {
                 Byte(); Byte(); int scale = Byte(); int len = Byte();
                 if (len == 0) return null;
@@ -135,38 +124,23 @@ sealed class TdsReader(byte[] data)
                 int len = Byte();
                 return len == 0 ? null : Base0001.AddDays(UInt24());
             }
-            case 0x29: case 0x2A: case 0x2B:                                // TIMEN DATETIME2N DATETIMEOFFSETN
+            case 0x2A:                                                      // DATETIME2N
             {
                 int scale = Byte(); int len = Byte();
                 if (len == 0) return null;
-                int timeLen = len - (type == 0x29 ? 0 : 3) - (type == 0x2B ? 2 : 0);
                 long units = 0;
-                for (int i = 0; i < timeLen; i++) units |= (long)Byte() << (8 * i);
-                var time = TimeSpan.FromTicks(units * (long)Math.Pow(10, 7 - scale));
-                if (type == 0x29) return time;
-                var stamp = Base0001.AddDays(UInt24()) + time;
-                if (type == 0x2B) stamp = stamp.AddMinutes((short)UShort());      // stored as UTC, shown as local time of the offset
-                return stamp;
+                for (int i = 0; i < len - 3; i++) units |= (long)Byte() << (8 * i);
+                return Base0001.AddDays(UInt24()) + TimeSpan.FromTicks(units * (long)Math.Pow(10, 7 - scale));
             }
-            case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD: // NVARCHAR NCHAR VARCHAR CHAR VARBINARY BINARY
+            case 0xE7: case 0xA7:                                           // NVARCHAR VARCHAR
             {
                 int max = UShort();
-                bool binary = type == 0xA5 || type == 0xAD, unicode = type == 0xE7 || type == 0xEF;
-                if (!binary) Bytes(5);                                      // collation
+                Bytes(5);                                                   // collation
                 byte[] bytes;
                 if (max == 0xFFFF) bytes = Plp();
                 else { int len = UShort(); bytes = len == 0xFFFF ? null : Bytes(len); }
                 if (bytes == null) return null;
-                return binary ? bytes : unicode ? Encoding.Unicode.GetString(bytes) : Ansi.GetString(bytes);
-            }
-            case 0x63: case 0x23: case 0x22:                                // NTEXT TEXT IMAGE
-            {
-                Int();
-                if (type != 0x22) Bytes(5);
-                int len = Int();
-                if (len == -1) return null;
-                var bytes = Bytes(len);
-                return type == 0x22 ? bytes : type == 0x63 ? Encoding.Unicode.GetString(bytes) : Ansi.GetString(bytes);
+                return type == 0xE7 ? Encoding.Unicode.GetString(bytes) : Ansi.GetString(bytes);
             }
             default: throw new NotSupportedException($"parameter type 0x{type:X2} is not supported by the stand-in");
         }
@@ -234,19 +208,11 @@ sealed class TokenWriter
 
     public void ReturnStatus(int value) { Byte(0x79); Int(value); }
 
-    /// <summary>Ends the reply: the last DONE loses its MORE bit, or a final DONE is added.</summary>
-    public byte[] Finish(byte token = Done, ushort status = 0)
+    /// <summary>Ends the reply: the last DONE loses its MORE bit (a final DONE is added when the reply does not end with one).</summary>
+    public byte[] Finish()
     {
-        if (lastDone >= 0 && lastDone + 12 == ms.Length && status == 0)
-        {
-            var buf = ms.GetBuffer();
-            buf[lastDone] &= unchecked((byte)~More);
-        }
-        else
-        {
-            DoneToken(token, status, 0, 0);
-            ms.GetBuffer()[lastDone] &= unchecked((byte)~More);
-        }
+        if (lastDone < 0 || lastDone + 12 != ms.Length) DoneToken(Done, 0, 0, 0);
+        ms.GetBuffer()[lastDone] &= unchecked((byte)~More);
         return ms.ToArray();
     }
 
@@ -276,7 +242,7 @@ sealed class ResultSet
             return Rows.All(r => r[c] == null || Convert.ToDecimal(r[c]) is >= int.MinValue and <= int.MaxValue) ? Kind.Int : Kind.BigInt;
         if (t == typeof(decimal)) { scale = Rows.Select(r => r[c] is decimal d ? d.Scale : 0).DefaultIfEmpty(0).Max(); return Kind.Decimal; }
         if (t == typeof(float) || t == typeof(double)) return Kind.Float;
-        if (t == typeof(DateTime) || t == typeof(DateTimeOffset) || t == typeof(DateOnly)) return Kind.DateTime;
+        if (t == typeof(DateTime) || t == typeof(DateOnly)) return Kind.DateTime;
         if (t == typeof(byte[])) return Kind.VarBinaryMax;
         return Rows.Any(r => r[c] is string s && s.Length > 4000) ? Kind.NVarCharMax : Kind.NVarChar;
     }
@@ -287,7 +253,6 @@ sealed class ResultSet
         null or DBNull => null,
         DateTime { Kind: DateTimeKind.Utc } utc => utc.ToLocalTime(),      // timestamptz: SQL Server's times are local
         bool or short or int or long or byte or sbyte or ushort or uint or ulong or decimal or float or double or DateTime or byte[] or string => v,
-        DateTimeOffset o => o.LocalDateTime,
         DateOnly d => d.ToDateTime(TimeOnly.MinValue),
         TimeSpan ts => ts.ToString("c"),
         Array a => string.Join(",", a.Cast<object>().Select(x => Convert.ToString(x, System.Globalization.CultureInfo.InvariantCulture))),
