@@ -1,7 +1,7 @@
 // Stand-in for a mail server, which must not be reached from here. The program's mail hosts
 // (mail.vendor.example, mail.sender.example) point at this machine (stubs/start.sh adds them to /etc/hosts);
-// this small SMTP receiver listens on 127.0.0.1:25, accepts any login (AUTH PLAIN, LOGIN or CRAM-MD5; no
-// STARTTLS) and writes each message as it came, after X-Envelope-From/X-Envelope-To lines, to
+// this small SMTP receiver listens on 127.0.0.1:25, accepts any login (AUTH LOGIN, the one Mono's SmtpClient
+// sends; no STARTTLS) and writes each message as it came, after X-Envelope-From/X-Envelope-To lines, to
 // <TMPDIR or /tmp>/mail/<time>.eml. Nothing is passed on.
 //
 // Settings (environment): SMTPSTANDIN_PORT (25), TMPDIR.
@@ -48,23 +48,14 @@ static class Program
                 {
                     case "EHLO":
                         writer.WriteLine("250-localhost");
-                        writer.WriteLine("250-AUTH PLAIN LOGIN CRAM-MD5");
+                        writer.WriteLine("250-AUTH LOGIN");
                         writer.WriteLine("250 8BITMIME");
                         break;
                     case "AUTH":
-                        string[] a = arg.Split(' ');
-                        string mech = a[0].ToUpperInvariant();
-                        if (mech == "LOGIN")
-                        {
-                            if (a.Length < 2) { writer.WriteLine("334 VXNlcm5hbWU6"); reader.ReadLine(); }
-                            writer.WriteLine("334 UGFzc3dvcmQ6");
-                            reader.ReadLine();
-                        }
-                        else if (mech == "CRAM-MD5" || a.Length < 2)
-                        {
-                            writer.WriteLine(mech == "CRAM-MD5" ? "334 " + Convert.ToBase64String(Encoding.ASCII.GetBytes($"<{Environment.TickCount64}@localhost>")) : "334 ");
-                            reader.ReadLine();
-                        }
+                        writer.WriteLine("334 VXNlcm5hbWU6");                      // user name, then password
+                        reader.ReadLine();
+                        writer.WriteLine("334 UGFzc3dvcmQ6");
+                        reader.ReadLine();
                         writer.WriteLine("235 2.7.0 Authentication successful");
                         break;
                     case "MAIL":
@@ -88,12 +79,8 @@ static class Program
                     case "QUIT":
                         writer.WriteLine("221 Bye");
                         return;
-                    case "HELO": case "RSET": case "NOOP":
-                        if (verb == "RSET") { from = ""; to.Clear(); }
-                        writer.WriteLine("250 OK");
-                        break;
                     default:
-                        writer.WriteLine("502 Command not implemented");
+                        writer.WriteLine("250 OK");
                         break;
                 }
             }
