@@ -80,33 +80,17 @@ BEGIN
     GET DIAGNOSTICS rowcount = ROW_COUNT;
 END $$;
 
--- Sets the damage, shortage and excess quantities of the batches an entry's lines touch (their balance recomputed from the buckets);
--- p_sign 1 adds the lines, -1 takes them back.
-CREATE OR REPLACE PROCEDURE Dmg_MoveStock(p_fy citext, p_billno citext, p_sign int)
-LANGUAGE plpgsql AS $$
-BEGIN
-    UPDATE Stockmaster s SET DQty = coalesce(s.DQty, 0) + p_sign * h.d, HQty = coalesce(s.HQty, 0) + p_sign * h.h, EQty = coalesce(s.EQty, 0) + p_sign * h.x,
-           BQty = coalesce(s.OQty, 0) + coalesce(s.PQty, 0) - coalesce(s.PRQty, 0) - coalesce(s.SQty, 0) + coalesce(s.SRQty, 0)
-                - (coalesce(s.HQty, 0) + p_sign * h.h) - (coalesce(s.DQty, 0) + p_sign * h.d) + (coalesce(s.EQty, 0) + p_sign * h.x)
-                - coalesce(s.GTOQty, 0) + coalesce(s.GTIQty, 0)
-    FROM (SELECT ITEMCODE, Shopno, PurchRate, coalesce(sum(QTY) FILTER (WHERE TTYPE = 'D'), 0) AS d,
-                 coalesce(sum(QTY) FILTER (WHERE TTYPE = 'H'), 0) AS h, coalesce(sum(QTY) FILTER (WHERE TTYPE = 'X'), 0) AS x
-          FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE IN ('D', 'H', 'X')
-          GROUP BY ITEMCODE, Shopno, PurchRate) h
-    WHERE s.FY = p_fy AND s.Itemcode = h.ITEMCODE AND s.shopno = h.Shopno AND s.PurchRate = h.PurchRate;
-END $$;
-
 -- After an entry's lines are written: damage and shortage leave stock, excess comes in.
 CREATE OR REPLACE PROCEDURE Dmg_UpdateStock_Forward(p_fy citext, p_billno citext)
 LANGUAGE plpgsql AS $$
 BEGIN
-    CALL Dmg_MoveStock(p_fy, p_billno, 1);
+    CALL Stock_Move(p_fy, p_billno, '{D,H,X}', 1);
 END $$;
 
 -- Before an entry is rewritten or deleted: its quantities are taken back and its lines removed.
 CREATE OR REPLACE PROCEDURE Dmg_UpdateStock_Reverse(p_fy citext, p_billno citext)
 LANGUAGE plpgsql AS $$
 BEGIN
-    CALL Dmg_MoveStock(p_fy, p_billno, -1);
+    CALL Stock_Move(p_fy, p_billno, '{D,H,X}', -1);
     DELETE FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE IN ('D', 'H', 'X');
 END $$;

@@ -116,24 +116,18 @@ BEGIN
 END $$;
 
 -- Takes the return's lines out of their batches (PRQty up, BQty down).
-CREATE OR REPLACE PROCEDURE PurchaseReturn_UpdateStock_Forward(p_fy citext, p_billno citext, INOUT rowcount int DEFAULT NULL)
+DROP PROCEDURE IF EXISTS PurchaseReturn_UpdateStock_Forward(citext, citext, int);
+CREATE OR REPLACE PROCEDURE PurchaseReturn_UpdateStock_Forward(p_fy citext, p_billno citext)
 LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE Stockmaster s SET PRQty = coalesce(s.PRQty, 0) + x.qty, BQty = coalesce(s.BQty, 0) - x.qty
-    FROM (SELECT ITEMCODE, Shopno, PurchRate, sum(QTY) AS qty FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'B'
-          GROUP BY ITEMCODE, Shopno, PurchRate) x
-    WHERE s.FY = p_fy AND s.Itemcode = x.ITEMCODE AND s.shopno = x.Shopno AND s.PurchRate = x.PurchRate;
-    GET DIAGNOSTICS rowcount = ROW_COUNT;
+    CALL Stock_Move(p_fy, p_billno, '{B}', 1);
 END $$;
 
 -- Puts the return's lines back into their batches and removes the lines (a change writes them again).
-CREATE OR REPLACE PROCEDURE PurchaseReturn_UpdateStock_Reverse(p_fy citext, p_billno citext, INOUT rowcount int DEFAULT NULL)
+DROP PROCEDURE IF EXISTS PurchaseReturn_UpdateStock_Reverse(citext, citext, int);
+CREATE OR REPLACE PROCEDURE PurchaseReturn_UpdateStock_Reverse(p_fy citext, p_billno citext)
 LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE Stockmaster s SET PRQty = coalesce(s.PRQty, 0) - x.qty, BQty = coalesce(s.BQty, 0) + x.qty
-    FROM (SELECT ITEMCODE, Shopno, PurchRate, sum(QTY) AS qty FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'B'
-          GROUP BY ITEMCODE, Shopno, PurchRate) x
-    WHERE s.FY = p_fy AND s.Itemcode = x.ITEMCODE AND s.shopno = x.Shopno AND s.PurchRate = x.PurchRate;
+    CALL Stock_Move(p_fy, p_billno, '{B}', -1);
     DELETE FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'B';
-    GET DIAGNOSTICS rowcount = ROW_COUNT;
 END $$;

@@ -1,4 +1,4 @@
--- Sales bills; and the ledger posting every posting form shares (LedgerInsert_Forward / _Reverse).
+-- Sales bills; and the ledger posting and stock moves every posting form shares (LedgerInsert_Forward / _Reverse, Stock_Move).
 
 -- One AccountLedger line of a document (voucher number + PASSEDFROM series).
 CREATE OR REPLACE PROCEDURE LedgerInsert_Forward(p_fy citext, p_transdate timestamp, p_voucherno citext, p_accountcode citext,
@@ -20,6 +20,27 @@ LANGUAGE plpgsql AS $$
 BEGIN
     DELETE FROM AccountLedger WHERE FY = p_fy AND VoucherNo = p_voucherno AND PassedFrom = p_passedfrom;
     GET DIAGNOSTICS rowcount = ROW_COUNT;
+END $$;
+
+-- Moves the quantities of a document's History lines (FY + BILLNO, TTYPE one of p_ttypes) into their batches' buckets:
+-- S sale SQty, R sales return SRQty, B purchase return PRQty, D damage DQty, H shortage HQty, X excess EQty; p_sign 1
+-- adds them, -1 takes them back. The balance moves with them (BQty = OQty + PQty - PRQty - SQty + SRQty - HQty - DQty + EQty - GTOQty + GTIQty).
+CREATE OR REPLACE PROCEDURE Stock_Move(p_fy citext, p_billno citext, p_ttypes citext[], p_sign int)
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE Stockmaster s SET SQty = coalesce(s.SQty, 0) + p_sign * h.s, SRQty = coalesce(s.SRQty, 0) + p_sign * h.r,
+           PRQty = coalesce(s.PRQty, 0) + p_sign * h.b, DQty = coalesce(s.DQty, 0) + p_sign * h.d,
+           HQty = coalesce(s.HQty, 0) + p_sign * h.h, EQty = coalesce(s.EQty, 0) + p_sign * h.x,
+           BQty = coalesce(s.OQty, 0) + coalesce(s.PQty, 0) - coalesce(s.PRQty, 0) - coalesce(s.SQty, 0) + coalesce(s.SRQty, 0)
+                - coalesce(s.HQty, 0) - coalesce(s.DQty, 0) + coalesce(s.EQty, 0) - coalesce(s.GTOQty, 0) + coalesce(s.GTIQty, 0)
+                + p_sign * (h.r + h.x - h.s - h.b - h.d - h.h)
+    FROM (SELECT ITEMCODE, Shopno, PurchRate, coalesce(sum(QTY) FILTER (WHERE TTYPE = 'S'), 0) AS s,
+                 coalesce(sum(QTY) FILTER (WHERE TTYPE = 'R'), 0) AS r, coalesce(sum(QTY) FILTER (WHERE TTYPE = 'B'), 0) AS b,
+                 coalesce(sum(QTY) FILTER (WHERE TTYPE = 'D'), 0) AS d, coalesce(sum(QTY) FILTER (WHERE TTYPE = 'H'), 0) AS h,
+                 coalesce(sum(QTY) FILTER (WHERE TTYPE = 'X'), 0) AS x
+          FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = ANY (p_ttypes)
+          GROUP BY ITEMCODE, Shopno, PurchRate) h
+    WHERE s.FY = p_fy AND s.Itemcode = h.ITEMCODE AND s.shopno = h.Shopno AND s.PurchRate = h.PurchRate;
 END $$;
 
 -- Items with stock rows in the shop this year whose code or name holds the search text.
@@ -172,24 +193,12 @@ BEGIN
     GET DIAGNOSTICS rowcount = ROW_COUNT;
 END $$;
 
--- Sets the sale quantity of the batches a bill's lines touch (their balance recomputed from the buckets); p_sign 1 adds the lines, -1 takes them back.
-CREATE OR REPLACE PROCEDURE Sales_MoveStock(p_fy citext, p_billno citext, p_sign int)
-LANGUAGE plpgsql AS $$
-BEGIN
-    UPDATE Stockmaster s SET SQty = coalesce(s.SQty, 0) + p_sign * h.qty,
-           BQty = coalesce(s.OQty, 0) + coalesce(s.PQty, 0) - coalesce(s.PRQty, 0) - (coalesce(s.SQty, 0) + p_sign * h.qty) + coalesce(s.SRQty, 0)
-                - coalesce(s.HQty, 0) - coalesce(s.DQty, 0) + coalesce(s.EQty, 0) - coalesce(s.GTOQty, 0) + coalesce(s.GTIQty, 0)
-    FROM (SELECT ITEMCODE, Shopno, PurchRate, sum(QTY) AS qty FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'S'
-          GROUP BY ITEMCODE, Shopno, PurchRate) h
-    WHERE s.FY = p_fy AND s.Itemcode = h.ITEMCODE AND s.shopno = h.Shopno AND s.PurchRate = h.PurchRate;
-END $$;
-
 -- After a bill's lines are written: their quantities leave stock, the header takes the lines' date, and a credit bill
 -- (PymtType 1) leaves what the customer owes on it (bill less down payment plus processing fee) in AccountPendings.
 CREATE OR REPLACE PROCEDURE Sales_UpdateStock_Forward(p_fy citext, p_billno citext)
 LANGUAGE plpgsql AS $$
 BEGIN
-    CALL Sales_MoveStock(p_fy, p_billno, 1);
+    CALL Stock_Move(p_fy, p_billno, '{S}', 1);
     UPDATE SalesMaster m SET Transdate = h.transdate
     FROM (SELECT min(TRANSDATE) AS transdate FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'S') h
     WHERE m.FY = p_fy AND m.Billno = p_billno AND h.transdate IS NOT NULL;
@@ -208,7 +217,7 @@ END $$;
 CREATE OR REPLACE PROCEDURE Sales_UpdateStock_Reverse(p_fy citext, p_billno citext)
 LANGUAGE plpgsql AS $$
 BEGIN
-    CALL Sales_MoveStock(p_fy, p_billno, -1);
+    CALL Stock_Move(p_fy, p_billno, '{S}', -1);
     DELETE FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'S';
     UPDATE AccountPendings SET BillAmt = 0 WHERE FY = p_fy AND Billno = p_billno;
 END $$;

@@ -140,30 +140,17 @@ BEGIN
     GET DIAGNOSTICS rowcount = ROW_COUNT;
 END $$;
 
--- Sets the sales-return quantity of the batches a return's lines touch (their balance recomputed from the buckets);
--- p_sign 1 adds the lines, -1 takes them back.
-CREATE OR REPLACE PROCEDURE SalesReturn_MoveStock(p_fy citext, p_billno citext, p_sign int)
-LANGUAGE plpgsql AS $$
-BEGIN
-    UPDATE Stockmaster s SET SRQty = coalesce(s.SRQty, 0) + p_sign * h.qty,
-           BQty = coalesce(s.OQty, 0) + coalesce(s.PQty, 0) - coalesce(s.PRQty, 0) - coalesce(s.SQty, 0) + (coalesce(s.SRQty, 0) + p_sign * h.qty)
-                - coalesce(s.HQty, 0) - coalesce(s.DQty, 0) + coalesce(s.EQty, 0) - coalesce(s.GTOQty, 0) + coalesce(s.GTIQty, 0)
-    FROM (SELECT ITEMCODE, Shopno, PurchRate, sum(QTY) AS qty FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'R'
-          GROUP BY ITEMCODE, Shopno, PurchRate) h
-    WHERE s.FY = p_fy AND s.Itemcode = h.ITEMCODE AND s.shopno = h.Shopno AND s.PurchRate = h.PurchRate;
-END $$;
-
 -- After a return's lines are written: their quantities come back into stock.
 CREATE OR REPLACE PROCEDURE SalesReturn_UpdateStock_Forward(p_fy citext, p_billno citext)
 LANGUAGE plpgsql AS $$
 BEGIN
-    CALL SalesReturn_MoveStock(p_fy, p_billno, 1);
+    CALL Stock_Move(p_fy, p_billno, '{R}', 1);
 END $$;
 
 -- Before a return is rewritten or deleted: its quantities leave stock again and its lines are removed.
 CREATE OR REPLACE PROCEDURE SalesReturn_UpdateStock_Reverse(p_fy citext, p_billno citext)
 LANGUAGE plpgsql AS $$
 BEGIN
-    CALL SalesReturn_MoveStock(p_fy, p_billno, -1);
+    CALL Stock_Move(p_fy, p_billno, '{R}', -1);
     DELETE FROM History WHERE FY = p_fy AND BILLNO = p_billno AND TTYPE = 'R';
 END $$;
