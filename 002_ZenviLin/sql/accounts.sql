@@ -85,8 +85,7 @@ END $$;
 CREATE OR REPLACE FUNCTION Accounts_MaxVoucherNo(p_fy citext DEFAULT NULL, p_passedfrom citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor;
 BEGIN
-    OPEN c FOR SELECT coalesce(max(CASE WHEN VoucherNo ~ '^[0-9]+$' THEN VoucherNo::numeric END), 0)::int + 1 AS VOUCHERNO
-               FROM AccountLedger WHERE FY = p_fy AND PassedFrom = p_passedfrom;
+    OPEN c FOR SELECT Next_Number(array_agg(VoucherNo))::int AS VOUCHERNO FROM AccountLedger WHERE FY = p_fy AND PassedFrom = p_passedfrom;
     RETURN NEXT c;
 END $$;
 

@@ -1,9 +1,8 @@
 -- Damage / shortage / excess entries: DmgMaster header, History lines TTYPE 'D' damage, 'H' shortage, 'X' excess.
 
--- The next free entry number of the year: year code + a 5-digit serial (e.g. 2600001), apart from the sales bills' plain serials.
+-- The next free entry number of the year: year code + a 5-digit serial (e.g. 2600001).
 CREATE OR REPLACE FUNCTION Dmg_NextNumber(p_fy citext) RETURNS citext LANGUAGE sql AS $$
-    SELECT (p_fy || lpad((coalesce(max(substr(Billno::text, length(p_fy) + 1)::int), 0) + 1)::text, 5, '0'))::citext
-    FROM DmgMaster WHERE FY = p_fy AND Billno::text ~ ('^' || p_fy || '[0-9]+$')
+    SELECT Next_Number(array_agg(Billno), p_fy, 5) FROM DmgMaster WHERE FY = p_fy
 $$;
 
 -- The number the form proposes for a new entry (Dmg_Insert allocates the real one).

@@ -4,8 +4,7 @@
 CREATE OR REPLACE FUNCTION Order_NextOrderno(p_fy citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor;
 BEGIN
-    OPEN c FOR SELECT (p_fy || lpad((coalesce(max(substr(Orderno::text, length(p_fy) + 1)::int), 0) + 1)::text, 5, '0'))::citext AS orderno
-               FROM OrderMaster WHERE Fy = p_fy AND Orderno::text ~ ('^' || p_fy || '[0-9]+$');
+    OPEN c FOR SELECT Next_Number(array_agg(Orderno), p_fy, 5) AS orderno FROM OrderMaster WHERE Fy = p_fy;
     RETURN NEXT c;
 END $$;
 

@@ -6,8 +6,7 @@
 CREATE OR REPLACE FUNCTION PurchaseReturn_NextBillno(p_fy citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor;
 BEGIN
-    OPEN c FOR SELECT (coalesce(max(Billno::text::bigint), 0) + 1)::text AS BILLNO
-               FROM PurchaseReturn WHERE FY = p_fy AND Billno::text ~ '^[0-9]+$';
+    OPEN c FOR SELECT Next_Number(array_agg(Billno)) AS BILLNO FROM PurchaseReturn WHERE FY = p_fy;
     RETURN NEXT c;
 END $$;
 

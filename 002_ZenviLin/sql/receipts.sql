@@ -7,8 +7,7 @@
 CREATE OR REPLACE FUNCTION SalesReceipts_NextReceiptno(p_fy citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor;
 BEGIN
-    OPEN c FOR SELECT (coalesce(max(Receiptno::numeric), 0) + 1)::text AS RECEIPTNO
-               FROM ReceiptMaster WHERE FY = p_fy AND Receiptno ~ '^[0-9]+$';
+    OPEN c FOR SELECT Next_Number(array_agg(Receiptno)) AS RECEIPTNO FROM ReceiptMaster WHERE FY = p_fy;
     RETURN NEXT c;
 END $$;
 

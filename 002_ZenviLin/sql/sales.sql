@@ -55,11 +55,18 @@ BEGIN
     RETURN NEXT c;
 END $$;
 
+-- The next number of a series: p_prefix, then one more than the highest serial that follows p_prefix among p_numbers (the
+-- series' numbers so far; numbers of another form are passed over), zero-padded to p_width digits.
+CREATE OR REPLACE FUNCTION Next_Number(p_numbers citext[], p_prefix text DEFAULT '', p_width int DEFAULT 1) RETURNS citext LANGUAGE sql AS $$
+    SELECT (p_prefix || lpad(n::text, greatest(p_width, length(n::text)), '0'))::citext
+    FROM (SELECT coalesce(max(substr(x, length(p_prefix) + 1)::numeric), 0) + 1 AS n FROM unnest(p_numbers) x
+          WHERE x ~ ('^' || p_prefix || '[0-9]+$')) s
+$$;
+
 -- The next free sales bill number of the year: 10 characters, the year's code then an 8-digit serial
 -- (the GST sales register opens only 10-character bill numbers).
 CREATE OR REPLACE FUNCTION Sales_NextNumber(p_fy citext) RETURNS citext LANGUAGE sql AS $$
-    SELECT (p_fy::text || lpad((coalesce(max(right(Billno::text, 8)::numeric) FILTER (WHERE Billno::text ~ ('^' || p_fy::text || '[0-9]{8}$')), 0) + 1)::text, 8, '0'))::citext
-    FROM SalesMaster WHERE FY = p_fy
+    SELECT Next_Number(array_agg(Billno), p_fy, 8) FROM SalesMaster WHERE FY = p_fy
 $$;
 
 -- The number the form proposes for a new bill (Sales_Insert allocates the real one).

@@ -3,8 +3,7 @@
 
 -- The next free return number of the year: R1, R2, R3 ... (apart from the sales bill numbers, which share SalesRemarks).
 CREATE OR REPLACE FUNCTION SalesReturn_NextNumber(p_fy citext) RETURNS citext LANGUAGE sql AS $$
-    SELECT ('R' || (coalesce(max(substr(Billno, 2)::text::numeric) FILTER (WHERE Billno ~ '^R[0-9]+$'), 0) + 1))::citext
-    FROM SalesReturn WHERE FY = p_fy
+    SELECT Next_Number(array_agg(Billno), 'R') FROM SalesReturn WHERE FY = p_fy
 $$;
 
 -- The number the form proposes for a new return (SalesReturn_Insert allocates the real one).
