@@ -104,11 +104,10 @@ BEGIN
     RETURN NEXT c2;
     OPEN c3 FOR SELECT 'OE' AS invtype, l.placeofsupply, '' AS applicablepercoftaxrate, l.gst, sum(l.amount) AS taxablevalue, sum(l.cessamt) AS cessamt,
                        '' AS ecommercegstin
-                FROM (SELECT * FROM Efile_Lines('S', p_fy, p_dt1, p_dt2, p_mystatecode) WHERE NOT (interstate AND billamt > p_maxlimit)
+                FROM (SELECT gstin, placeofsupply, gst, amount, cessamt FROM Efile_Lines('S', p_fy, p_dt1, p_dt2, p_mystatecode)
+                      WHERE NOT (interstate AND billamt > p_maxlimit)
                       UNION ALL
-                      SELECT r.billno, r.transdate, r.shopno, r.accountcode, r.accountname, r.gstin, r.placeofsupply, r.interstate, r.billamt, r.billno2,
-                             r.itemcode, r.gst, -r.qty, -r.amount, -r.cgstamt, -r.sgstamt, -r.igstamt, -r.cessamt, -r.netamt
-                      FROM Efile_Lines('R', p_fy, p_dt1, p_dt2, p_mystatecode) r) l
+                      SELECT gstin, placeofsupply, gst, -amount, -cessamt FROM Efile_Lines('R', p_fy, p_dt1, p_dt2, p_mystatecode)) l
                 WHERE l.gstin IS NULL AND l.gst <> 0
                 GROUP BY l.placeofsupply, l.gst
                 ORDER BY l.placeofsupply, l.gst;
