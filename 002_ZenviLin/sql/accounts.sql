@@ -188,7 +188,7 @@ CREATE OR REPLACE FUNCTION Purchase_PurchDetails(p_fy citext DEFAULT NULL, p_bil
 DECLARE c1 refcursor; c2 refcursor;
 BEGIN
     OPEN c1 FOR SELECT p.Billno, p.Transdate, p.Accountcode, a.AccountName, a.Address1, a.Address2, a.Address3, p.Invoiceno, p.Invoicedate,
-                       p.Purchamt, p.Discamt, p.gstamt, p.cgstamt, p.sgstamt, p.igstamt, p.cessamt, p.Frtamt, p.Othamt, p.Invamt, p.shopno
+                       p.gstamt, p.cessamt, p.Othamt, p.Invamt
                 FROM PurchaseMaster p LEFT JOIN AccountMaster a ON a.AccountCode = p.Accountcode
                 WHERE p.FY = p_fy AND p.Billno = p_billno;
     RETURN NEXT c1;

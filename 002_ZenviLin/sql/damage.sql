@@ -17,8 +17,7 @@ END $$;
 CREATE OR REPLACE FUNCTION Dmg_Details(p_fy citext, p_billno citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c1 refcursor; c2 refcursor;
 BEGIN
-    OPEN c1 FOR SELECT Billno, Transdate, Shopno, SaleAmt, cgstamt, sgstamt, igstamt, ExcAmt, ShtAmt, DmgAmt, BillAmt, Itcount, Userid, LockedYN
-                FROM DmgMaster WHERE FY = p_fy AND Billno = p_billno;
+    OPEN c1 FOR SELECT Billno, Transdate, Shopno, Itcount, LockedYN FROM DmgMaster WHERE FY = p_fy AND Billno = p_billno;
     RETURN NEXT c1;
     OPEN c2 FOR SELECT h.TTYPE, h.ITEMCODE, i.ItemName, h.Shopno, h.PurchRate, h.SaleRate, h.BasicRate, h.QTY, h.mrg, h.gst, h.cgst, h.cgstamt,
                        h.sgst, h.sgstamt, h.igst, h.igstamt, h.AMOUNT

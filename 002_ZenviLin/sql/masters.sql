@@ -17,8 +17,7 @@ CREATE OR REPLACE FUNCTION Common_AccountDetails(p_fy citext DEFAULT NULL, p_acc
 DECLARE c refcursor;
 BEGIN
     OPEN c FOR SELECT a.AccountCode, a.AccountName, a.Address1, a.Address2, a.Address3, coalesce(a.StateCode, f.statecode) AS StateCode, s.StateName, a.GSTIN,
-                      d.CCNO, d.MOBILENO, d.EMAILID, a.AccountType, coalesce(a.MaxCrdAmt, 0) AS MaxCrdAmt, cc.BlockedYN, a.AccountStatus,
-                      cc.Remarks AS ccnoremarks, a.ActGroupCode, a.DeptCode, a.StartDate
+                      d.CCNO, a.AccountType, coalesce(a.MaxCrdAmt, 0) AS MaxCrdAmt, cc.BlockedYN, a.AccountStatus, cc.Remarks AS ccnoremarks, a.ActGroupCode
                FROM AccountMaster a
                LEFT JOIN LATERAL (SELECT statecode FROM Setup ORDER BY (fy = p_fy) DESC, yearfrom DESC LIMIT 1) f ON true
                LEFT JOIN StateMaster s ON s.StateCode = coalesce(a.StateCode, f.statecode)

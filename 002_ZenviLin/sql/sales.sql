@@ -82,9 +82,8 @@ CREATE OR REPLACE FUNCTION Sales_SalesDetails(p_fy citext, p_billno citext) RETU
 DECLARE c1 refcursor; c2 refcursor;
 BEGIN
     OPEN c1 FOR SELECT m.Shopno, m.Userid, m.Bt, m.Accountcode, m.Transdate, m.Accountname, a.Address1, a.Address2, a.Address3,
-                       a.StateCode, s.StateName, m.GSTIN, r.Remarks, m.PymtType, m.Credittype, m.SaleAmt, m.DiscAmt, m.CD1Perc, m.CD1Amt,
-                       m.cgstamt, m.sgstamt, m.igstamt, m.cessamt, m.CD2Perc, m.CD2Amt, m.Disc1couponamt, m.Disc1couponperc, m.Disc2couponamt,
-                       m.FrtAmt, m.BillAmt, m.RndAmt, m.Downpaymentamt, m.Processingfeeamt, m.Noofinstallments, m.Installmentamt, m.Itcount
+                       a.StateCode, s.StateName, r.Remarks, m.PymtType, m.Credittype, m.CD1Perc, m.CD2Perc, m.CD2Amt, m.Disc1couponamt,
+                       m.Disc1couponperc, m.Disc2couponamt, m.FrtAmt, m.Downpaymentamt, m.Processingfeeamt, m.Noofinstallments, m.Installmentamt, m.Itcount
                 FROM SalesMaster m
                 LEFT JOIN AccountMaster a ON a.AccountCode = m.Accountcode
                 LEFT JOIN StateMaster s ON s.StateCode = a.StateCode
