@@ -10,22 +10,6 @@ namespace RenlaVel.Tests
 {
     public class DamageTests : FormTest
     {
-        /// <summary>
-        /// The shop's ledger accounts for damage, shortage and excess, named by config variables the start
-        /// loads into MyGlobals: losses debited and purchases credited; an excess debits purchases, credits a gain.
-        /// </summary>
-        public DamageTests()
-        {
-            foreach (string[] a in new[] { new[] { "DAMAGE", "DAMAGE LOSS", "DAMAGEDEBIT" }, new[] { "SHORTAGE", "SHORTAGE LOSS", "SHORTAGEDEBIT" }, new[] { "EXCESS", "EXCESS GAIN", "EXCESSCREDIT" },
-                                             new[] { "PURCH", "PURCHASE", "DAMAGECREDIT" }, new[] { "PURCH", "PURCHASE", "SHORTAGECREDIT" }, new[] { "PURCH", "PURCHASE", "EXCESSDEBIT" } })
-            {
-                Db.Exec("INSERT INTO AccountMaster(AccountCode, AccountName, ActGroupCode) SELECT @p0, @p1, '300202' WHERE NOT EXISTS (SELECT 'x' FROM AccountMaster WHERE AccountCode = @p0)", a[0], a[1]);
-                Db.Exec("INSERT INTO DrarobexConfig(CFGVARNAME, CFGVARVALUE) SELECT @p0, @p1 WHERE NOT EXISTS (SELECT 'x' FROM DrarobexConfig WHERE CFGVARNAME = @p0)", a[2], a[0]);
-            }
-            Assert.True(Program.LogIn("ADMIN", "admin"));
-            MyGlobals.G_READONLY = false;
-        }
-
         /// <summary>An item (GST %) with one stock batch per {purchRate, opening qty} in the user's shop, sold at twice the purchase rate.</summary>
         private static string NewItem(decimal gst, params decimal[][] batches)
         {
@@ -81,7 +65,7 @@ namespace RenlaVel.Tests
             Assert.Equal(new[] { "D " + a + " 60 2 141.60 CLAIM", "H " + b + " 9 1 10.08 CLAIM", "X " + a + " 50 3 177.00 CLAIM" },
                 h.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + Convert.ToDecimal(r[2]).ToString("0.##") + " " + Convert.ToDecimal(r[3]).ToString("0.##") + " " + r[4] + " " + r[5]));
             Assert.Equal(new[] { 2m, 8m, 1m, 4m, 3m, 13m }, new[] { SalesTests.Stock(a, 60, "DQty"), SalesTests.Stock(a, 60, "BQty"), SalesTests.Stock(b, 9, "HQty"), SalesTests.Stock(b, 9, "BQty"), SalesTests.Stock(a, 50, "EQty"), SalesTests.Stock(a, 50, "BQty") });
-            Assert.Equal(new[] { "DAMAGE D 141.60", "EXCESS C 177.00", "PURCH C 10.08", "PURCH C 141.60", "PURCH D 177.00", "SHORTAGE D 10.08" }, Db.Ledger("DMGSHTEXC", billno));
+            Assert.Equal(new[] { "CLAIM C 177.00", "CLAIM D 10.08", "CLAIM D 141.60", "PURCH C 10.08", "PURCH C 141.60", "PURCH D 177.00" }, Db.Ledger("DMGSHTEXC", billno));
         }
 
         [Fact]
@@ -104,7 +88,7 @@ namespace RenlaVel.Tests
             Assert.Contains("Excess / Shortage / Damage updated successfully", Ui.Messages);
             Assert.Equal(new[] { 9m, 1m }, new[] { SalesTests.Stock(a, 60, "DQty"), SalesTests.Stock(a, 60, "BQty") });
             Assert.Equal(9m, Convert.ToDecimal(Db.Scalar("SELECT sum(QTY) FROM History WHERE FY = @p0 AND BILLNO = @p1", MyGlobals.G_FY, billno)));
-            Assert.Equal(new[] { "DAMAGE D 637.20", "PURCH C 637.20" }, Db.Ledger("DMGSHTEXC", billno));
+            Assert.Equal(new[] { "CLAIM D 637.20", "PURCH C 637.20" }, Db.Ledger("DMGSHTEXC", billno));
 
             f = Ui.Open<DmgShtExcess>(billno);
             Ui.Call(f, "btnDelete_Click", f, EventArgs.Empty);

@@ -111,15 +111,9 @@ namespace RenlaVel.Tests
             Ui.Type(Ui.Get<DataGridView>(f, "dataGridView1"), row, column, text);
         }
 
-        private static void EnsureUom()
-        {
-            Db.Exec("INSERT INTO UnitOfMeasure(UOM, UOMDESC) SELECT 'Pcs', 'Pieces' WHERE NOT EXISTS (SELECT 1 FROM UnitOfMeasure WHERE UOM = 'Pcs')");
-        }
-
         [Fact]
         public void ItemMasterAddsAnItemWithTwoRatesAndDeletesOnlyARateWithoutMovement()
         {
-            EnsureUom();
             string hsn = NewHsn("Tea"), item = Db.Unique("IT");
             ItemMaster f = OpenItem(item);
             Assert.Contains("Item Code not found. Add ? ", Ui.Messages);
@@ -155,7 +149,7 @@ namespace RenlaVel.Tests
             Cell(f, 1, "OQTY", "5");
             Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
             Assert.Contains("Item created successfully", Ui.Messages);
-            Assert.Equal("Green tea 100g", Db.Scalar("SELECT ItemName FROM ItemMaster WHERE ItemCode = @p0 AND hsncode = @p1 AND gst = 12 AND mrg = 10", item, hsn));
+            Assert.Equal("Green tea 100g", Db.Scalar("SELECT ItemName FROM ItemMaster WHERE ItemCode = @p0 AND hsncode = @p1 AND gst = 12 AND mrg = 10 AND Uom = 'Pcs'", item, hsn));
             DataTable rates = Db.Table("SELECT PurchRate, AM, Salerate, Basicrate, OQty, BQty, gst FROM Stockmaster WHERE FY = @p0 AND Itemcode = @p1 ORDER BY PurchRate", MyGlobals.G_FY, item);
             Assert.Equal("90 M 112.00 100.00 5 5 12|100 A 123.20 110.00 10 10 12", string.Join("|", rates.Rows.Cast<DataRow>().Select(r =>
                 string.Format("{0:0.##} {1} {2:0.00} {3:0.00} {4:0} {5:0} {6:0}", r["PurchRate"], r["AM"], r["Salerate"], r["Basicrate"], r["OQty"], r["BQty"], r["gst"]))));
@@ -190,7 +184,6 @@ namespace RenlaVel.Tests
         [Fact]
         public void ItemMasterRefusesAZeroPurchaseRateOrASaleRateBelowIt()
         {
-            EnsureUom();
             string item = NewItem(null, 12, 0);
             Db.Exec("INSERT INTO Stockmaster(FY, Itemcode, shopno, PurchRate, Salerate, Basicrate, gst, cess, AM, BQty) VALUES (@p0, @p1, 1, 50, 56, 50, 12, 0, 'M', 0)", MyGlobals.G_FY, item);
             ItemMaster f = OpenItem(item);
