@@ -246,13 +246,17 @@ namespace RenlaVel.Tests
                 return true;
             };
             DataGridView g = Grid(f);
-            g.CurrentCell = g[0, 0];
+            g.CurrentCell = g[0, 3];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Return));
-            Assert.Contains("Purchase No : " + bills[0], header);
-            Assert.Contains("Invoice No : INV" + bills[0], header);
-            Assert.Equal(2, lines);
+            Assert.Contains("Purchase No : " + bills[3], header);
+            Assert.Contains("Invoice No : INV" + bills[3], header);
+            Assert.Equal(1, lines);
+            Assert.Equal(3, g.CurrentCell.RowIndex);
 
-            g = Grid(f);
+            // Show on narrower criteria (the bill without GSTIN and the Total row) starts at the first row.
+            Ui.Get<ComboBox>(f, "ddlbilltype").SelectedIndex = 2;
+            Ui.Call(f, "btnShow_Click", f, EventArgs.Empty);
+            Assert.Equal(0, g.CurrentCell.RowIndex);
             g.CurrentCell = g[0, g.Rows.Count - 1];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Return));
             Assert.Equal(new[] { "Please select proper billno" }, Ui.Messages);

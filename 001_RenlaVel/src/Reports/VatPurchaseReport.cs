@@ -36,7 +36,7 @@ namespace RenlaVel.Reports
 
         private void btnShow_Click(object sender, EventArgs e)
         {
-            ShowReport(v_StartRownum);
+            ShowReport(0);
         }
 
         private void ShowReport(int p_StartingRownum)
@@ -300,8 +300,8 @@ namespace RenlaVel.Reports
                     dataGridView1.Columns["GSTIN"].Width = 115;
                     dataGridView1.Columns["TRANSDATE"].HeaderText = "PurchDate";
                 }
-                // p_StartingRownum comes from v_StartRownum, which is zero until a bill has been
-                // opened. After the edit dialog closes, the same row is selected again.
+                // p_StartingRownum is 0 for Show; after the edit dialog closes it is the opened bill's
+                // row (v_StartRownum), so the same row is selected again.
                 dataGridView1.Rows[p_StartingRownum].Selected = true;
                 dataGridView1.CurrentCell = dataGridView1[0, p_StartingRownum];
                 btnExcel.Enabled = true;

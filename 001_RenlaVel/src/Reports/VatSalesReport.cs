@@ -52,7 +52,7 @@ namespace RenlaVel.Reports
 
         private void btnShow_Click(object sender, EventArgs e)
         {
-            ShowReport(v_StartRownum);
+            ShowReport(0);
         }
 
         private void ShowReport(int p_StartingRownum)
