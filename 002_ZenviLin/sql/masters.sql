@@ -12,15 +12,20 @@ BEGIN
     RETURN NEXT c;
 END $$;
 
--- One account with its state name (an account without a state is in the firm's state), card number and current credit card (blocked flag, remarks).
+-- An account's state code and name: its own, or (an account without a state) the firm's state of the year.
+CREATE OR REPLACE FUNCTION Account_State(p_fy citext, p_statecode citext) RETURNS TABLE(StateCode citext, StateName citext) LANGUAGE sql AS $$
+    SELECT code, (SELECT StateName FROM StateMaster WHERE StateCode = code)
+    FROM coalesce(p_statecode, (SELECT statecode FROM Setup ORDER BY (fy = p_fy) DESC, yearfrom DESC LIMIT 1)) code
+$$;
+
+-- One account with its state (Account_State), card number and current credit card (blocked flag, remarks).
 CREATE OR REPLACE FUNCTION Common_AccountDetails(p_fy citext DEFAULT NULL, p_accountcode citext DEFAULT NULL) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor;
 BEGIN
-    OPEN c FOR SELECT a.AccountCode, a.AccountName, a.Address1, a.Address2, a.Address3, coalesce(a.StateCode, f.statecode) AS StateCode, s.StateName, a.GSTIN,
+    OPEN c FOR SELECT a.AccountCode, a.AccountName, a.Address1, a.Address2, a.Address3, s.StateCode, s.StateName, a.GSTIN,
                       d.CCNO, a.AccountType, coalesce(a.MaxCrdAmt, 0) AS MaxCrdAmt, cc.BlockedYN, a.AccountStatus, cc.Remarks AS ccnoremarks, a.ActGroupCode
                FROM AccountMaster a
-               LEFT JOIN LATERAL (SELECT statecode FROM Setup ORDER BY (fy = p_fy) DESC, yearfrom DESC LIMIT 1) f ON true
-               LEFT JOIN StateMaster s ON s.StateCode = coalesce(a.StateCode, f.statecode)
+               LEFT JOIN LATERAL Account_State(p_fy, a.StateCode) s ON true
                LEFT JOIN AccountDetails d ON d.AccountCode = a.AccountCode
                LEFT JOIN LATERAL (SELECT k.BlockedYN, k.Remarks FROM AccountCreditCards k WHERE k.AccountCode = a.AccountCode
                                   ORDER BY k.StartDate DESC LIMIT 1) cc ON true

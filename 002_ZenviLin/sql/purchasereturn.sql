@@ -48,10 +48,10 @@ END $$;
 CREATE OR REPLACE FUNCTION PurchaseReturn_Details(p_fy citext, p_billno citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor;
 BEGIN
-    OPEN c FOR SELECT r.Billno, r.Transdate, r.Accountcode, a.AccountName, a.Address1, a.Address2, a.Address3, a.StateCode, s.StateName,
+    OPEN c FOR SELECT r.Billno, r.Transdate, r.Accountcode, a.AccountName, a.Address1, a.Address2, a.Address3, s.StateCode, s.StateName,
                       a.GSTIN, r.Purchamt, r.Discamt, r.cgstamt, r.sgstamt, r.igstamt, r.cessamt, r.Othamt, r.Invamt, r.ItCount
                FROM PurchaseReturn r JOIN AccountMaster a ON a.AccountCode = r.Accountcode
-               LEFT JOIN StateMaster s ON s.StateCode = a.StateCode
+               LEFT JOIN LATERAL Account_State(p_fy, a.StateCode) s ON true
                WHERE r.FY = p_fy AND r.Billno = p_billno;
     RETURN NEXT c;
 END $$;

@@ -82,11 +82,11 @@ CREATE OR REPLACE FUNCTION Sales_SalesDetails(p_fy citext, p_billno citext) RETU
 DECLARE c1 refcursor; c2 refcursor;
 BEGIN
     OPEN c1 FOR SELECT m.Shopno, m.Userid, m.Bt, m.Accountcode, m.Transdate, m.Accountname, a.Address1, a.Address2, a.Address3,
-                       a.StateCode, s.StateName, r.Remarks, m.PymtType, m.Credittype, m.CD1Perc, m.CD2Perc, m.CD2Amt, m.Disc1couponamt,
+                       s.StateCode, s.StateName, r.Remarks, m.PymtType, m.Credittype, m.CD1Perc, m.CD2Perc, m.CD2Amt, m.Disc1couponamt,
                        m.Disc1couponperc, m.Disc2couponamt, m.FrtAmt, m.Downpaymentamt, m.Processingfeeamt, m.Noofinstallments, m.Installmentamt, m.Itcount
                 FROM SalesMaster m
                 LEFT JOIN AccountMaster a ON a.AccountCode = m.Accountcode
-                LEFT JOIN StateMaster s ON s.StateCode = a.StateCode
+                LEFT JOIN LATERAL Account_State(p_fy, a.StateCode) s ON true
                 LEFT JOIN SalesRemarks r ON r.FY = m.FY AND r.Billno = m.Billno
                 WHERE m.FY = p_fy AND m.Billno = p_billno;
     RETURN NEXT c1;
@@ -263,7 +263,7 @@ END $$;
 CREATE OR REPLACE FUNCTION Sales_SalesDetails2(p_fy citext, p_billno citext) RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor;
 BEGIN
-    OPEN c FOR SELECT m.Billno, m.Transdate, m.Accountcode, m.Accountname, a.Address1, a.Address2, a.Address3, s.StateName, a.StateCode,
+    OPEN c FOR SELECT m.Billno, m.Transdate, m.Accountcode, m.Accountname, a.Address1, a.Address2, a.Address3, s.StateName, s.StateCode,
                       coalesce(m.GSTIN, a.gstin) AS gstin, d.MOBILENO, d.EMAILID, m.RndAmt, m.SaleAmt, m.DiscAmt, m.CD1Perc, m.CD1Amt,
                       m.gstamt, m.cgstamt, m.sgstamt, m.igstamt, m.cessamt, m.BillAmt,
                       m.RndAmt - coalesce(m.Downpaymentamt, 0) + coalesce(m.Processingfeeamt, 0) AS finalamt,
@@ -277,7 +277,7 @@ BEGIN
                JOIN ItemMaster i ON i.ItemCode = h.ITEMCODE
                LEFT JOIN AccountMaster a ON a.AccountCode = m.Accountcode
                LEFT JOIN AccountDetails d ON d.ACCOUNTCODE = m.Accountcode
-               LEFT JOIN StateMaster s ON s.StateCode = a.StateCode
+               LEFT JOIN LATERAL Account_State(p_fy, a.StateCode) s ON true
                LEFT JOIN Setup f ON f.fy = m.FY
                WHERE m.FY = p_fy AND m.Billno = p_billno
                ORDER BY h.ordinalno;

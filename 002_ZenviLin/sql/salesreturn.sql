@@ -52,14 +52,14 @@ CREATE OR REPLACE FUNCTION SalesReturn_SalesDetails(p_fy citext, p_billno citext
 DECLARE c refcursor;
 BEGIN
     OPEN c FOR SELECT r.Billno, r.Shopno, r.Userid, r.Accountcode, r.LockedYN, r.Transdate, r.Accountname, a.Address1, a.Address2, a.Address3,
-                      a.StateCode, s.StateName, coalesce(r.GSTIN, a.gstin) AS gstin, d.MOBILENO, d.EMAILID, k.Remarks, r.PymtType,
+                      s.StateCode, s.StateName, coalesce(r.GSTIN, a.gstin) AS gstin, d.MOBILENO, d.EMAILID, k.Remarks, r.PymtType,
                       r.SaleAmt, r.DiscAmt, r.CD1Perc, r.CD1Amt, r.gstamt, r.cgstamt, r.sgstamt, r.igstamt, r.cessamt, r.BillAmt, r.RndAmt,
                       r.Itcount, 'SellerGstin:' || coalesce(f.GSTIN, '') || ';BuyerGstin:' || coalesce(r.GSTIN, a.gstin, '') || ';DocNo:' || r.Billno
                           || ';DocDt:' || to_char(r.Transdate, 'DD/MM/YYYY') || ';TotInvVal:' || r.RndAmt || ';ItemCnt:' || coalesce(r.Itcount, 0) AS QRCode,
                       NULL::bytea AS QRImg
                FROM SalesReturn r
                LEFT JOIN AccountMaster a ON a.AccountCode = r.Accountcode
-               LEFT JOIN StateMaster s ON s.StateCode = a.StateCode
+               LEFT JOIN LATERAL Account_State(p_fy, a.StateCode) s ON true
                LEFT JOIN AccountDetails d ON d.ACCOUNTCODE = r.Accountcode
                LEFT JOIN SalesRemarks k ON k.FY = r.FY AND k.Billno = r.Billno
                LEFT JOIN Setup f ON f.fy = r.FY

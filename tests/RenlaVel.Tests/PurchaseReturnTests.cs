@@ -121,13 +121,13 @@ namespace RenlaVel.Tests
         [Fact]
         public void ChangingAndDeletingAReturnReversesItsPostings()
         {
-            string[] p = Purchase(MyGlobals.G_STATECODE);
+            string[] p = Purchase(null);
             PurchaseReturn f = Ui.Open<PurchaseReturn>(account: p[0]);
             Line(f, 0, p[1], p[2], 3);
             string billno = Save(f, DialogResult.No);
             f.Dispose();
 
-            // change: the loaded intra-state return shows CGST/SGST; a second line of 2 more is added
+            // change: the loaded return of a supplier without a state (in the firm's) shows CGST/SGST; a second line of 2 more is added
             f = Ui.Open<PurchaseReturn>(billno);
             Assert.Equal("24.30", Text(f, "txtCGSTAMT"));
             Ui.Call(f, "txtAccountCode_Leave", f, EventArgs.Empty);

@@ -12,11 +12,6 @@ namespace RenlaVel.Tests
 {
     public class SalesPrintTests : FormTest
     {
-        public SalesPrintTests()
-        {
-            Db.Exec("UPDATE AccountMaster SET StateCode = @p0 WHERE AccountCode = 'CASH'", MyGlobals.G_STATECODE);
-        }
-
         /// <summary>
         /// Enters SalesTests' two-line bill (2 x 100 basic at 18 %, 3 x 10.50 at 12 %) for the account, ticks the print kind and
         /// saves, answering "Print Bill ?" Yes; a report form the print opens is read before it is closed. Gives the bill number.

@@ -131,7 +131,7 @@ namespace RenlaVel.Tests
         [Fact]
         public void ChangedReturnIsReversedAndRewritten()
         {
-            string customer = NewCustomer(null), salesBill;
+            string customer = SalesTests.NewCustomer(null, null, 100000, "RC"), salesBill; // without a state: in the firm's
             string[] items = BillAndReturn(customer, out salesBill);
             string billno = ReturnOf(items[0]);
 

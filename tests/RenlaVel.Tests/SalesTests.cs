@@ -9,12 +9,6 @@ namespace RenlaVel.Tests
 {
     public class SalesTests : FormTest
     {
-        /// <summary>The seed's CASH account has no state, which would tax a cash bill as inter-state; the shop sets it in Account Master.</summary>
-        public SalesTests()
-        {
-            Db.Exec("UPDATE AccountMaster SET StateCode = @p0 WHERE AccountCode = 'CASH'", MyGlobals.G_STATECODE);
-        }
-
         /// <summary>An item (GST %) with one stock batch per {purchRate, saleRate, basicRate, opening qty} in the shop.</summary>
         internal static string NewItem(string shop, decimal gst, params decimal[][] batches)
         {
@@ -185,6 +179,8 @@ namespace RenlaVel.Tests
 
             Sales f = Open(billno);
             Assert.Equal(items[0], Grid(f)["ITEMCODE", 0].Value);
+            // the seed's CASH has no state: it is in the firm's, so the bill shows CGST and SGST as it was saved with
+            Assert.Equal(new[] { 19.89m, 19.89m, 0m }, new[] { Text(f, "txtCGSTAMT"), Text(f, "txtSGSTAMT"), Text(f, "txtIGSTAMT") });
             Account(f, "CASH");
             DataGridView g = Grid(f);
             PickBatch(60);
