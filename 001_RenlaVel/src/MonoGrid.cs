@@ -60,6 +60,27 @@ namespace RenlaVel
         }
 
         /// <summary>
+        /// Mono's grid takes Tab to the next column in display order, hidden ones included, and finds no cell
+        /// when only hidden columns follow: Tab out of a row's last visible cell leaves the grid with no current
+        /// cell. TabToNextRow takes it on to the next row's first visible cell, as .NET does; on .NET it does nothing.
+        /// </summary>
+        public static void TabToNextRow(DataGridView grid)
+        {
+            if (!OnMono) return;
+            DataGridViewCellEventArgs left = null;
+            grid.CellLeave += delegate (object sender, DataGridViewCellEventArgs e) { left = e; };
+            grid.CurrentCellChanged += delegate
+            {
+                DataGridViewCellEventArgs from = left;
+                left = null;
+                if (grid.CurrentCell != null || from == null || !grid.ContainsFocus || from.RowIndex + 1 >= grid.RowCount) return;
+                DataGridViewColumn[] shown = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToArray();
+                if (from.ColumnIndex == shown.Last().Index)
+                    grid.CurrentCell = grid[shown[0].Index, from.RowIndex + 1];
+            };
+        }
+
+        /// <summary>
         /// Mono's combo box cells ignore ValueMember: a pick from the list stores the text shown
         /// (DisplayMember) as the cell's value. PickedValues puts the ValueMember value of that row of the
         /// cell's DataTable in its place; on .NET it does nothing.

@@ -78,6 +78,25 @@ namespace RenlaVel.Tests
         }
 
         [Fact]
+        public void JournalTabsOutOfARowsNarrationToTheNextRowsAccount()
+        {
+            string a = NewAccount("400200"), b = NewAccount("500102");
+            string number = NextNumber("JOURNAL");
+            Journal f = Open<Journal>();
+            DataGridView g = Ui.Get<DataGridView>(f, "dataGridView1");
+            Ui.Enter(f, 0, "ACCOUNTCODE", a); Ui.Enter(f, 0, "TTYPE", "D"); Ui.Enter(f, 0, "AMOUNTDEBIT", 10m);
+            Ui.Type(g, 0, "NARRATION");
+            Assert.True(g.BeginEdit(true));
+            g.EditingControl.Text = "X";
+            Message tab = Message.Create(g.EditingControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);   // the Tab key down, as the edit box gets it
+            g.EditingControl.PreProcessControlMessage(ref tab);
+            Assert.Same(g["ACCOUNTCODE", 1], g.CurrentCell);
+            Ui.Type(g, 1, "ACCOUNTCODE", b); Ui.Enter(f, 1, "TTYPE", "C");
+            Save(f);
+            Assert.Equal(new[] { a + " D 10.00", b + " C 10.00" }, Lines("JOURNAL", number));
+        }
+
+        [Fact]
         public void ReceiptsPostsACashReceiptOnBothSides()
         {
             string party = NewAccount("100206");
