@@ -57,7 +57,15 @@ namespace RenlaVel.Tests
             Journal f = Open<Journal>();
             Assert.Equal(number, Ui.Get<TextBox>(f, "txtVoucherNo").Text);
             Ui.Enter(f, 0, "ACCOUNTCODE", a); Ui.Enter(f, 0, "TTYPE", "D"); Ui.Enter(f, 0, "AMOUNTDEBIT", 500m);
-            Ui.Enter(f, 1, "ACCOUNTCODE", b); Ui.Enter(f, 1, "TTYPE", "C"); Ui.Enter(f, 1, "AMOUNTCREDIT", 300m);
+            // Tab out of the row's last cell (Narration) goes on to the next row's account
+            DataGridView g = Ui.Get<DataGridView>(f, "dataGridView1");
+            Ui.Type(g, 0, "NARRATION");
+            Assert.True(g.BeginEdit(true));
+            g.EditingControl.Text = "X";
+            Message tab = Message.Create(g.EditingControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);   // the Tab key down, as the edit box gets it
+            g.EditingControl.PreProcessControlMessage(ref tab);
+            Assert.Same(g["ACCOUNTCODE", 1], g.CurrentCell);
+            Ui.Type(g, 1, "ACCOUNTCODE", b); Ui.Enter(f, 1, "TTYPE", "C"); Ui.Enter(f, 1, "AMOUNTCREDIT", 300m);
             Ui.Enter(f, 2, "ACCOUNTCODE", c); Ui.Enter(f, 2, "TTYPE", "C");   // the balancing 200 is filled in
             Save(f);
             Assert.Equal(new[] { a + " D 500.00", b + " C 300.00", c + " C 200.00" }, Lines("JOURNAL", number));
@@ -75,25 +83,6 @@ namespace RenlaVel.Tests
             Save(f);
             Assert.Equal(new[] { "Cannot save null enteries", "Total Debit Amount Should be Equal to Total Credit Amount" }, Ui.Messages.ToArray());
             Assert.Empty(Lines("JOURNAL", number));
-        }
-
-        [Fact]
-        public void JournalTabsOutOfARowsNarrationToTheNextRowsAccount()
-        {
-            string a = NewAccount("400200"), b = NewAccount("500102");
-            string number = NextNumber("JOURNAL");
-            Journal f = Open<Journal>();
-            DataGridView g = Ui.Get<DataGridView>(f, "dataGridView1");
-            Ui.Enter(f, 0, "ACCOUNTCODE", a); Ui.Enter(f, 0, "TTYPE", "D"); Ui.Enter(f, 0, "AMOUNTDEBIT", 10m);
-            Ui.Type(g, 0, "NARRATION");
-            Assert.True(g.BeginEdit(true));
-            g.EditingControl.Text = "X";
-            Message tab = Message.Create(g.EditingControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);   // the Tab key down, as the edit box gets it
-            g.EditingControl.PreProcessControlMessage(ref tab);
-            Assert.Same(g["ACCOUNTCODE", 1], g.CurrentCell);
-            Ui.Type(g, 1, "ACCOUNTCODE", b); Ui.Enter(f, 1, "TTYPE", "C");
-            Save(f);
-            Assert.Equal(new[] { a + " D 10.00", b + " C 10.00" }, Lines("JOURNAL", number));
         }
 
         [Fact]
