@@ -256,7 +256,7 @@ namespace RenlaVel
             this.dataGridView1.CellLeave += new DataGridViewCellEventHandler(this.dataGridView1_CellLeave);
             this.dataGridView1.DataError += new DataGridViewDataErrorEventHandler(this.dataGridView1_DataError);
             this.dataGridView1.RowPostPaint += new DataGridViewRowPostPaintEventHandler(this.dataGridView1_RowPostPaint);
-            this.dataGridView1.Enter += new EventHandler(this.dataGridView1_Enter);
+            this.dataGridView1.Enter += MonoGrid.Entered(this.dataGridView1, this.dataGridView1_Enter);
             this.dataGridView1.KeyDown += new KeyEventHandler(this.dataGridView1_KeyDown);
             this.dataGridView1.Leave += new EventHandler(this.dataGridView1_Leave);
             // 
