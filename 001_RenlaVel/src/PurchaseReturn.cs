@@ -1486,8 +1486,8 @@ namespace RenlaVel
                 if (ObjStock.v_KeyPressed == "ENTER" || ObjStock.v_KeyPressed == "DOUBLECLICK")
                 {
                     // The pick is applied only when it carries a non-zero rate that differs from
-                    // the row's current rate. Picking the same batch again changes nothing but
-                    // still tabs on.
+                    // the row's current rate. Picking the row's own purchase again (a line of a
+                    // reopened return) sets only the limit, v_BQty, and still tabs on.
                     if ((ObjStock.d_PurchRate != 0) && (Convert.ToDecimal(((dataGridView1.CurrentRow.Cells["PurchRate"].Value.ToString().Trim().Length > 0) ? dataGridView1.CurrentRow.Cells["PurchRate"].Value.ToString() : "0")) != ObjStock.d_PurchRate))
                     {
                         // F2 puts the cell into edit mode before values are assigned
@@ -1511,6 +1511,10 @@ namespace RenlaVel
                             dataGridView1.CurrentRow.Cells["discperc"].Value = ObjStock.d_discperc;
                             dataGridView1.CurrentRow.Cells["discamt"].Value = ObjStock.d_discamt;
                         }
+                    }
+                    else if (Convert.ToString(dataGridView1.CurrentRow.Cells["Billno2"].Value) == ObjStock.d_billno)
+                    {
+                        v_BQty = ObjStock.d_BQty;
                     }
                     SendKeys.Send("{TAB 5}");
                 }

@@ -127,17 +127,24 @@ namespace RenlaVel.Tests
             string billno = Save(f, DialogResult.No);
             f.Dispose();
 
-            // change: the loaded intra-state return shows CGST/SGST; a second line of 2 more is added
+            // change: the loaded intra-state return shows CGST/SGST; its line is typed up to 8 and a second line of 2 more is added
             f = Ui.Open<PurchaseReturn>(billno);
             Assert.Equal("24.30", Text(f, "txtCGSTAMT"));
             Ui.Call(f, "txtAccountCode_Leave", f, EventArgs.Empty);
+            DataGridView g = Ui.Get<DataGridView>(f, "dataGridView1");
+            Ui.OnDialog = Ui.Pick("BILLNO", p[2]);
+            g.CurrentCell = g["ITEMCODE", 0];
+            Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Tab));
+            Ui.Type(g, 0, "QTY", "8");
+            Assert.Equal(billno, Text(f, "txtBillno"));
             Line(f, 1, p[1], p[2], 2);
             Save(f, DialogResult.No);
             Assert.Contains("PurchaseReturn updated successfully", Ui.Messages);
-            Assert.Equal(new[] { 5m, 5m }, new[] { Convert.ToDecimal(Stock(p[1])["PRQty"]), Convert.ToDecimal(Stock(p[1])["BQty"]) });
-            Assert.Equal(531m, Ledger(billno)[p[0] + " D"]);
+            Assert.Equal(new[] { 8m, 2m }, Db.Table("SELECT QTY FROM History WHERE FY = @p0 AND BILLNO = @p1 AND TTYPE = 'B' ORDER BY ordinalno", MyGlobals.G_FY, billno).Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r[0])));
+            Assert.Equal(new[] { 10m, 0m }, new[] { Convert.ToDecimal(Stock(p[1])["PRQty"]), Convert.ToDecimal(Stock(p[1])["BQty"]) });
+            Assert.Equal(1062m, Ledger(billno)[p[0] + " D"]);
             Assert.Equal(5, Ledger(billno).Count); // supplier, PURCH, DISC, CGST, SGST once each
-            Assert.Equal(531m, Convert.ToDecimal(Db.Scalar("SELECT Invamt FROM PurchaseReturn WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno)));
+            Assert.Equal(1062m, Convert.ToDecimal(Db.Scalar("SELECT Invamt FROM PurchaseReturn WHERE FY = @p0 AND Billno = @p1", MyGlobals.G_FY, billno)));
             f.Dispose();
 
             // delete: everything reversed, the header kept with zero totals
