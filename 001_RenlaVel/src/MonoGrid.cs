@@ -12,7 +12,7 @@ namespace RenlaVel
     /// </summary>
     public static class MonoGrid
     {
-        private static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
+        internal static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
 
         public static void KeepFocus(DataGridView grid)
         {

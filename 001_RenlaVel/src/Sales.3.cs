@@ -361,9 +361,9 @@ namespace RenlaVel
             {
                 // F2 puts the grid cell into edit mode so the chosen code can be placed into it.
                 // TAB then moves on, so the item's row is picked up.
-                System.Windows.Forms.SendKeys.Send("{F2}");
+                SendKeys.Send("{F2}");
                 dataGridView1.CurrentCell.Value = HL.v_ItemCode.ToUpper();
-                System.Windows.Forms.SendKeys.Send("{TAB}");
+                SendKeys.Send("{TAB}");
             }
         }
         protected void ObjItemMaster_Closing(object sender, System.EventArgs e)
@@ -371,11 +371,11 @@ namespace RenlaVel
             ItemMaster ObjItemMaster = (ItemMaster)sender;
             if (!string.IsNullOrEmpty(ObjItemMaster.v_NewItemcode))
             {
-                System.Windows.Forms.SendKeys.Send("{F2}");
+                SendKeys.Send("{F2}");
                 dataGridView1.CurrentCell.Value = ObjItemMaster.v_NewItemcode;
                 // TAB 2 jumps past the next cell after a new item is created. The list lookup
                 // sends only one TAB.
-                System.Windows.Forms.SendKeys.Send("{TAB 2}");
+                SendKeys.Send("{TAB 2}");
             }
         }
         private void btnCancel_Enter(object sender, EventArgs e)
@@ -544,7 +544,7 @@ namespace RenlaVel
             {
                 txtAccountCode.Text = HL.v_AccountCode;
                 // TAB 2 jumps over the account name after an account is chosen.
-                System.Windows.Forms.SendKeys.Send("{TAB 2}");
+                SendKeys.Send("{TAB 2}");
             }
         }
     }

@@ -688,7 +688,7 @@ namespace RenlaVel
                 // which the SendKeys sequences in this class rely on.
                 if (msg.WParam.ToInt32() == 13)
                 {
-                    System.Windows.Forms.SendKeys.Send("{Tab}");
+                    SendKeys.Send("{Tab}");
                     return true;
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -71,26 +72,29 @@ namespace RenlaVel.Tests
             SalesReceipts f = Open();
             string receiptno = Ui.Get<TextBox>(f, "txtReceiptno").Text;
             Ui.Get<TextBox>(f, "txtMultiBillAmt").Text = "1500";
-            Ui.Enter(f, 0, "AccountCode", cust);
-            Assert.Equal("CUSTOMER " + cust, Grid(f)["AccountName", 0].Value);
-
+            List<string> lists = new List<string>();
             Ui.OnDialog = dlg =>
             {
                 DataGridView list = Ui.Get<DataGridView>(dlg, "dataGridView1");
-                Assert.Equal(new[] { b1, b2 }, list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["billno"].Value.ToString()).OrderBy(x => x));
-                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => r.Cells["billno"].Value.ToString() == b1).Cells[0];
+                lists.Add(string.Join(" ", list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["billno"].Value.ToString()).OrderBy(x => x)));
+                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => r.Cells["billno"].Value.ToString() == (lists.Count == 1 ? b1 : b2)).Cells[0];
                 ((HelpForm)dlg).Pick("ENTER");
                 return true;
             };
-            Grid(f).CurrentCell = Grid(f)["billno", 0];
-            Ui.Call(f, "DisplayPendingBills");
-            Assert.Equal(b1, Grid(f)["billno", 0].Value);
-            Ui.Enter(f, 0, "billno", b1);
+            // each row: the account typed and Tab (on row 1 over the account filled in from row 0) open the pending bills;
+            // Enter on one, and the keys the list's Closing sends (F2, four Tabs) load the bill and go on to the receipt
+            Ui.Loop();
+            for (int row = 0; row < 2; row++)
+            {
+                Ui.Type(Grid(f), row, "AccountCode");
+                Ui.Loop();
+                Ui.TypeTab(Grid(f), cust);
+                Assert.Same(Grid(f)["Receiptamt", row], Grid(f).CurrentCell);
+            }
+            Assert.Equal(new[] { b1 + " " + b2, b2 }, lists);   // a bill on the grid is kept out of the list
+            Assert.Equal("CUSTOMER " + cust, Grid(f)["AccountName", 0].Value);
             Assert.Equal(1000m, Cell(f, 0, "Receiptamt"));
             Assert.Equal(0m, Cell(f, 0, "BalanceAmt"));
-
-            Ui.Enter(f, 1, "AccountCode", cust);
-            Ui.Enter(f, 1, "billno", b2);
             Assert.Equal(500m, Cell(f, 1, "Receiptamt"));
             Assert.Equal(300m, Cell(f, 1, "BalanceAmt"));
             Assert.Equal("1500.00", Ui.Get<TextBox>(f, "txtTotalAmt").Text);

@@ -107,11 +107,14 @@ namespace RenlaVel.Tests
             Answer = text => DialogResult.Yes;
             OnDialog = f => false;
             handled.Clear();
+            // keys the forms of an earlier test sent (no message loop took them) are not for this one
+            ((Queue<string>)typeof(SendKeys).GetField("pending", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             if (timer == null)
             {
                 timer = new Timer { Interval = 50 };
                 timer.Tick += Tick;
                 timer.Start();
+                Application.AddMessageFilter(new KeyFilter());
             }
         }
 
@@ -201,6 +204,17 @@ namespace RenlaVel.Tests
             grid.EndEdit();
         }
 
+        /// <summary>Types the text in the grid's current cell (over a cell in edit already, as a user types over a filled-in
+        /// amount) and presses Tab; then the keys the form sends land (Loop).</summary>
+        public static void TypeTab(DataGridView grid, string text)
+        {
+            Assert.True(grid.IsCurrentCellInEditMode || grid.BeginEdit(true));
+            grid.EditingControl.Text = text;
+            Message tab = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);   // the Tab key down, as the edit box gets it
+            grid.EditingControl.PreProcessControlMessage(ref tab);
+            Loop();
+        }
+
         /// <summary>For OnDialog: a lookup (HelpForm) takes the row whose column holds the value.</summary>
         public static Func<Form, bool> Pick(string column, string value)
         {
@@ -236,6 +250,33 @@ namespace RenlaVel.Tests
         public static void Pump()
         {
             Application.DoEvents();
+        }
+
+        /// <summary>Turns of a message loop, where the keys the form sends land: pending messages, with a key's processing
+        /// before dispatch (ProcessCmdKey, ProcessDialogKey) that Mono's DoEvents leaves out, then Idle, where they are sent
+        /// under Mono; until a form has been active (the window manager activates a shown form) for ten turns.</summary>
+        public static void Loop()
+        {
+            looping = true;
+            for (int turn = 0, active = 0; active < 10 && turn < 300; turn++)
+            {
+                Application.DoEvents();
+                Application.RaiseIdle(EventArgs.Empty);
+                if (Form.ActiveForm != null) active++;
+                else System.Threading.Thread.Sleep(10);
+            }
+            looping = false;
+        }
+
+        private static bool looping;
+
+        private class KeyFilter : IMessageFilter
+        {
+            public bool PreFilterMessage(ref Message m)
+            {
+                Control c = looping && m.Msg >= 0x100 && m.Msg <= 0x108 ? Control.FromHandle(m.HWnd) : null;
+                return c != null && c.PreProcessControlMessage(ref m) == PreProcessControlState.MessageProcessed;
+            }
         }
     }
 

@@ -56,19 +56,16 @@ namespace RenlaVel.Tests
             string number = NextNumber("JOURNAL");
             Journal f = Open<Journal>();
             Assert.Equal(number, Ui.Get<TextBox>(f, "txtVoucherNo").Text);
-            Ui.Enter(f, 0, "ACCOUNTCODE", a); Ui.Enter(f, 0, "TTYPE", "D"); Ui.Enter(f, 0, "AMOUNTDEBIT", 500m);
-            // Tab out of the row's last cell (Narration) goes on to the next row's account
             DataGridView g = Ui.Get<DataGridView>(f, "dataGridView1");
-            Ui.Type(g, 0, "NARRATION");
-            Assert.True(g.BeginEdit(true));
-            g.EditingControl.Text = "X";
-            Message tab = Message.Create(g.EditingControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);   // the Tab key down, as the edit box gets it
-            g.EditingControl.PreProcessControlMessage(ref tab);
-            Assert.Same(g["ACCOUNTCODE", 1], g.CurrentCell);
-            Ui.Type(g, 1, "ACCOUNTCODE", b); Ui.Enter(f, 1, "TTYPE", "C"); Ui.Enter(f, 1, "AMOUNTCREDIT", 300m);
-            Ui.Enter(f, 2, "ACCOUNTCODE", c); Ui.Enter(f, 2, "TTYPE", "C");   // the balancing 200 is filled in
+            Ui.Loop();
+            Ui.Type(g, 0, "ACCOUNTCODE");
+            // typed cell by cell with Tab, as a user does: account, Dr/Cr, amount, narration (its Tab goes on to the next row's account)
+            foreach (string text in new[] { a, "C", "500", "X", b, "D", "300", "Y", c, "D" })
+                Ui.TypeTab(g, text);   // the form's keys land: Tab on past the account name, F2 on a balancing fill
+            Assert.Same(g["AMOUNTDEBIT", 2], g.CurrentCell);
+            Assert.Equal("200", g.EditingControl.Text);   // the balancing debit, in the cell's edit
             Save(f);
-            Assert.Equal(new[] { a + " D 500.00", b + " C 300.00", c + " C 200.00" }, Lines("JOURNAL", number));
+            Assert.Equal(new[] { a + " C 500.00", b + " D 300.00", c + " D 200.00" }, Lines("JOURNAL", number));
             Assert.Equal(Day, Convert.ToDateTime(Db.Scalar("SELECT max(TransDate) FROM AccountLedger WHERE FY = @p0 AND PassedFrom = 'JOURNAL' AND VoucherNo = @p1", MyGlobals.G_FY, number)));
         }
         [Fact]

@@ -43,7 +43,7 @@ namespace RenlaVel.Accounts
             v_CalledRoutine = true;
             dtpTransdate.Value = p_VoucherDate;
             txtVoucherNo.Text = p_Voucherno;
-            System.Windows.Forms.SendKeys.Send("{tab}{tab}");
+            SendKeys.Send("{tab}{tab}");
         }
         #region "DataGridView"
         /// <summary>
@@ -73,7 +73,7 @@ namespace RenlaVel.Accounts
         {
             if (!v_CalledRoutine)
             {
-                System.Windows.Forms.SendKeys.Send("{END}");
+                SendKeys.Send("{END}");
             }
         }
         private void Reset()
@@ -133,7 +133,7 @@ namespace RenlaVel.Accounts
             else if (e.KeyCode == Keys.Up)
             {
                 v_LastKeyPressed = "UP";
-                System.Windows.Forms.SendKeys.Send("+{tab}");
+                SendKeys.Send("+{tab}");
             }
             else if (e.KeyCode == Keys.Return)
             {
@@ -159,7 +159,7 @@ namespace RenlaVel.Accounts
             {
                 if (msg.WParam.ToInt32() == (int)Keys.Enter)
                 {
-                    System.Windows.Forms.SendKeys.Send("{Tab}");
+                    SendKeys.Send("{Tab}");
                     return true;
                 }
             }
@@ -197,11 +197,11 @@ namespace RenlaVel.Accounts
             else if (e.KeyCode == Keys.F12 && dataGridView1.Columns[dataGridView1.CurrentCell.ColumnIndex].Name == "NARRATION" && dataGridView1.CurrentRow.Index > 0)
             {
                 dataGridView1.CurrentCell.Value = dataGridView1.Rows[dataGridView1.CurrentRow.Index - 1].Cells["NARRATION"].EditedFormattedValue.ToString();
-                System.Windows.Forms.SendKeys.Send("{TAB}");
+                SendKeys.Send("{TAB}");
             }
             else if (e.KeyCode == Keys.Escape && dataGridView1.Columns[dataGridView1.CurrentCell.ColumnIndex].Name != "ACCOUNTCODE")
             {
-                System.Windows.Forms.SendKeys.Send("+{HOME}");
+                SendKeys.Send("+{HOME}");
             }
             else if (e.KeyCode == Keys.Escape)
             {
@@ -265,12 +265,12 @@ namespace RenlaVel.Accounts
                         {
                             if (dt.Rows.Count > 0) txtOpBalaAmt.Text = Math.Abs(Convert.ToDecimal(dtOpening.Rows[0]["OPBALAMT"].ToString()))
                                                 + " " + (Convert.ToDecimal(dtOpening.Rows[0]["OPBALAMT"].ToString()) < 0 ? "Cr" : "Dr");
-                            System.Windows.Forms.SendKeys.Send("{TAB}");
+                            SendKeys.Send("{TAB}");
                         }
                         else
                         {
                             MessageBox.Show("Only Cash and Bank transaction are permitted", "Invalid AccountCode", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                            System.Windows.Forms.SendKeys.Send("+{TAB}");
+                            SendKeys.Send("+{TAB}");
                             dataGridView1.CurrentRow.Cells["ACCOUNTCODE"].Value = DBNull.Value;
                             dataGridView1.CurrentRow.Cells["ACCOUNTNAME"].Value = DBNull.Value;
                         }
@@ -318,7 +318,7 @@ namespace RenlaVel.Accounts
                         dataGridView1.CurrentRow.Cells["AMOUNTCREDIT"].Value = (x_AmountDebit - x_AmountCredit);
                         CalculateRows();
                     }
-                    System.Windows.Forms.SendKeys.Send("{tab}");
+                    SendKeys.Send("{tab}");
 
                 }
             }
@@ -328,7 +328,7 @@ namespace RenlaVel.Accounts
                 // totals and the saved value read the same.
                 dataGridView1.CurrentCell.Value = Convert.ToDecimal(dataGridView1.CurrentCell.EditedFormattedValue.ToString().Trim().Length == 0 ? "0.00" : dataGridView1.CurrentCell.EditedFormattedValue.ToString()).ToString("0.00");
                 this.CalculateRows();
-                System.Windows.Forms.SendKeys.Send("{tab}");
+                SendKeys.Send("{tab}");
             }
             else if (dataGridView1.Columns[e.ColumnIndex].Name == "AMOUNTCREDIT")
             {
@@ -537,7 +537,7 @@ namespace RenlaVel.Accounts
             }
             else if (e.KeyCode == Keys.Up)
             {
-                System.Windows.Forms.SendKeys.Send("+{TAB}");
+                SendKeys.Send("+{TAB}");
             }
         }
 
@@ -549,7 +549,7 @@ namespace RenlaVel.Accounts
             }
             else if (e.KeyCode == Keys.Up)
             {
-                System.Windows.Forms.SendKeys.Send("+{TAB}");
+                SendKeys.Send("+{TAB}");
             }
             else if (e.KeyCode == Keys.F1)
             {
@@ -570,7 +570,7 @@ namespace RenlaVel.Accounts
             if (shlp.v_KeyPressed == "ENTER" || shlp.v_KeyPressed == "DOUBLECLICK")
             {
                 txtVoucherNo.Text = shlp.v_VoucherNo;
-                System.Windows.Forms.SendKeys.Send("{tab}");
+                SendKeys.Send("{tab}");
             }
         }
 
@@ -647,7 +647,7 @@ namespace RenlaVel.Accounts
             if (!v_CalledRoutine)
             {
                 txtVoucherNo.Focus();
-                System.Windows.Forms.SendKeys.Send("{tab}{END}");
+                SendKeys.Send("{tab}{END}");
             }
             else
             {
@@ -668,10 +668,10 @@ namespace RenlaVel.Accounts
             {
                 // F2 opens the cell for editing so the chosen code goes through CellEndEdit and
                 // its name and group lookup when the Tab that follows ends the edit.
-                System.Windows.Forms.SendKeys.Send("{F2}");
+                SendKeys.Send("{F2}");
                 dataGridView1.CurrentCell.Value = shlp.v_AccountCode;
             }
-            System.Windows.Forms.SendKeys.Send("{TAB}");
+            SendKeys.Send("{TAB}");
         }
 
         private void txtVoucherNo_Click(object sender, EventArgs e)
@@ -680,7 +680,7 @@ namespace RenlaVel.Accounts
             if (!v_CalledRoutine)
             {
                 txtVoucherNo.Text = NextVoucherNo();
-                System.Windows.Forms.SendKeys.Send("{end}");
+                SendKeys.Send("{end}");
             }
         }
 
@@ -694,7 +694,7 @@ namespace RenlaVel.Accounts
             {
                 Reset();
                 txtVoucherNo.Text = NextVoucherNo();
-                System.Windows.Forms.SendKeys.Send("{end}");
+                SendKeys.Send("{end}");
             }
         }
 
@@ -736,7 +736,7 @@ namespace RenlaVel.Accounts
                 }
 
                 CalculateRows();
-                System.Windows.Forms.SendKeys.Send("{tab}");
+                SendKeys.Send("{tab}");
             }
 
             // Read-only users can view and print a loaded voucher but cannot save or delete it.

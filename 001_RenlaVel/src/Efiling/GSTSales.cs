@@ -473,7 +473,7 @@ namespace RenlaVel.Efiling
             else if (e.KeyCode == Keys.Up)
             {
                 // The Up arrow moves focus to the previous control.
-                System.Windows.Forms.SendKeys.Send("+{tab}");
+                SendKeys.Send("+{tab}");
             }
         }
 
