@@ -40,7 +40,7 @@ namespace RenlaVel.Tests
         /// <summary>Types the item on a row, takes the line of that sales bill from the picker, then types the quantity.</summary>
         private static void Line(SalesReturn f, int row, string item, string salesBill, decimal qty)
         {
-            Ui.Pump(); // the keys the form queued with SendKeys land before the next line is typed
+            Ui.Pump(); // the form's pending messages are processed before the next line is typed (its SendKeys keys land only in Ui.Loop)
             Ui.OnDialog = d =>
             {
                 if (!(d is StockSalesReturn)) return false;
