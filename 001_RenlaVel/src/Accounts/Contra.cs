@@ -263,7 +263,7 @@ namespace RenlaVel.Accounts
                         // code and name are cleared.
                         if (dt.Rows[0]["ACTGROUPCODE"].ToString() == "100201" || dt.Rows[0]["ACTGROUPCODE"].ToString() == "100202")
                         {
-                            if (dt.Rows.Count > 0) txtOpBalaAmt.Text = Math.Abs(Convert.ToDecimal(dtOpening.Rows[0]["OPBALAMT"].ToString()))
+                            if (dtOpening.Rows.Count > 0) txtOpBalaAmt.Text = Math.Abs(Convert.ToDecimal(dtOpening.Rows[0]["OPBALAMT"].ToString()))
                                                 + " " + (Convert.ToDecimal(dtOpening.Rows[0]["OPBALAMT"].ToString()) < 0 ? "Cr" : "Dr");
                             SendKeys.Send("{TAB}");
                         }
