@@ -75,9 +75,12 @@ namespace RenlaVel.Tests
             string number = NextNumber("JOURNAL");
             Journal f = Open<Journal>();
             Save(f);
+            Ui.Loop();
             Ui.Enter(f, 0, "ACCOUNTCODE", a); Ui.Enter(f, 0, "TTYPE", "D"); Ui.Enter(f, 0, "AMOUNTDEBIT", 500m);
             Ui.Enter(f, 1, "ACCOUNTCODE", b); Ui.Enter(f, 1, "TTYPE", "C"); Ui.Enter(f, 1, "AMOUNTCREDIT", 300m);
             Save(f);
+            Ui.Loop();
+            Assert.Equal(b, Ui.Get<DataGridView>(f, "dataGridView1")["ACCOUNTCODE", 1].Value);   // the lines stay on screen for the user to mend
             Assert.Equal(new[] { "Cannot save null enteries", "Total Debit Amount Should be Equal to Total Credit Amount" }, Ui.Messages.ToArray());
             Assert.Empty(Lines("JOURNAL", number));
         }

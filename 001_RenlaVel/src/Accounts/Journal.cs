@@ -150,7 +150,7 @@ namespace RenlaVel.Accounts
 		}
         private void dataGridView1_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			if (dataGridView1.Columns[e.ColumnIndex].Name == "ACCOUNTCODE")
+			if (e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name == "ACCOUNTCODE")
 			{
 				DisplayAccounts();
 			}
@@ -482,8 +482,10 @@ namespace RenlaVel.Accounts
 			{
 				PrintVoucher();
 			}
-			// Every path through Save, including a failed check, returns focus to the voucher
-			// number, which resets the form; a form opened from elsewhere is closed instead.
+			// Every path through Save, except unequal totals or a failed write, returns focus to the
+			// voucher number, which resets the form; a form opened from elsewhere is closed instead.
+			if (!_Success)
+				return;
 			if (! v_CalledRoutine)
 			{
 				txtVoucherNo.Focus();
