@@ -385,7 +385,7 @@ namespace RenlaVel.Accounts
                         dataGridView1.CurrentRow.Cells["ACCOUNTNAME"].Value = dt.Rows[0]["ACCOUNTNAME"].ToString();
                         // The grid name column shows the account name with ADDRESS1 appended.
                         dataGridView1.CurrentRow.Cells["ACCOUNTNAME"].Value += dt.Rows[0]["ADDRESS1"].ToString();
-                        if (dt.Rows.Count > 0) txtOpBalaAmt2.Text = Math.Abs(Convert.ToDecimal(dt2.Rows[0]["OPBALAMT"].ToString())) + " " + (Convert.ToDecimal(dt2.Rows[0]["OPBALAMT"].ToString()) < 0 ? "Cr" : "Dr");
+                        if (dt2.Rows.Count > 0) txtOpBalaAmt2.Text = Math.Abs(Convert.ToDecimal(dt2.Rows[0]["OPBALAMT"].ToString())) + " " + (Convert.ToDecimal(dt2.Rows[0]["OPBALAMT"].ToString()) < 0 ? "Cr" : "Dr");
                         SendKeys.Send("{TAB}");
                     }
                     else
@@ -562,7 +562,7 @@ namespace RenlaVel.Accounts
             }
             catch (Exception ex)
             {
-                Tran.Rollback();
+                if (Tran != null && Tran.Connection != null) Tran.Rollback();
                 _Success = false;
                 MessageBox.Show(ex.Message);
             }
