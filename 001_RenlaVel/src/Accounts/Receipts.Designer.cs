@@ -865,7 +865,7 @@ namespace RenlaVel.Accounts
                         dataGridView1.CurrentRow.Cells["ACCOUNTNAME"].Value = dt.Rows[0]["ACCOUNTNAME"].ToString();
                         dataGridView1.CurrentRow.Cells["ACCOUNTNAME"].Value = dataGridView1.CurrentRow.Cells["ACCOUNTNAME"].Value + dt.Rows[0]["ADDRESS1"].ToString();
 
-                        if (dt.Rows.Count > 0) txtOpBalaAmt2.Text = Math.Abs(Convert.ToDecimal(dtl.Rows[0]["OPBALAMT"].ToString())).ToString()
+                        if (dtl.Rows.Count > 0) txtOpBalaAmt2.Text = Math.Abs(Convert.ToDecimal(dtl.Rows[0]["OPBALAMT"].ToString())).ToString()
                                                          + " " + (Convert.ToDecimal(dtl.Rows[0]["OPBALAMT"].ToString()) < 0 ? "Cr" : "Dr");
                             
                         SendKeys.Send("{TAB}");
@@ -1018,7 +1018,7 @@ namespace RenlaVel.Accounts
             }
             catch (Exception ex)
             {
-                Tran.Rollback();
+                if (Tran != null && Tran.Connection != null) Tran.Rollback();
                 _success = false;
                 MessageBox.Show(ex.Message);
             }
