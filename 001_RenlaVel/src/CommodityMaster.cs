@@ -684,8 +684,12 @@ namespace RenlaVel
                 }
 
             }
-            // Every save, update or delete ends the edit. A stand-alone form clears for the next
-            // code; a form opened for one code closes.
+            // Every successful save, update or delete ends the edit. A stand-alone form clears for
+            // the next code; a form opened for one code closes.
+            if (!_Success)
+            {
+                return;
+            }
             if (!v_CalledRoutine)
             {
                 Reset();
