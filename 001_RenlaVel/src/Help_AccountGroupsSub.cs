@@ -107,7 +107,7 @@ namespace RenlaVel
 			{ txtSearchStr.Text = txtSearchStr.Text.Substring(0, txtSearchStr.Text.Length - 1); v_txtSearchStrChanged = true; }
 			else if (ascii == 32)
 			{ txtSearchStr.Text += " "; v_txtSearchStrChanged = true; }
-			else if ( (ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 120) )
+			else if (ascii >= 65 && ascii <= 90)
 			{ txtSearchStr.Text += e.KeyCode.ToString(); v_txtSearchStrChanged = true; }
 			else if (ascii >= 48 && ascii <= 57)
 			{ txtSearchStr.Text += e.KeyCode.ToString().Substring(1, 1); v_txtSearchStrChanged = true; }
