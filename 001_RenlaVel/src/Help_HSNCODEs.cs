@@ -138,7 +138,7 @@ namespace RenlaVel
                     txtSearchStr.Text = txtSearchStr.Text + " ";
                     v_txtSearchStrChanged = true;
                 }
-                else if ((ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 120))
+                else if (ascii >= 65 && ascii <= 90)
                 {
                     txtSearchStr.Text = txtSearchStr.Text + e.KeyCode.ToString();
                     v_txtSearchStrChanged = true;
