@@ -129,7 +129,7 @@ namespace RenlaVel
                 v_txtSearchStrChanged = true;
             }
             
-            if ((ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 120))
+            if (ascii >= 65 && ascii <= 90)
             {
                 // Appending the key name works for letters because Keys.A prints as "A"; the
                 // search box also forces upper case.
@@ -152,7 +152,7 @@ namespace RenlaVel
                 txtSearchStr.Focus();
                 // The caret goes to the end of the text so further typing in the box appends
                 // rather than inserts.
-                txtSearchStr.Select(txtSearchStr.Text.Trim().Length, 0);
+                txtSearchStr.Select(txtSearchStr.Text.Length, 0);
             }
         }
 
