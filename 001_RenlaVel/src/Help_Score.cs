@@ -102,9 +102,9 @@ namespace RenlaVel
 				this.txtSearchStr.Text += e.KeyCode.ToString();
 				this.v_txtSearchStrChanged = true;
 			}
-			else if (this.ascii >= 97 && this.ascii <= 120)
+			else if (this.ascii >= (int)Keys.NumPad0 && this.ascii <= (int)Keys.NumPad9)
 			{
-				this.txtSearchStr.Text += e.KeyCode.ToString();
+				this.txtSearchStr.Text += (this.ascii - (int)Keys.NumPad0).ToString();
 				this.v_txtSearchStrChanged = true;
 			}
 			//4 =	Numbers  =  48	To		57
