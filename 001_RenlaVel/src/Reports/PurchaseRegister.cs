@@ -482,9 +482,9 @@ namespace RenlaVel.Reports
             v_dline = "  |Total |                         |        |        |     |";
             // The GST, cess and invoice totals come from the bill header row, not from summing the
             // item lines. Only the sale amount is summed here.
-            v_dline = v_dline + Convert.ToDecimal(dt.Rows[0]["GSTAMT"].ToString()).ToString().PadLeft(9, ' ') + "|";
-            v_dline = v_dline + Convert.ToDecimal(dt.Rows[0]["cessamt"].ToString()).ToString().PadLeft(8, ' ') + "|";
-            v_dline = v_dline + Convert.ToDecimal(dt.Rows[0]["InvAmt"].ToString()).ToString().PadLeft(9, ' ') + "|     |        |";
+            v_dline = v_dline + Convert.ToDecimal(dt.Rows[0]["GSTAMT"].ToString().Trim().Length != 0 ? dt.Rows[0]["GSTAMT"].ToString() : "0").ToString().PadLeft(9, ' ') + "|";
+            v_dline = v_dline + Convert.ToDecimal(dt.Rows[0]["cessamt"].ToString().Trim().Length != 0 ? dt.Rows[0]["cessamt"].ToString() : "0").ToString().PadLeft(8, ' ') + "|";
+            v_dline = v_dline + Convert.ToDecimal(dt.Rows[0]["InvAmt"].ToString().Trim().Length != 0 ? dt.Rows[0]["InvAmt"].ToString() : "0").ToString().PadLeft(9, ' ') + "|     |        |";
             v_dline += x_SaleAmt.ToString().PadLeft(9, ' ');
             sw.WriteLine(v_dline);
             sw.WriteLine(v_hl);
