@@ -234,7 +234,7 @@ namespace RenlaVel.Tests
             string text = "SellerGstin:" + MyGlobals.G_GSTIN + ";BuyerGstin:" + gstin + ";DocNo:" + billno + ";DocDt:" + DateTime.Today.ToString("dd'/'MM'/'yyyy") + ";TotInvVal:224;ItemCnt:2";
             Assert.Equal(text, header["QRCode"]);
             Assert.Equal(Utility.CreateQRImage(text), (byte[])header["QRImg"]);
-            Assert.Equal(new[] { 21, 2 }, new[] { qr.RenderedTables[1].Rows.Count, qr.RenderedTables[2].Rows.Count });
+            Assert.Equal(new[] { 18, 2 }, new[] { qr.RenderedTables[1].Rows.Count, qr.RenderedTables[2].Rows.Count });
         }
     }
 }

@@ -100,14 +100,14 @@ namespace RenlaVel.Reports
                                                                                       p31, p32, p33, p34, p35, p36, p37
                 });
 
-                // Padding fills the item table to 21 rows. With 5 items, 5 % 18 is 5, and 21 - 5
-                // adds 16 blank rows. With 21 or more items the count goes to zero or below, and
-                // the loop adds none.
+                // Padding fills the last page of the item table to xMaxRows rows. With 5 items,
+                // 18 - 5 adds 13 blank rows. With 20 items, 20 % 18 is 2 and 16 are added; an exact
+                // multiple of xMaxRows adds none.
                 vCount = dataSet_DailySalesReport.SalesReturn_SalesDetails2.Rows.Count % xMaxRows;
 
-                if (vCount < 21)
+                if (dataSet_DailySalesReport.SalesReturn_SalesDetails2.Rows.Count < xMaxRows)
                 {
-                    vCount = 21 - dataSet_DailySalesReport.SalesReturn_SalesDetails2.Rows.Count;
+                    vCount = xMaxRows - dataSet_DailySalesReport.SalesReturn_SalesDetails2.Rows.Count;
 
                     for (int i = 0; i < vCount; i++)
                     {
@@ -117,7 +117,7 @@ namespace RenlaVel.Reports
                 }
                 else
                 {
-                    vCount = xMaxRows - vCount;
+                    vCount = (xMaxRows - vCount) % xMaxRows;
 
                     for (int i = 0; i < vCount; i++)
                     {
