@@ -549,7 +549,7 @@ namespace RenlaVel
                                 v_Qty = Convert.ToDecimal(dataGridView1.Rows[i].Cells["qty"].EditedFormattedValue.ToString().Trim().Length == 0 ? "0" : dataGridView1.Rows[i].Cells["qty"].EditedFormattedValue.ToString());
                                 // Single quotes are doubled so the item code stays a valid
                                 // DataTable filter literal.
-                                DataRow[] dr = dt.Select("itemcode='" + v_ItemCode_Parameterized.Replace("'", "''") + "' and Purchrate=" + Convert.ToDecimal(dataGridView1.Rows[i].Cells["purchrate"].EditedFormattedValue.ToString()));
+                                DataRow[] dr = dt.Select("itemcode='" + v_ItemCode_Parameterized.Replace("'", "''") + "' and Purchrate=" + Convert.ToDecimal(dataGridView1.Rows[i].Cells["purchrate"].EditedFormattedValue.ToString().Trim().Length == 0 ? "0" : dataGridView1.Rows[i].Cells["purchrate"].EditedFormattedValue.ToString()));
                                 if (dr.Length > 0)
                                 {
                                     dr[0]["BQty"] = Convert.ToDecimal(dr[0]["BQty"].ToString()) - v_Qty;
@@ -649,6 +649,7 @@ namespace RenlaVel
                 else
                 {
                     MessageBox.Show("Sales could not be saved.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
                 // A bill opened by another form closes after saving. A fresh bill returns to the
                 // bill number for the next entry.
