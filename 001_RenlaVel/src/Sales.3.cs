@@ -15,6 +15,8 @@ namespace RenlaVel
         private bool WriteSales()
         {
             _Success = true;
+            bool v_Committed = false;
+            Tran = null;
             Conn = ZenviLin.MyGlobals.G_Conn();
             try
             {
@@ -137,6 +139,7 @@ namespace RenlaVel
                     // All writes above either commit together or are rolled back by the catch
                     // below. The registry update after this point is outside the transaction.
                     Tran.Commit();
+                    v_Committed = true;
                     // This is the fallback date, used only if the key exists but its value is read
                     // some other way. When the key is missing, RDate is never compared.
                     DateTime RDate = Convert.ToDateTime("1999/01/01");
@@ -144,8 +147,8 @@ namespace RenlaVel
                     if (key != null)
                     {
                         // This throws if the key exists without a LastRunDate value or with a
-                        // value that is not a date. The catch then runs Rollback on a transaction
-                        // that has already committed.
+                        // value that is not a date. The catch then only shows the message, as the
+                        // transaction has already committed.
                         RDate = Convert.ToDateTime(key.GetValue("LastRunDate").ToString());
                         // LastRunDate only ever moves forward. An older bill date leaves it
                         // unchanged.
@@ -164,18 +167,22 @@ namespace RenlaVel
 
             catch (Exception ex)
             {
-                // If Open or BeginTransaction is what failed, Tran is not from this attempt. It
-                // may be null, and then Rollback itself throws.
-                Tran.Rollback();
-                _Success = false;
+                // If Open or BeginTransaction is what failed, Tran is null and nothing is rolled
+                // back. After the commit, nothing is rolled back either.
+                if (!v_Committed)
+                {
+                    if (Tran != null)
+                        Tran.Rollback();
+                    _Success = false;
+                }
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
             finally
             {
                 Conn.Close();
             }
-            // The return value is false only when an exception was caught. The error message has
-            // already been shown to the user by then.
+            // The return value is false only when an exception was caught before the commit. The
+            // error message has already been shown to the user by then.
             return _Success;
         }
         #endregion
