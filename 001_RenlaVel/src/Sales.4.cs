@@ -91,7 +91,7 @@ namespace RenlaVel
                     txtOpBalAmt.Text = Math.Abs(Convert.ToDecimal(opbaltable.Rows[0]["OPBALAMT"].ToString())).ToString() + " "
                         + (Convert.ToDecimal(opbaltable.Rows[0]["OPBALAMT"].ToString()) < 0 ? "Cr" : "Dr");
                     txtOpBal1Time.Text = opbalonetimetable.Rows[0]["opbalamt"].ToString();
-                    x_MaxCrdAmtAct = Convert.ToDecimal(accdt.Rows[0]["maxcrdamt"].ToString());
+                    x_MaxCrdAmtAct = Convert.ToDecimal(accdt.Rows[0]["maxcrdamt"].ToString().Trim().Length != 0 ? accdt.Rows[0]["maxcrdamt"].ToString() : "0");
                     x_MaxCrdAmtLed = Convert.ToDecimal(opbalonetimetable.Rows[0]["OPBALAMT"].ToString());
                     x_MaxCrdAmtAllowed = Convert.ToDecimal(accdt.Rows[0]["MAXCRDAMT"].ToString().Trim().Length != 0 ? accdt.Rows[0]["MAXCRDAMT"].ToString() : "0");
                     // This replaces the value set on the line above. Example: global 5000 + user
@@ -135,6 +135,7 @@ namespace RenlaVel
                 }
                 catch (Exception ex)
                 {
+                    _Success = false;
                     MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
