@@ -1015,9 +1015,9 @@ namespace RenlaVel
             SqlCommand SqlCmd = new SqlCommand("LedgerInsert_Forward", Conn);
             SqlCmd.CommandType = CommandType.StoredProcedure;
             SqlCmd.Parameters.Add("@P_FY", SqlDbType.VarChar).Value = MyGlobals.G_FY;
-            // The date text is passed as is and converted by the parameter, so it depends on the
-            // picker's dd/MM/yyyy text being readable in the current culture.
-            SqlCmd.Parameters.Add("@P_TRANSDATE", SqlDbType.DateTime).Value = dtpTransdate.Text;
+            // The picker's date value is passed, so the posting date does not depend on the
+            // current culture.
+            SqlCmd.Parameters.Add("@P_TRANSDATE", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
             SqlCmd.Parameters.Add("@P_VOUCHERNO", SqlDbType.VarChar).Value = v_billno;
             // The payment account is sent as the other side of every posting, whichever account is
             // being posted.
@@ -1027,7 +1027,7 @@ namespace RenlaVel
             SqlCmd.Parameters.Add("@P_AMOUNT", SqlDbType.Decimal).Value = v_ReceiptAmt;
             SqlCmd.Parameters.Add("@P_NARRATION", SqlDbType.VarChar).Value = v_description;
             SqlCmd.Parameters.Add("@P_POSTEDYN", SqlDbType.VarChar).Value = "Y";
-            SqlCmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Text;
+            SqlCmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
             SqlCmd.Parameters.Add("@P_PASSEDFROM", SqlDbType.VarChar).Value = "SALESRECEIPT";
             SqlCmd.Parameters.Add("@P_USERID", SqlDbType.VarChar).Value = MyGlobals.G_USERID;
             SqlCmd.Transaction = Tran;
@@ -1357,8 +1357,8 @@ namespace RenlaVel
 
         private void txtMultiBillAmt_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only digits, backspace (8) and the decimal point are accepted.
-            if (!Char.IsNumber(e.KeyChar) && e.KeyChar != 8 && e.KeyChar.ToString()!=".")
+            // Only digits, backspace (8) and a single decimal point are accepted.
+            if ((!Char.IsNumber(e.KeyChar) && e.KeyChar != 8 && e.KeyChar.ToString()!=".") || (e.KeyChar.ToString() == "." && txtMultiBillAmt.Text.Contains(".")))
             {
                 e.Handled = true;
             }
