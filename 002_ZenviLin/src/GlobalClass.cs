@@ -805,7 +805,7 @@ namespace ZenviLin
 				                                                {"alter table accountmaster add constraint accountmaster_statecode_fk foreign key(statecode) references statemaster on update cascade"} 
                                                                 };
         /// <summary>
-        /// Server-wide script that turns on xp_cmdshell in master. The 'xp_cmdshell' option is an
+        /// Server-wide script that turns off xp_cmdshell in master. The 'xp_cmdshell' option is an
         /// advanced option, so sp_configure refuses it until 'show advanced options' is 1 and
         /// RECONFIGURE has applied that. Keep that order: the first EXEC and RECONFIGURE must come
         /// before the xp_cmdshell line. The last line hides the advanced options again.
@@ -815,7 +815,7 @@ namespace ZenviLin
         public static string g_sp_configure = "USE master " +
                                             " EXEC sp_configure 'show advanced options', 1 " +
                                             " RECONFIGURE WITH OVERRIDE " +
-                                            " EXEC sp_configure 'xp_cmdshell', 1 " +
+                                            " EXEC sp_configure 'xp_cmdshell', 0 " +
                                             " RECONFIGURE WITH OVERRIDE " +
                                             " EXEC sp_configure 'show advanced options', 0 ";
     }
