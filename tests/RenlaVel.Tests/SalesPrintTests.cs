@@ -92,7 +92,7 @@ namespace RenlaVel.Tests
             Assert.Equal(new[] { billno, gstin, "Rs. Two Hundred Seventy One Only", "271" },
                 new[] { shown.ParameterValues["billno"], shown.ParameterValues["gstin"], shown.ParameterValues["amtinwords"], shown.ParameterValues["rndamt"] });
             DataTable lines = shown.RenderedTables[0];
-            Assert.Equal(21, lines.Rows.Count);
+            Assert.Equal(18, lines.Rows.Count);
             string qr = "SellerGstin:" + MyGlobals.G_GSTIN + ";BuyerGstin:" + gstin + ";DocNo:" + billno + ";DocDt:" + DateTime.Today.ToString("dd'/'MM'/'yyyy") + ";TotInvVal:271;ItemCnt:2";
             Assert.Equal(qr, lines.Rows[0]["QRCode"]);
             Assert.Equal(Utility.CreateQRImage(qr), (byte[])lines.Rows[0]["QRImg"]);

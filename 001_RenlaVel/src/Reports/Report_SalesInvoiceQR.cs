@@ -99,16 +99,14 @@ namespace RenlaVel.Reports
                                                                            p_gstin, p_phoneno, p_emailid, p_amtinwords, p_saleamt, p_discamt, p_cd1, p_cd1amt, p_gstamt, p_cgstamt, p_sgstamt, p_igstamt,
                                                                            p_cessamt, p_billamt, p_rndamt, p_maxrows });
 
-                // Blank rows pad the item list so the printed table fills the page. For 5 item
-                // rows, 5 % 18 = 5, which is below 21, so 21 - 5 = 16 empty rows are added, for 21
-                // in total.
+                // Blank rows pad the item list so the printed table fills its last page of
+                // xMaxRows rows. For 5 item rows, 18 - 5 = 13 empty rows are added; for 20, 20 % 18
+                // is 2 and 16 are added; an exact multiple of xMaxRows adds none.
                 vCount = dataSetSalesPrinting.Sales_SalesDetails2.Rows.Count % xMaxRows;
 
-                if (vCount < 21)
+                if (dataSetSalesPrinting.Sales_SalesDetails2.Rows.Count < xMaxRows)
                 {
-                    // With 21 or more item rows this value is zero or negative, and the loop adds
-                    // nothing.
-                    vCount = 21 - dataSetSalesPrinting.Sales_SalesDetails2.Rows.Count;
+                    vCount = xMaxRows - dataSetSalesPrinting.Sales_SalesDetails2.Rows.Count;
 
                     for (int i = 0; i < vCount; i++)
                     {
@@ -119,7 +117,7 @@ namespace RenlaVel.Reports
                 }
                 else
                 {
-                    vCount = xMaxRows - vCount;
+                    vCount = (xMaxRows - vCount) % xMaxRows;
 
                     for (int i = 0; i < vCount; i++)
                     {
