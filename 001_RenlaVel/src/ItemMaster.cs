@@ -323,7 +323,7 @@ namespace RenlaVel
             }
             catch (Exception Ex)
             {
-                Tran.Rollback();
+                if (Tran != null && Tran.Connection != null) Tran.Rollback();
                 _Success = false;
                 MessageBox.Show(Ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

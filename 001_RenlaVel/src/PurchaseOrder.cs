@@ -394,7 +394,7 @@ namespace RenlaVel
             catch (Exception ex)
             {
                 // Roll back any change if there is an error
-                Tran.Rollback();
+                if (Tran != null && Tran.Connection != null) Tran.Rollback();
                 _Success = false;
                 MessageBox.Show(ex.Message);
             }

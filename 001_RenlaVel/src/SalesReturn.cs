@@ -840,7 +840,7 @@ namespace RenlaVel
             catch (Exception ex)
             {
                 // Undoes every statement sent on this transaction before the failure is reported.
-                Tran.Rollback();
+                if (Tran != null && Tran.Connection != null) Tran.Rollback();
                 _Success = false;
                 MessageBox.Show(ex.Message);
             }
