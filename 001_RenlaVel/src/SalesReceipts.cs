@@ -1084,7 +1084,7 @@ namespace RenlaVel
 
         private void dataGridView1_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "ACCOUNTCODE")
+            if (e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "ACCOUNTCODE")
                 DisplayAccountList();
             else if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper() == "BILLNO")
             {

@@ -178,7 +178,7 @@ namespace RenlaVel.Accounts
 
         private void dataGridView1_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (dataGridView1.Columns[e.ColumnIndex].Name == "ACCOUNTCODE")
+            if (e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name == "ACCOUNTCODE")
             {
                 DisplayAccounts();
             }

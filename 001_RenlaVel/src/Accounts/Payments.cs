@@ -260,7 +260,7 @@ namespace RenlaVel.Accounts
             {
                 lblNarration.Visible = false;
             }
-            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper().Contains("ACCOUNTCODE")) // Check for Account-Help
+            if (e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name.ToUpper().Contains("ACCOUNTCODE")) // Check for Account-Help
             {
                 v_HelpInvokedAtTextBox = String.Empty;
                 DisplayAccounts();

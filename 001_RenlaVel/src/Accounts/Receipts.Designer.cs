@@ -732,7 +732,7 @@ namespace RenlaVel.Accounts
         //---------------------------
         private void dataGridView1_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper().Contains("ACCOUNTCODE"))
+            if (e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name.ToUpper().Contains("ACCOUNTCODE"))
             {
                 v_HelpInvokedAtTextBox = string.Empty;
                 DisplayAccounts();
