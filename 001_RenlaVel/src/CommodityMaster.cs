@@ -865,7 +865,7 @@ namespace RenlaVel
                     v_txtSearchStrChanged = true;
 
                 }
-                else if ((ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 120))//A-Z or a-z
+                else if (ascii >= 65 && ascii <= 90)//A-Z
                 {
                     txtSearchStr.Text = txtSearchStr.Text + e.KeyCode;
                     v_txtSearchStrChanged = true;
