@@ -884,7 +884,7 @@ namespace RenlaVel
                     // Focus moves to the search box with the caret at its end, so further typing
                     // continues the search there.
                     txtSearchStr.Focus();
-                    txtSearchStr.Select(txtSearchStr.Text.Trim().Length, 0);
+                    txtSearchStr.Select(txtSearchStr.Text.Length, 0);
                 }
 
             }

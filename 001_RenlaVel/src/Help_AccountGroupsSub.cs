@@ -112,7 +112,7 @@ namespace RenlaVel
 			else if (ascii >= 48 && ascii <= 57)
 			{ txtSearchStr.Text += e.KeyCode.ToString().Substring(1, 1); v_txtSearchStrChanged = true; }
 			// Puts the caret at the end of the search text so the next key appends to it.
-			if (v_txtSearchStrChanged) { txtSearchStr.Focus(); txtSearchStr.Select(txtSearchStr.Text.Trim().Length, 0); }
+			if (v_txtSearchStrChanged) { txtSearchStr.Focus(); txtSearchStr.Select(txtSearchStr.Text.Length, 0); }
           }
         }
 

@@ -154,7 +154,7 @@ namespace RenlaVel
                 if (v_txtSearchStrChanged == true)
                 {
                     txtSearchStr.Focus();
-                    txtSearchStr.Select(txtSearchStr.Text.Trim().Length, 0);
+                    txtSearchStr.Select(txtSearchStr.Text.Length, 0);
                 }
             }
         }

@@ -126,7 +126,7 @@ namespace RenlaVel
 				// Focus moves to the search box and the caret goes to the end of the trimmed text,
 				// so further typing continues the filter there.
 				this.txtSearchStr.Focus();
-				this.txtSearchStr.Select(this.txtSearchStr.Text.Trim().Length, 0);
+				this.txtSearchStr.Select(this.txtSearchStr.Text.Length, 0);
 			}
 		}
 		private void dataGridView1_SelectionChanged(object sender, EventArgs e)
