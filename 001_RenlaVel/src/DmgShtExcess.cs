@@ -560,7 +560,7 @@ namespace RenlaVel
                     objCmd.Parameters.Add("@P_FY", SqlDbType.VarChar).Value = MyGlobals.G_FY;
                     objCmd.Parameters.Add("@P_SHOPNO", SqlDbType.Int).Value = ddlShopno.SelectedValue;
                     objCmd.Parameters.Add("@P_Billno", SqlDbType.VarChar).Value = txtBillno.Text;
-                    objCmd.Parameters.Add("@P_Transdate", SqlDbType.DateTime).Value = dtpTransdate.Text;
+                    objCmd.Parameters.Add("@P_Transdate", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
 
                     objCmd.Parameters.Add("@P_CGSTAMT", SqlDbType.Decimal).Value = x_cgstamt;
                     objCmd.Parameters.Add("@P_SGSTAMT", SqlDbType.Decimal).Value = x_sgstamt;
@@ -686,14 +686,14 @@ namespace RenlaVel
             SqlCommand objCmd = new SqlCommand("LedgerInsert_Forward", Conn);
             objCmd.CommandType = CommandType.StoredProcedure;
             objCmd.Parameters.Add("@P_FY", SqlDbType.VarChar).Value = MyGlobals.G_FY;
-            objCmd.Parameters.Add("@P_TRANSDATE", SqlDbType.DateTime).Value = dtpTransdate.Text;
+            objCmd.Parameters.Add("@P_TRANSDATE", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
             objCmd.Parameters.Add("@P_VOUCHERNO", SqlDbType.VarChar).Value = v_billno;
             objCmd.Parameters.Add("@P_ACCOUNTCODE", SqlDbType.VarChar).Value = v_AccountCode;
             objCmd.Parameters.Add("@P_TTYPE", SqlDbType.VarChar).Value = v_ttype;
             objCmd.Parameters.Add("@P_AMOUNT", SqlDbType.Decimal).Value = v_amount;
             objCmd.Parameters.Add("@P_NARRATION", SqlDbType.VarChar).Value = v_description;
             objCmd.Parameters.Add("@P_POSTEDYN", SqlDbType.VarChar).Value = "Y";
-            objCmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Text;
+            objCmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
             objCmd.Parameters.Add("@P_PASSEDFROM", SqlDbType.VarChar).Value = "DMGSHTEXC";
             objCmd.Parameters.Add("@P_USERID", SqlDbType.VarChar).Value = MyGlobals.G_USERID;
             objCmd.Transaction = Tran;

@@ -1697,7 +1697,7 @@ namespace RenlaVel
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add("@P_FY", SqlDbType.VarChar).Value = MyGlobals.G_FY;
                     cmd.Parameters.Add("@P_Billno", SqlDbType.VarChar).Value = txtBillno.Text;
-                    cmd.Parameters.Add("@P_Transdate", SqlDbType.DateTime).Value = dtpTransdate.Text;
+                    cmd.Parameters.Add("@P_Transdate", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
                     cmd.Parameters.Add("@P_AccountCode", SqlDbType.VarChar).Value = txtAccountCode.Text;
                     cmd.Parameters.Add("@P_PurchAmt", SqlDbType.Decimal).Value = x_PurchAmt;
                     cmd.Parameters.Add("@P_DiscAmt", SqlDbType.Decimal).Value = x_DiscAmt;
@@ -1880,14 +1880,14 @@ namespace RenlaVel
             SqlCommand cmd = new SqlCommand("LedgerInsert_Forward", Conn);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.Add("@P_FY", SqlDbType.VarChar).Value = MyGlobals.G_FY;
-            cmd.Parameters.Add("@P_TRANSDATE", SqlDbType.DateTime).Value = dtpTransdate.Text;
+            cmd.Parameters.Add("@P_TRANSDATE", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
             cmd.Parameters.Add("@P_VOUCHERNO", SqlDbType.VarChar).Value = v_billno;
             cmd.Parameters.Add("@P_ACCOUNTCODE", SqlDbType.VarChar).Value = v_AccountCode;
             cmd.Parameters.Add("@P_TTYPE", SqlDbType.VarChar).Value = v_ttype;
             cmd.Parameters.Add("@P_AMOUNT", SqlDbType.Decimal).Value = v_amount;
             cmd.Parameters.Add("@P_NARRATION", SqlDbType.VarChar).Value = v_description;
             cmd.Parameters.Add("@P_POSTEDYN", SqlDbType.VarChar).Value = "Y";
-            cmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Text;
+            cmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
             cmd.Parameters.Add("@P_PASSEDFROM", SqlDbType.VarChar).Value = "PURCHRTN";
             cmd.Parameters.Add("@P_USERID", SqlDbType.VarChar).Value = MyGlobals.G_USERID;
             cmd.Transaction = Tran;

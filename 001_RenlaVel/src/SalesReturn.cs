@@ -760,7 +760,7 @@ namespace RenlaVel
                     cmd.Parameters.Add("@P_FY", SqlDbType.VarChar).Value = MyGlobals.G_FY;
                     cmd.Parameters.Add("@P_SHOPNO", SqlDbType.Int).Value = ddlShopno.SelectedValue;
                     cmd.Parameters.Add("@P_Billno", SqlDbType.VarChar).Value = txtBillno.Text;
-                    cmd.Parameters.Add("@P_Transdate", SqlDbType.DateTime).Value = dtpTransdate.Text;
+                    cmd.Parameters.Add("@P_Transdate", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
                     cmd.Parameters.Add("@P_AccountCode", SqlDbType.VarChar).Value = txtAccountCode.Text;
                     cmd.Parameters.Add("@P_AccountName", SqlDbType.VarChar).Value = txtAccountName.Text;
                     // Index 0 (Cash) is stored as "P" and index 1 (Credit) as "C". txtBillno_Leave
@@ -955,7 +955,7 @@ namespace RenlaVel
             SqlCommand cmdins = new SqlCommand("LedgerInsert_Forward", Conn);
             cmdins.CommandType = CommandType.StoredProcedure;
             cmdins.Parameters.Add("@P_FY", SqlDbType.VarChar).Value = MyGlobals.G_FY;
-            cmdins.Parameters.Add("@P_TRANSDATE", SqlDbType.DateTime).Value = dtpTransdate.Text;
+            cmdins.Parameters.Add("@P_TRANSDATE", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
             cmdins.Parameters.Add("@P_VOUCHERNO", SqlDbType.VarChar).Value= v_billno;
             cmdins.Parameters.Add("@P_ACCOUNTCODE", SqlDbType.VarChar).Value = v_AccountCode;
             cmdins.Parameters.Add("@P_TTYPE", SqlDbType.VarChar).Value = v_ttype;
@@ -963,7 +963,7 @@ namespace RenlaVel
             cmdins.Parameters.Add("@P_CREDITTYPE", SqlDbType.VarChar).Value = "0";
             cmdins.Parameters.Add("@P_NARRATION", SqlDbType.VarChar).Value = v_description;
             cmdins.Parameters.Add("@P_POSTEDYN", SqlDbType.VarChar).Value = "Y";
-            cmdins.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Text;
+            cmdins.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
             cmdins.Parameters.Add("@P_PASSEDFROM", SqlDbType.VarChar).Value = "SALESRTN";
             cmdins.Parameters.Add("@P_USERID", SqlDbType.VarChar).Value = MyGlobals.G_USERID; 
             cmdins.Transaction = Tran;

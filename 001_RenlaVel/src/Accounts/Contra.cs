@@ -419,7 +419,7 @@ namespace RenlaVel.Accounts
                             cmd.Parameters.Add("@P_AMOUNT", System.Data.SqlDbType.Decimal).Value = v_Amount == (decimal)0 ? 0 : v_Amount;
                             cmd.Parameters.Add("@P_NARRATION", System.Data.SqlDbType.VarChar).Value = dataGridView1.Rows[icnt].Cells["NARRATION"].EditedFormattedValue.ToString().Trim().Length == 0 ? null : dataGridView1.Rows[icnt].Cells["NARRATION"].EditedFormattedValue.ToString();
                             cmd.Parameters.Add("@P_POSTEDYN", System.Data.SqlDbType.VarChar).Value = "Y";
-                            cmd.Parameters.Add("@P_POSTEDON", System.Data.SqlDbType.DateTime).Value = dtpTransdate.Text;
+                            cmd.Parameters.Add("@P_POSTEDON", System.Data.SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
                             cmd.Parameters.Add("@P_PASSEDFROM", System.Data.SqlDbType.VarChar).Value = "CONTRA";
                             // Ordinal numbers count only posted lines, so skipped rows leave no
                             // gaps: rows 1, 3 and 4 filled give ordinals 1, 2 and 3.

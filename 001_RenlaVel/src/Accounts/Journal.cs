@@ -405,7 +405,7 @@ namespace RenlaVel.Accounts
 					    Cmd.Parameters.Add("@P_CREDITTYPE", SqlDbType.VarChar).Value = dataGridView1.Rows[irow].Cells["CREDITTYPE"].EditedFormattedValue.ToString().Trim().Length != 0 ? dataGridView1.Rows[irow].Cells["CREDITTYPE"].EditedFormattedValue.ToString() : "9";
 					    Cmd.Parameters.Add("@P_NARRATION", SqlDbType.VarChar).Value = dataGridView1.Rows[irow].Cells["NARRATION"].EditedFormattedValue.ToString().Trim().Length != 0 ? dataGridView1.Rows[irow].Cells["NARRATION"].EditedFormattedValue.ToString() : null;
 					    Cmd.Parameters.Add("@P_POSTEDYN", SqlDbType.VarChar).Value = "Y";
-					    Cmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Text;
+					    Cmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
 					    Cmd.Parameters.Add("@P_PASSEDFROM", SqlDbType.VarChar).Value = "JOURNAL";
 					    // Ordinal numbers count only the rows actually posted, starting at 1, so
 					    // skipped blank or zero-amount rows leave no gaps.

@@ -964,7 +964,7 @@ namespace RenlaVel.Accounts
                         cmd.Parameters.Add("@P_ACCOUNTCODE2", SqlDbType.VarChar).Value = txtAccountCode.Text;
                         cmd.Parameters.Add("@P_NARRATION", SqlDbType.VarChar).Value = (dataGridView1.Rows[i].Cells["NARRATION"].EditedFormattedValue.ToString().Trim().Length != 0 ? dataGridView1.Rows[i].Cells["NARRATION"].EditedFormattedValue.ToString() : null);
                         cmd.Parameters.Add("@P_POSTEDYN", SqlDbType.VarChar).Value = "Y";
-                        cmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Text;
+                        cmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
                         cmd.Parameters.Add("@P_PASSEDFROM", SqlDbType.VarChar).Value = "RECEIPTS";
                         cmd.Parameters.Add("@P_Ordinalno", SqlDbType.Int).Value = (++ordNo); 
                         cmd.Parameters.Add("@P_USERID", SqlDbType.VarChar).Value = MyGlobals.G_USERID;
@@ -986,7 +986,7 @@ namespace RenlaVel.Accounts
                         cmd1.Parameters.Add("@P_ACCOUNTCODE2", SqlDbType.VarChar).Value = txtAccountCode.Text;
                         cmd1.Parameters.Add("@P_NARRATION", SqlDbType.VarChar).Value = (dataGridView1.Rows[i].Cells["NARRATION"].EditedFormattedValue.ToString().Trim().Length != 0 ? dataGridView1.Rows[i].Cells["NARRATION"].EditedFormattedValue.ToString() : null);
                         cmd1.Parameters.Add("@P_POSTEDYN", SqlDbType.VarChar).Value = "Y";
-                        cmd1.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Text; 
+                        cmd1.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Value.Date; 
                         cmd1.Parameters.Add("@P_PASSEDFROM", SqlDbType.VarChar).Value = "RECEIPTS";
                         cmd1.Parameters.Add("@P_Ordinalno", SqlDbType.Int).Value = ordNo;
                         cmd1.Parameters.Add("@P_USERID", SqlDbType.VarChar).Value = MyGlobals.G_USERID;
