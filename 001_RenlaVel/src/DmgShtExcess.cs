@@ -522,6 +522,7 @@ namespace RenlaVel
             else
             {
                 MessageBox.Show("Transaction could not be saved", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
             }
             if (!v_CalledRoutine)
             {

@@ -357,11 +357,11 @@ namespace RenlaVel
                     }
 
                 }
-                // A form opened from elsewhere closes after every save or delete attempt, whether
-                // it succeeded or failed.
-                if (v_CalledRoutine)
+                // A form opened from elsewhere closes after a save or delete; a failed one keeps
+                // the entry on screen.
+                if (_Success && v_CalledRoutine)
                     Close();
-                else
+                else if (_Success)
                     txtItemCode.Focus();
             }
         }

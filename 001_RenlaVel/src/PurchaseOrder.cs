@@ -587,7 +587,7 @@ namespace RenlaVel
             // An order whose total works out to 0 is refused. That includes a grid with no lines
             // and one where all quantities or rates are 0.
             if (x_OrderAmt != 0)
-            { WritePurchaseOrder(); }
+            { WritePurchaseOrder(); if (!_Success) return; }
             else
             {
                 MessageBox.Show("Nil Order cannot be saved", "message", MessageBoxButtons.OK, MessageBoxIcon.Error);

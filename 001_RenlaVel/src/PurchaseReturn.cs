@@ -2011,6 +2011,7 @@ namespace RenlaVel
             else
             {
                 MessageBox.Show("Purchase Return could not be saved - Reason may be it a blank purchase return", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
             }
 
             if (v_CalledRoutine == false)

@@ -842,7 +842,7 @@ namespace RenlaVel
         private void btnSave_Click(object sender, EventArgs e)
         {
             WriteSalesReceipt();
-            if (!_CalledRoutine) txtReceiptno.Focus();
+            if (_Success && !_CalledRoutine) txtReceiptno.Focus();
         }
 
         #endregion

@@ -707,6 +707,7 @@ namespace RenlaVel
             else
             {
                 System.Windows.Forms.MessageBox.Show("SalesReturn could not be saved - Reason may be it a blank Sales return", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
             }
             // Standalone use returns to the bill number for the next return. A screen opened from
             // another one closes after saving.

@@ -481,6 +481,7 @@ namespace RenlaVel.Accounts
             {
                 MessageBox.Show("Total Debit Amount Should be Equal to Total Credit Amount", "Entry Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 dataGridView1.Select();
+                return;
             }
             else if (x_AmountDebit == 0 && x_AmountCredit == 0 && x_Recno == 0)
                 MessageBox.Show("Cannot save null enteries", "Entry Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -488,8 +489,13 @@ namespace RenlaVel.Accounts
             {
                 this.PrintVoucher();
             }
-            // When the form was opened for a given voucher it closes after Save whatever the
-            // outcome; otherwise focus returns to the voucher number for the next entry.
+            else
+            {
+                return;
+            }
+            // When the form was opened for a given voucher it closes after Save; otherwise focus
+            // returns to the voucher number for the next entry. Unequal totals or a failed write
+            // keep the lines on screen.
             if (!v_CalledRoutine)
             {
                 txtVoucherNo.Focus();

@@ -620,6 +620,10 @@ namespace RenlaVel.Accounts
             {
                 PrintVoucher();
             }
+            else
+            {
+                return;
+            }
             if (!v_CalledRoutine)
             {
                 txtVoucherNo.Focus();

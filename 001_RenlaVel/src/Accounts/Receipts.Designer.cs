@@ -1054,6 +1054,10 @@ namespace RenlaVel.Accounts
             {
                 PrintVoucher();
             }
+            else
+            {
+                return;
+            }
            
             if (!v_CalledRoutine)
             {
