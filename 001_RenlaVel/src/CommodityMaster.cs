@@ -684,8 +684,12 @@ namespace RenlaVel
                 }
 
             }
-            // Every save, update or delete ends the edit. A stand-alone form clears for the next
-            // code; a form opened for one code closes.
+            // Every successful save, update or delete ends the edit. A stand-alone form clears for
+            // the next code; a form opened for one code closes.
+            if (!_Success)
+            {
+                return;
+            }
             if (!v_CalledRoutine)
             {
                 Reset();
@@ -861,7 +865,7 @@ namespace RenlaVel
                     v_txtSearchStrChanged = true;
 
                 }
-                else if ((ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 120))//A-Z or a-z
+                else if (ascii >= 65 && ascii <= 90)//A-Z
                 {
                     txtSearchStr.Text = txtSearchStr.Text + e.KeyCode;
                     v_txtSearchStrChanged = true;
@@ -880,7 +884,7 @@ namespace RenlaVel
                     // Focus moves to the search box with the caret at its end, so further typing
                     // continues the search there.
                     txtSearchStr.Focus();
-                    txtSearchStr.Select(txtSearchStr.Text.Trim().Length, 0);
+                    txtSearchStr.Select(txtSearchStr.Text.Length, 0);
                 }
 
             }

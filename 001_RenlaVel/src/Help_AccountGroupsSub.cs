@@ -107,12 +107,12 @@ namespace RenlaVel
 			{ txtSearchStr.Text = txtSearchStr.Text.Substring(0, txtSearchStr.Text.Length - 1); v_txtSearchStrChanged = true; }
 			else if (ascii == 32)
 			{ txtSearchStr.Text += " "; v_txtSearchStrChanged = true; }
-			else if ( (ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 120) )
+			else if (ascii >= 65 && ascii <= 90)
 			{ txtSearchStr.Text += e.KeyCode.ToString(); v_txtSearchStrChanged = true; }
 			else if (ascii >= 48 && ascii <= 57)
 			{ txtSearchStr.Text += e.KeyCode.ToString().Substring(1, 1); v_txtSearchStrChanged = true; }
 			// Puts the caret at the end of the search text so the next key appends to it.
-			if (v_txtSearchStrChanged) { txtSearchStr.Focus(); txtSearchStr.Select(txtSearchStr.Text.Trim().Length, 0); }
+			if (v_txtSearchStrChanged) { txtSearchStr.Focus(); txtSearchStr.Select(txtSearchStr.Text.Length, 0); }
           }
         }
 

@@ -102,9 +102,9 @@ namespace RenlaVel
 				this.txtSearchStr.Text += e.KeyCode.ToString();
 				this.v_txtSearchStrChanged = true;
 			}
-			else if (this.ascii >= 97 && this.ascii <= 120)
+			else if (this.ascii >= (int)Keys.NumPad0 && this.ascii <= (int)Keys.NumPad9)
 			{
-				this.txtSearchStr.Text += e.KeyCode.ToString();
+				this.txtSearchStr.Text += (this.ascii - (int)Keys.NumPad0).ToString();
 				this.v_txtSearchStrChanged = true;
 			}
 			//4 =	Numbers  =  48	To		57
@@ -126,7 +126,7 @@ namespace RenlaVel
 				// Focus moves to the search box and the caret goes to the end of the trimmed text,
 				// so further typing continues the filter there.
 				this.txtSearchStr.Focus();
-				this.txtSearchStr.Select(this.txtSearchStr.Text.Trim().Length, 0);
+				this.txtSearchStr.Select(this.txtSearchStr.Text.Length, 0);
 			}
 		}
 		private void dataGridView1_SelectionChanged(object sender, EventArgs e)

@@ -394,7 +394,7 @@ namespace RenlaVel
             catch (Exception ex)
             {
                 // Roll back any change if there is an error
-                Tran.Rollback();
+                if (Tran != null && Tran.Connection != null) Tran.Rollback();
                 _Success = false;
                 MessageBox.Show(ex.Message);
             }
@@ -587,7 +587,7 @@ namespace RenlaVel
             // An order whose total works out to 0 is refused. That includes a grid with no lines
             // and one where all quantities or rates are 0.
             if (x_OrderAmt != 0)
-            { WritePurchaseOrder(); }
+            { WritePurchaseOrder(); if (!_Success) return; }
             else
             {
                 MessageBox.Show("Nil Order cannot be saved", "message", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -178,7 +178,7 @@ namespace RenlaVel.Accounts
 
         private void dataGridView1_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (dataGridView1.Columns[e.ColumnIndex].Name == "ACCOUNTCODE")
+            if (e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name == "ACCOUNTCODE")
             {
                 DisplayAccounts();
             }
@@ -263,7 +263,7 @@ namespace RenlaVel.Accounts
                         // code and name are cleared.
                         if (dt.Rows[0]["ACTGROUPCODE"].ToString() == "100201" || dt.Rows[0]["ACTGROUPCODE"].ToString() == "100202")
                         {
-                            if (dt.Rows.Count > 0) txtOpBalaAmt.Text = Math.Abs(Convert.ToDecimal(dtOpening.Rows[0]["OPBALAMT"].ToString()))
+                            if (dtOpening.Rows.Count > 0) txtOpBalaAmt.Text = Math.Abs(Convert.ToDecimal(dtOpening.Rows[0]["OPBALAMT"].ToString()))
                                                 + " " + (Convert.ToDecimal(dtOpening.Rows[0]["OPBALAMT"].ToString()) < 0 ? "Cr" : "Dr");
                             SendKeys.Send("{TAB}");
                         }
@@ -419,7 +419,7 @@ namespace RenlaVel.Accounts
                             cmd.Parameters.Add("@P_AMOUNT", System.Data.SqlDbType.Decimal).Value = v_Amount == (decimal)0 ? 0 : v_Amount;
                             cmd.Parameters.Add("@P_NARRATION", System.Data.SqlDbType.VarChar).Value = dataGridView1.Rows[icnt].Cells["NARRATION"].EditedFormattedValue.ToString().Trim().Length == 0 ? null : dataGridView1.Rows[icnt].Cells["NARRATION"].EditedFormattedValue.ToString();
                             cmd.Parameters.Add("@P_POSTEDYN", System.Data.SqlDbType.VarChar).Value = "Y";
-                            cmd.Parameters.Add("@P_POSTEDON", System.Data.SqlDbType.DateTime).Value = dtpTransdate.Text;
+                            cmd.Parameters.Add("@P_POSTEDON", System.Data.SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
                             cmd.Parameters.Add("@P_PASSEDFROM", System.Data.SqlDbType.VarChar).Value = "CONTRA";
                             // Ordinal numbers count only posted lines, so skipped rows leave no
                             // gaps: rows 1, 3 and 4 filled give ordinals 1, 2 and 3.
@@ -481,6 +481,7 @@ namespace RenlaVel.Accounts
             {
                 MessageBox.Show("Total Debit Amount Should be Equal to Total Credit Amount", "Entry Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 dataGridView1.Select();
+                return;
             }
             else if (x_AmountDebit == 0 && x_AmountCredit == 0 && x_Recno == 0)
                 MessageBox.Show("Cannot save null enteries", "Entry Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -488,8 +489,13 @@ namespace RenlaVel.Accounts
             {
                 this.PrintVoucher();
             }
-            // When the form was opened for a given voucher it closes after Save whatever the
-            // outcome; otherwise focus returns to the voucher number for the next entry.
+            else
+            {
+                return;
+            }
+            // When the form was opened for a given voucher it closes after Save; otherwise focus
+            // returns to the voucher number for the next entry. Unequal totals or a failed write
+            // keep the lines on screen.
             if (!v_CalledRoutine)
             {
                 txtVoucherNo.Focus();

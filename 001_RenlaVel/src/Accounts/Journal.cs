@@ -150,7 +150,7 @@ namespace RenlaVel.Accounts
 		}
         private void dataGridView1_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			if (dataGridView1.Columns[e.ColumnIndex].Name == "ACCOUNTCODE")
+			if (e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name == "ACCOUNTCODE")
 			{
 				DisplayAccounts();
 			}
@@ -405,7 +405,7 @@ namespace RenlaVel.Accounts
 					    Cmd.Parameters.Add("@P_CREDITTYPE", SqlDbType.VarChar).Value = dataGridView1.Rows[irow].Cells["CREDITTYPE"].EditedFormattedValue.ToString().Trim().Length != 0 ? dataGridView1.Rows[irow].Cells["CREDITTYPE"].EditedFormattedValue.ToString() : "9";
 					    Cmd.Parameters.Add("@P_NARRATION", SqlDbType.VarChar).Value = dataGridView1.Rows[irow].Cells["NARRATION"].EditedFormattedValue.ToString().Trim().Length != 0 ? dataGridView1.Rows[irow].Cells["NARRATION"].EditedFormattedValue.ToString() : null;
 					    Cmd.Parameters.Add("@P_POSTEDYN", SqlDbType.VarChar).Value = "Y";
-					    Cmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Text;
+					    Cmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
 					    Cmd.Parameters.Add("@P_PASSEDFROM", SqlDbType.VarChar).Value = "JOURNAL";
 					    // Ordinal numbers count only the rows actually posted, starting at 1, so
 					    // skipped blank or zero-amount rows leave no gaps.
@@ -482,8 +482,10 @@ namespace RenlaVel.Accounts
 			{
 				PrintVoucher();
 			}
-			// Every path through Save, including a failed check, returns focus to the voucher
-			// number, which resets the form; a form opened from elsewhere is closed instead.
+			// Every path through Save, except unequal totals or a failed write, returns focus to the
+			// voucher number, which resets the form; a form opened from elsewhere is closed instead.
+			if (!_Success)
+				return;
 			if (! v_CalledRoutine)
 			{
 				txtVoucherNo.Focus();

@@ -260,7 +260,7 @@ namespace RenlaVel.Accounts
             {
                 lblNarration.Visible = false;
             }
-            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper().Contains("ACCOUNTCODE")) // Check for Account-Help
+            if (e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name.ToUpper().Contains("ACCOUNTCODE")) // Check for Account-Help
             {
                 v_HelpInvokedAtTextBox = String.Empty;
                 DisplayAccounts();
@@ -385,7 +385,7 @@ namespace RenlaVel.Accounts
                         dataGridView1.CurrentRow.Cells["ACCOUNTNAME"].Value = dt.Rows[0]["ACCOUNTNAME"].ToString();
                         // The grid name column shows the account name with ADDRESS1 appended.
                         dataGridView1.CurrentRow.Cells["ACCOUNTNAME"].Value += dt.Rows[0]["ADDRESS1"].ToString();
-                        if (dt.Rows.Count > 0) txtOpBalaAmt2.Text = Math.Abs(Convert.ToDecimal(dt2.Rows[0]["OPBALAMT"].ToString())) + " " + (Convert.ToDecimal(dt2.Rows[0]["OPBALAMT"].ToString()) < 0 ? "Cr" : "Dr");
+                        if (dt2.Rows.Count > 0) txtOpBalaAmt2.Text = Math.Abs(Convert.ToDecimal(dt2.Rows[0]["OPBALAMT"].ToString())) + " " + (Convert.ToDecimal(dt2.Rows[0]["OPBALAMT"].ToString()) < 0 ? "Cr" : "Dr");
                         SendKeys.Send("{TAB}");
                     }
                     else
@@ -562,7 +562,7 @@ namespace RenlaVel.Accounts
             }
             catch (Exception ex)
             {
-                Tran.Rollback();
+                if (Tran != null && Tran.Connection != null) Tran.Rollback();
                 _Success = false;
                 MessageBox.Show(ex.Message);
             }
@@ -619,6 +619,10 @@ namespace RenlaVel.Accounts
             if (WritePayments())
             {
                 PrintVoucher();
+            }
+            else
+            {
+                return;
             }
             if (!v_CalledRoutine)
             {

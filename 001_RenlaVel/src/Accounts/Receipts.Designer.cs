@@ -732,7 +732,7 @@ namespace RenlaVel.Accounts
         //---------------------------
         private void dataGridView1_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (dataGridView1.Columns[e.ColumnIndex].Name.ToUpper().Contains("ACCOUNTCODE"))
+            if (e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name.ToUpper().Contains("ACCOUNTCODE"))
             {
                 v_HelpInvokedAtTextBox = string.Empty;
                 DisplayAccounts();
@@ -865,7 +865,7 @@ namespace RenlaVel.Accounts
                         dataGridView1.CurrentRow.Cells["ACCOUNTNAME"].Value = dt.Rows[0]["ACCOUNTNAME"].ToString();
                         dataGridView1.CurrentRow.Cells["ACCOUNTNAME"].Value = dataGridView1.CurrentRow.Cells["ACCOUNTNAME"].Value + dt.Rows[0]["ADDRESS1"].ToString();
 
-                        if (dt.Rows.Count > 0) txtOpBalaAmt2.Text = Math.Abs(Convert.ToDecimal(dtl.Rows[0]["OPBALAMT"].ToString())).ToString()
+                        if (dtl.Rows.Count > 0) txtOpBalaAmt2.Text = Math.Abs(Convert.ToDecimal(dtl.Rows[0]["OPBALAMT"].ToString())).ToString()
                                                          + " " + (Convert.ToDecimal(dtl.Rows[0]["OPBALAMT"].ToString()) < 0 ? "Cr" : "Dr");
                             
                         SendKeys.Send("{TAB}");
@@ -964,7 +964,7 @@ namespace RenlaVel.Accounts
                         cmd.Parameters.Add("@P_ACCOUNTCODE2", SqlDbType.VarChar).Value = txtAccountCode.Text;
                         cmd.Parameters.Add("@P_NARRATION", SqlDbType.VarChar).Value = (dataGridView1.Rows[i].Cells["NARRATION"].EditedFormattedValue.ToString().Trim().Length != 0 ? dataGridView1.Rows[i].Cells["NARRATION"].EditedFormattedValue.ToString() : null);
                         cmd.Parameters.Add("@P_POSTEDYN", SqlDbType.VarChar).Value = "Y";
-                        cmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Text;
+                        cmd.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Value.Date;
                         cmd.Parameters.Add("@P_PASSEDFROM", SqlDbType.VarChar).Value = "RECEIPTS";
                         cmd.Parameters.Add("@P_Ordinalno", SqlDbType.Int).Value = (++ordNo); 
                         cmd.Parameters.Add("@P_USERID", SqlDbType.VarChar).Value = MyGlobals.G_USERID;
@@ -986,7 +986,7 @@ namespace RenlaVel.Accounts
                         cmd1.Parameters.Add("@P_ACCOUNTCODE2", SqlDbType.VarChar).Value = txtAccountCode.Text;
                         cmd1.Parameters.Add("@P_NARRATION", SqlDbType.VarChar).Value = (dataGridView1.Rows[i].Cells["NARRATION"].EditedFormattedValue.ToString().Trim().Length != 0 ? dataGridView1.Rows[i].Cells["NARRATION"].EditedFormattedValue.ToString() : null);
                         cmd1.Parameters.Add("@P_POSTEDYN", SqlDbType.VarChar).Value = "Y";
-                        cmd1.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Text; 
+                        cmd1.Parameters.Add("@P_POSTEDON", SqlDbType.DateTime).Value = dtpTransdate.Value.Date; 
                         cmd1.Parameters.Add("@P_PASSEDFROM", SqlDbType.VarChar).Value = "RECEIPTS";
                         cmd1.Parameters.Add("@P_Ordinalno", SqlDbType.Int).Value = ordNo;
                         cmd1.Parameters.Add("@P_USERID", SqlDbType.VarChar).Value = MyGlobals.G_USERID;
@@ -1018,7 +1018,7 @@ namespace RenlaVel.Accounts
             }
             catch (Exception ex)
             {
-                Tran.Rollback();
+                if (Tran != null && Tran.Connection != null) Tran.Rollback();
                 _success = false;
                 MessageBox.Show(ex.Message);
             }
@@ -1053,6 +1053,10 @@ namespace RenlaVel.Accounts
             if( (WriteReceipts()) )
             {
                 PrintVoucher();
+            }
+            else
+            {
+                return;
             }
            
             if (!v_CalledRoutine)
