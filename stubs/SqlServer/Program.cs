@@ -2,7 +2,7 @@
 // 127.0.0.1:1433 and hands each request to the local PostgreSQL through Npgsql: one client connection
 // is one PostgreSQL connection; the login's Initial Catalog names the PostgreSQL database (created if
 // missing). Into each database it loads compat.sql (T-SQL functions and operators PostgreSQL lacks)
-// and then the project's procedures, 002_ZenviLin/sql/*.sql, again whenever those files change.
+// and then the project's procedures, ZenviLin/sql/*.sql, again whenever those files change.
 //
 // Settings (environment): SQLSTANDIN_PORT (1433), SQLSTANDIN_PG_HOST (127.0.0.1), SQLSTANDIN_PG_PORT (5432),
 // SQLSTANDIN_PG_USER (postgres), SQLSTANDIN_PG_PASSWORD (postgres), SQLSTANDIN_SQL_DIR (the procedures'
@@ -44,7 +44,7 @@ static class Databases
     static readonly int Port = int.Parse(Env("SQLSTANDIN_PG_PORT", "5432"));
     static readonly string Home = FindHome();
     static readonly string CompatFile = Path.Combine(Home, "compat.sql");
-    static readonly string SqlDir = Path.GetFullPath(Env("SQLSTANDIN_SQL_DIR", Path.Combine(Home, "..", "..", "002_ZenviLin", "sql")));
+    static readonly string SqlDir = Path.GetFullPath(Env("SQLSTANDIN_SQL_DIR", Path.Combine(Home, "..", "..", "ZenviLin", "sql")));
     static readonly Dictionary<string, string> loaded = [];                  // database -> its oid and the files' dates it has
     static readonly Dictionary<string, List<(string File, int Line, string Text)>> pending = [];   // statements that failed to load
     static readonly object gate = new();

@@ -1,6 +1,6 @@
 -- Stand-in for SQL Server: the T-SQL functions, operators and types that the program's SQL uses and
 -- PostgreSQL lacks, defined on PostgreSQL. stubs/SqlServer loads this file into each database before
--- the project's procedures (002_ZenviLin/sql/*.sql), at first use and again when it changes.
+-- the project's procedures (ZenviLin/sql/*.sql), at first use and again when it changes.
 -- Every statement may run again on the same database.
 
 -- SQL Server compares text without regard to case: the stand-in turns the varchar(n) columns of
