@@ -358,7 +358,7 @@ namespace RenlaVel {
                             message = message + dr["Frtamt"].ToString().PadLeft(10, ' ') + dr["Othamt"].ToString().PadLeft(10, ' ');
                             message = message + dr["Invamt"].ToString().PadLeft(10, ' ') + "\n";
                         }
-                        decimal tinvamt = Convert.ToDecimal(0), trndamt = Convert.ToDecimal(0), troundoff = Convert.ToDecimal(0), totaxamt = Convert.ToDecimal(0), totsaleamt = Convert.ToDecimal(0);
+                        decimal tinvamt = 0m, trndamt = 0m, troundoff = 0m, totaxamt = 0m, totsaleamt = 0m;
                         int i2, j;
                         // The outer increment and decrement cancel out, so the outer index only
                         // moves forward through the inner loop, which advances i2 with j over each
@@ -391,7 +391,7 @@ namespace RenlaVel {
                             message = message + trndamt.ToString().PadLeft(10, ' ') + "\n\n";
                             // The totals are reset so that each transtype block sums only its own
                             // rows.
-                            trndamt = Convert.ToDecimal(0); troundoff = Convert.ToDecimal(0); tinvamt = Convert.ToDecimal(0); totaxamt = Convert.ToDecimal(0); totsaleamt = Convert.ToDecimal(0);
+                            trndamt = 0m; troundoff = 0m; tinvamt = 0m; totaxamt = 0m; totsaleamt = 0m;
                         }
                         if(dstot.Tables[0].Rows.Count > 0) {
                             // Here (78 - 17) / 2 = 30, and 31 + 17 + 30 = 78 characters, which

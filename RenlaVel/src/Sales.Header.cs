@@ -30,7 +30,7 @@ namespace RenlaVel
                 {
                     // The limits are zeroed before the empty-code return, so a blank account code
                     // leaves them all at zero rather than holding the previous customer's values.
-                    x_OpBalAmt = x_MaxCrdAmtLed = x_MaxCrdAmtAct = x_MaxCrdAmtAllowed = (decimal)0.00;
+                    x_OpBalAmt = x_MaxCrdAmtLed = x_MaxCrdAmtAct = x_MaxCrdAmtAllowed = 0m;
                     if (string.IsNullOrEmpty(txtAccountCode.Text)) return;
                     DataTable accdt = new DataTable();
                     DataTable opbaltable = new DataTable();

@@ -369,7 +369,7 @@ namespace RenlaVel
                 // rupee, below 0.50 drops to the integer part. Example: 1234.49 becomes 1234,
                 // 1234.50 becomes 1235. The (int) cast truncates toward zero.
                 x_RndAmt = x_BillAmt - (int)x_BillAmt;
-                if (x_RndAmt < (decimal)0.5)
+                if (x_RndAmt < 0.5m)
                 {
                     x_RndAmt = (int)x_BillAmt;
                 }

@@ -216,7 +216,7 @@ namespace RenlaVel.Accounts
             {
                 Property.FY = MyGlobals.G_FY;
                 Property.ACCOUNTCODE = dataGridView1.CurrentCell.EditedFormattedValue.ToString();
-                Property.XDT1 = Convert.ToDateTime(dtpTransdate.Value);
+                Property.XDT1 = dtpTransdate.Value;
                 DataTable dtOpening = ObjSml.Accounts_OpeningBalance(Property);
                 if (dtOpening.Rows.Count > 0)
                 {
@@ -251,7 +251,7 @@ namespace RenlaVel.Accounts
                     DataTable dtOpening = new DataTable();
                     Property.FY = MyGlobals.G_FY;
                     Property.ACCOUNTCODE = dataGridView1.CurrentCell.EditedFormattedValue.ToString();
-                    Property.XDT1 = Convert.ToDateTime(dtpTransdate.Value);
+                    Property.XDT1 = dtpTransdate.Value;
                     dt = ObjSml.Common_AccountDetails(Property);
                     dtOpening = ObjSml.Accounts_OpeningBalance(Property);
                     if (dt.Rows.Count > 0)
@@ -409,14 +409,14 @@ namespace RenlaVel.Accounts
                             SqlCommand cmd = new SqlCommand("LedgerInsert_Forward", Conn);
                             cmd.CommandType = System.Data.CommandType.StoredProcedure;
                             cmd.Parameters.Add("@P_FY", System.Data.SqlDbType.VarChar).Value = MyGlobals.G_FY;
-                            cmd.Parameters.Add("@P_TRANSDATE", System.Data.SqlDbType.DateTime).Value = Convert.ToDateTime(dtpTransdate.Value);
+                            cmd.Parameters.Add("@P_TRANSDATE", System.Data.SqlDbType.DateTime).Value = dtpTransdate.Value;
                             cmd.Parameters.Add("@P_VOUCHERNO", System.Data.SqlDbType.VarChar).Value = txtVoucherNo.Text;
                             // The same grid account code is passed as both the P and plain account
                             // code.
                             cmd.Parameters.Add("@P_PACCOUNTCODE", System.Data.SqlDbType.VarChar).Value = dataGridView1.Rows[icnt].Cells["ACCOUNTCODE"].EditedFormattedValue.ToString();
                             cmd.Parameters.Add("@P_ACCOUNTCODE", System.Data.SqlDbType.VarChar).Value = dataGridView1.Rows[icnt].Cells["ACCOUNTCODE"].EditedFormattedValue.ToString();
                             cmd.Parameters.Add("@P_TTYPE", System.Data.SqlDbType.VarChar).Value = dataGridView1.Rows[icnt].Cells["TTYPE"].EditedFormattedValue.ToString();
-                            cmd.Parameters.Add("@P_AMOUNT", System.Data.SqlDbType.Decimal).Value = v_Amount == (decimal)0 ? 0 : v_Amount;
+                            cmd.Parameters.Add("@P_AMOUNT", System.Data.SqlDbType.Decimal).Value = v_Amount == 0 ? 0 : v_Amount;
                             cmd.Parameters.Add("@P_NARRATION", System.Data.SqlDbType.VarChar).Value = dataGridView1.Rows[icnt].Cells["NARRATION"].EditedFormattedValue.ToString().Trim().Length == 0 ? null : dataGridView1.Rows[icnt].Cells["NARRATION"].EditedFormattedValue.ToString();
                             cmd.Parameters.Add("@P_POSTEDYN", System.Data.SqlDbType.VarChar).Value = "Y";
                             cmd.Parameters.Add("@P_POSTEDON", System.Data.SqlDbType.DateTime).Value = dtpTransdate.Value.Date;

@@ -489,8 +489,8 @@ namespace RenlaVel.Reports
             sw.WriteLine(v_dline);
             sw.WriteLine(v_hl);
             sw.WriteLine("BreakUp   GST%   PurchAmt    GSTAmt   CessAmt"+
-                ("Round off " +dt.Rows[0]["othamt"].ToString().ToString().PadLeft(6, ' ')).PadLeft(38, ' ') +
-                          "Invoice Amt".PadLeft(19, ' ') + dt.Rows[0]["InvAmt"].ToString().ToString().PadLeft(11, ' '));
+                ("Round off " +dt.Rows[0]["othamt"].ToString().PadLeft(6, ' ')).PadLeft(38, ' ') +
+                          "Invoice Amt".PadLeft(19, ' ') + dt.Rows[0]["InvAmt"].ToString().PadLeft(11, ' '));
             // Counts the rule, total, rule and breakup-caption lines written above.
             lctr2 += 4;
             // One breakup line is produced per GST rate on the bill, with amounts summed across
