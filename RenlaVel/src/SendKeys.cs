@@ -36,6 +36,9 @@ namespace RenlaVel
         private static void SendPending(object sender, EventArgs e)
         {
             Form form = Form.ActiveForm;
+            // an active window that has not got its focus back (a dialog closed while the window manager was slow)
+            // gets it on its active control, as Windows gives it on activation
+            if (form != null && !form.ContainsFocus && form.ActiveControl != null) form.ActiveControl.Focus();
             while (pending.Count > 0 && form != null && form.ContainsFocus)
             {
                 string key = pending.Dequeue();

@@ -108,7 +108,7 @@ namespace RenlaVel.Tests
             OnDialog = f => false;
             handled.Clear();
             // keys the forms of an earlier test sent (no message loop took them) are not for this one
-            ((Queue<string>)typeof(SendKeys).GetField("pending", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            Pending.Clear();
             if (timer == null)
             {
                 timer = new Timer { Interval = 50 };
@@ -254,21 +254,22 @@ namespace RenlaVel.Tests
 
         /// <summary>Turns of a message loop, where the keys the form sends land: pending messages, with a key's processing
         /// before dispatch (ProcessCmdKey, ProcessDialogKey) that Mono's DoEvents leaves out, then Idle, where they are sent
-        /// under Mono; until a form has been active (the window manager activates a shown form) for ten turns.</summary>
+        /// under Mono; until no key waits and a form has been active (the window manager activates a shown form) for ten turns.</summary>
         public static void Loop()
         {
             looping = true;
-            for (int turn = 0, active = 0; active < 10 && turn < 300; turn++)
+            for (int turn = 0, active = 0; (active < 10 || Pending.Count > 0) && turn < 300; turn++)
             {
                 Application.DoEvents();
                 Application.RaiseIdle(EventArgs.Empty);
-                if (Form.ActiveForm != null) active++;
+                if (Form.ActiveForm != null && Pending.Count == 0) active++;
                 else System.Threading.Thread.Sleep(10);
             }
             looping = false;
         }
 
         private static bool looping;
+        private static readonly Queue<string> Pending = (Queue<string>)typeof(SendKeys).GetField("pending", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
         private class KeyFilter : IMessageFilter
         {
