@@ -139,7 +139,7 @@ namespace RenlaVel {
                 Msg.Body += Body1 + Body2;
 
                 SmtpClient smtp = new SmtpClient("mail.sender.example");
-                smtp.Credentials = new NetworkCredential("support@sender.example", "<smtp-password>");
+                smtp.Credentials = new NetworkCredential("support@sender.example", System.Configuration.ConfigurationManager.AppSettings["SalesFigureMailPassword"]);
 
                 smtp.Send(Msg);
 

@@ -417,7 +417,7 @@ namespace RenlaVel {
                         mail.From = new MailAddress("reports1@vendor.example");
                         mail.Body += message;
                         var smtpClient = new SmtpClient("mail.vendor.example") {
-                            Credentials = new System.Net.NetworkCredential("SMTP_USER" , "SMTP_PASSWORD"),
+                            Credentials = new System.Net.NetworkCredential("SMTP_USER" , System.Configuration.ConfigurationManager.AppSettings["TotalsMailPassword"]),
                         };
                         smtpClient.Send(mail);
                         // The stored date moves on only after Send returns. A failed send throws
