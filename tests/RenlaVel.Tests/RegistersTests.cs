@@ -260,6 +260,15 @@ namespace RenlaVel.Tests
             g.CurrentCell = g[0, g.Rows.Count - 1];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Return));
             Assert.Equal(new[] { "Please select proper billno" }, Ui.Messages);
+
+            // a bill opened on a later row than the narrowed criteria (day 2 only) give: the reload selects the last row
+            f = GstPurchase(0);
+            g = Grid(f);
+            g.CurrentCell = g[0, 3];
+            Ui.Get<DateTimePicker>(f, "dtpFromDate").Value = Day2;
+            Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Return));
+            Assert.Equal(2, g.CurrentCell.RowIndex);
+            Assert.True(Ui.Get<Button>(f, "btnExcel").Enabled);
         }
 
         [Fact]
@@ -333,6 +342,14 @@ namespace RenlaVel.Tests
             g.CurrentCell = g[0, 1];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Enter));
             Assert.Equal(bills[1], opened);
+
+            // a bill opened on a later row than the narrowed criteria (day 2 only) give: the reload selects the last row
+            g.CurrentCell = g[0, 2];
+            Ui.Get<DateTimePicker>(f, "dtpFromDate").Value = Day2;
+            Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Enter));
+            Assert.Equal(bills[2], opened);
+            Assert.Equal(1, g.CurrentCell.RowIndex);
+            Assert.True(Ui.Get<Button>(f, "btnExcel").Enabled);
 
             Ui.Messages.Clear();
             f = GstSales(1);

@@ -301,7 +301,9 @@ namespace RenlaVel.Reports
                     dataGridView1.Columns["TRANSDATE"].HeaderText = "PurchDate";
                 }
                 // p_StartingRownum is 0 for Show; after the edit dialog closes it is the opened bill's
-                // row (v_StartRownum), so the same row is selected again.
+                // row (v_StartRownum), so the same row is selected again, or the last row when the
+                // reload has fewer rows.
+                p_StartingRownum = Math.Min(p_StartingRownum, dataGridView1.Rows.Count - 1);
                 dataGridView1.Rows[p_StartingRownum].Selected = true;
                 dataGridView1.CurrentCell = dataGridView1[0, p_StartingRownum];
                 btnExcel.Enabled = true;

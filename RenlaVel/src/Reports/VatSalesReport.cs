@@ -417,8 +417,9 @@ namespace RenlaVel.Reports
                     dataGridView1.Columns["GSTIN"].Width = 115;
                     dataGridView1.Columns["TRANSDATE"].HeaderText = "SaleDate";
                 }
-                // This restores the row that was selected before a bill was opened for editing. It
-                // defaults to 0 on the first run.
+                // This restores the row that was selected before a bill was opened for editing, or
+                // the last row when the reload has fewer rows. It defaults to 0 on the first run.
+                p_StartingRownum = Math.Min(p_StartingRownum, dataGridView1.Rows.Count - 1);
                 dataGridView1.Rows[p_StartingRownum].Selected = true;
                 dataGridView1.CurrentCell = dataGridView1[0, p_StartingRownum];
 
