@@ -269,6 +269,12 @@ namespace RenlaVel.Tests
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Return));
             Assert.Equal(2, g.CurrentCell.RowIndex);
             Assert.True(Ui.Get<Button>(f, "btnExcel").Enabled);
+
+            // a double-click on the grid before Show opens nothing
+            f = Open(new VatPurchaseReport(), 0);
+            header = null;
+            Ui.Call(f, "dataGridView1_MouseDoubleClick", Grid(f), new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0));
+            Assert.Null(header);
         }
 
         [Fact]
@@ -356,6 +362,13 @@ namespace RenlaVel.Tests
             g = Grid(f);
             g.CurrentCell = g[0, 0];
             Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Enter));
+            Assert.Empty(Ui.Messages);
+
+            // nor after Bill Wise is chosen, before Show
+            Ui.Get<ComboBox>(f, "ddlSummaryYN").SelectedIndex = 0;
+            opened = null;
+            Ui.Call(f, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Enter));
+            Assert.Null(opened);
             Assert.Empty(Ui.Messages);
         }
 

@@ -580,6 +580,8 @@ namespace RenlaVel.Reports
 
         private void OpenSaleBill2Edit()
         {
+            // A grid without bill numbers (none shown yet, or the day-wise summary) has no bill to open.
+            if (!dataGridView1.Columns.Contains("BILLNO")) return;
             string v_BILLNO = dataGridView1.CurrentRow.Cells["BILLNO"].Value.ToString();
             // Only a ten-character bill number is treated as a bill, so the "Total" row and other
             // values are rejected.

@@ -715,6 +715,8 @@ namespace RenlaVel.Reports
 
         private void OpenSaleBill2Edit()
         {
+            // A grid without bill numbers (none shown yet, or the day-wise summary) has no bill to open.
+            if (!dataGridView1.Columns.Contains("BILLNO")) return;
             {
                 string billno = dataGridView1.CurrentRow.Cells["BILLNO"].Value.ToString();
                 // Only a 10-character bill number is opened. The "Total" row and empty cells fail
